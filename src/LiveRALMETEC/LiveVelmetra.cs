@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 using RestSharp;
 using CyleRel.classes;
 using Newtonsoft.Json;
-using CyleRel.classes.db_ralmetec;
+using static CyleRel.classes.db_ralmetec;
 using Newtonsoft.Json.Linq;
 using RestSharp.Authenticators.OAuth2;
 

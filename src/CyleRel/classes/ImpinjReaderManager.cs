@@ -7,7 +7,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using Impinj.OctaneSdk;
 using CyleRel;
-using db_ralmetec;
+using static CyleRel.classes.db_ralmetec;
 
 namespace CyleRel.classes
 {
@@ -484,7 +484,7 @@ namespace CyleRel.classes
                     };
 
                     // Shared queue, filled from the SDK report thread.
-                    CyleRel.DataQueue.Enqueue(rilev);
+                    CyleRel.classes.DataQueue.Enqueue(rilev);
                 }
             }
         }

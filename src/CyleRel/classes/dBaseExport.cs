@@ -18,7 +18,7 @@ namespace CyleRel.classes
         /// Writes one fixed-layout DBF record per visible grid row; the field order below must
         /// match the record.Data indexes. Returns false and logs on any failure.
         /// </summary>
-        public bool ExportToDbf(SfDataGrid dataGrid, string filePath, CyleRel.db_ralmetec.gare GARA)
+        public bool ExportToDbf(SfDataGrid dataGrid, string filePath, CyleRel.classes.db_ralmetec.gare GARA)
         {
             try
             {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Npgsql;
 using System.Windows.Forms;
-using static CyleRel.forms.Registrazione;
-using static CyleRel.forms.gare;
 using System.Data;
 using System.Data.Common;
 using System.ComponentModel;

@@ -8,13 +8,11 @@ using KellermanSoftware.CompareNetObjects;
 using System.Data;
 using System.Reflection;
 using static CyleRel.classes.db_ralmetec;
-using WGestioneGare;
 using System.Data.Common;
 using System.Text;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using QuestPDF.Companion;
 using System.Runtime.CompilerServices;
-using MigraDoc.DocumentObjectModel;
 using System.Data.SqlTypes;
 
 namespace CyleRel.classes

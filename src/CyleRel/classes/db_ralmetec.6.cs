@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Npgsql;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
-using static CyleRel.pref_lng;
 
 
 namespace CyleRel.classes

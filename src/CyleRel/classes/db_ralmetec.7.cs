@@ -1,5 +1,4 @@
 using CsvHelper.Configuration.Attributes;
-using static CyleRel.classes.rankings;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

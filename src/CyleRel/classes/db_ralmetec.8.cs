@@ -1,6 +1,5 @@
 using dBASE.NET;
 using FontAwesome.Sharp;
-using CyleRel.network.conn;
 using Npgsql;
 using Syncfusion.Data.Extensions;
 using System;

@@ -1,6 +1,4 @@
-using Networking_Sockets;
 using System;
-using System.ArrayExtensions;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;

@@ -1,5 +1,3 @@
-using CyleRel.models;
-using CyleRel.utility;
 using RestSharp;
 using System.Text.Json;
 

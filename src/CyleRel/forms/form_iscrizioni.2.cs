@@ -16,7 +16,6 @@ using Syncfusion.XlsIO;
 using CyleRel.classes;
 using CyleRel.Properties;
 
-using CyleRel.classes.translation;
 
 #endregion
 

@@ -1,4 +1,3 @@
-using static CyleRel.classes.Utility_Database;
 using static CyleRel.classes.db_ralmetec;
 using static CyleRel.classes.globals;
 using System.Collections;
@@ -6,12 +5,9 @@ using System.Data;
 using Newtonsoft.Json;
 using Syncfusion.Windows.Forms;
 using CyleRel.classes;
-using static CyleRel.classes.Utility_FIDA;
-using static CyleRel.classes.cloud_functions;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.Controls;
-using Property = CyleRel.classes.Property;
 using System.Text.Json;
 using System.ComponentModel;
 

@@ -10,7 +10,6 @@ using Syncfusion.Windows.Forms.Tools;
 using CyleRel.Properties;
 using Object = System.Object;
 using Syncfusion.XlsIO;
-using CyleRel.Object_Classes;
 using Syncfusion.Data.Extensions;
 using Syncfusion.WinForms.DataGrid;
 

@@ -1,7 +1,7 @@
 namespace CyleRel.forms
 {
     using FontAwesome.Sharp;
-    using CyleRel.classes.db_ralmetec;
+    using static CyleRel.classes.db_ralmetec;
     using Syncfusion.WinForms.ListView;
     using System;
     using System.ComponentModel;

@@ -22,7 +22,6 @@ using System.Windows.Forms;
 using Syncfusion.WinForms.DataGrid.Interactivity;
 using System.Text.Json;
 using CyleRel.Properties;
-using CyleRel.forms.gestione_gara;
 
  
 namespace CyleRel.forms

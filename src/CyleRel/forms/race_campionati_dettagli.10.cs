@@ -1,13 +1,9 @@
 using System.Text.Json;
 using CyleRel.classes;
-using CyleRel.classes.Class_LiveRace;
-using CyleRel.classes.db_ralmetec;
-using CyleRel.classes.packets;
-using CyleRel.classes.t_live;
+using static CyleRel.classes.db_ralmetec;
 using Npgsql;
 using Document = QuestPDF.Fluent.Document;
 using CyleRel.Properties;
-using BLL;
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;

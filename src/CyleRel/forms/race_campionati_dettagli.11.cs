@@ -1,5 +1,5 @@
 using CyleRel.classes;
-using CyleRel.classes.db_ralmetec;
+using static CyleRel.classes.db_ralmetec;
 using CyleRel.Properties;
 using Newtonsoft.Json;
 using RestSharp;

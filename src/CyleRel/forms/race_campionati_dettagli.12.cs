@@ -1,8 +1,7 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using dotMatrix;
 using CyleRel.classes;
-using CyleRel.classes.db_ralmetec;
+using static CyleRel.classes.db_ralmetec;
 using Npgsql;
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;

@@ -13,7 +13,6 @@ using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;
 using Syncfusion.Windows.Forms;
 using static CyleRel.classes.db_ralmetec;
-using CyleRel.classes.pdf.templates;
 
 namespace CyleRel.forms;
 

@@ -10,7 +10,6 @@ using CyleRel.classes;
 
 using static CyleRel.classes.db_ralmetec;
 using static CyleRel.classes.globals;
-using static CyleRel.classes.utility;
 using CyleRel.Properties;
 using Syncfusion.Windows.Forms;
 using Syncfusion.DataSource;

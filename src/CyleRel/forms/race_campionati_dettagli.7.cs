@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Extensions.Configuration;
-using CyleRel.classes.db_ralmetec;
+using static CyleRel.classes.db_ralmetec;
 using CyleRel.classes;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Drawing;

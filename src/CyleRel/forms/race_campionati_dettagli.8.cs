@@ -1,7 +1,7 @@
 namespace CyleRel.forms
 {
     using CyleRel.classes;
-    using CyleRel.classes.db_ralmetec;
+    using static CyleRel.classes.db_ralmetec;
     using CyleRel.Properties;
     using QuestPDF.Fluent;
     using QuestPDF.Helpers;

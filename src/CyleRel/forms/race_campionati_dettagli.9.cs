@@ -7,7 +7,7 @@ using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.Input.Events;
 using System.Windows.Forms;
-using CyleRel.classes.db_ralmetec;
+using static CyleRel.classes.db_ralmetec;
 using CyleRel.Properties;
 using Syncfusion.WinForms.Controls;
 using Syncfusion.Windows.Forms.Tools;
@@ -16,14 +16,12 @@ using FontAwesome.Sharp;
 using Syncfusion.WinForms.DataGrid.Interactivity;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Drawing;
-using CyleRel.classes.helpers;
 using Microsoft.Reporting.WinForms;
 using Syncfusion.WinForms.Input.Enums;
 using Syncfusion.Windows.Forms;
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;
-using CyleRel.forms.modals;
 using Syncfusion.PdfViewer.Windows;
 
 namespace CyleRel.forms

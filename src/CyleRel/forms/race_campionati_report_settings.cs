@@ -1,5 +1,4 @@
 using FontAwesome.Sharp;
-using CyleRel.db;
 using Microsoft.Reporting.WinForms;
 using Newtonsoft.Json.Linq;
 using Npgsql;

@@ -1,4 +1,4 @@
-using CyleRel.classes.db_ralmetec;
+using static CyleRel.classes.db_ralmetec;
 using CyleRel.Properties;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;

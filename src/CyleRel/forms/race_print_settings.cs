@@ -1,7 +1,6 @@
 using FontAwesome.Sharp;
 using CyleRel.classes;
 using static CyleRel.classes.db_ralmetec;
-using CyleRel.forms.dbidc_langs;
 
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;

@@ -1,7 +1,6 @@
 using CsvHelper;
 using CsvHelper.Configuration;
 using CyleRel.classes;
-using CyleRel.forms.uc;
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;

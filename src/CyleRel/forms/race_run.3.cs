@@ -2,7 +2,6 @@ using dBASE.NET;
 using FontAwesome.Sharp;
 using CyleRel.classes;
 using CyleRel.forms;
-using CyleRel.forms.tags_print;
 using Newtonsoft.Json;
 using Npgsql;
 using RestSharp;

@@ -1,8 +1,5 @@
 using FontAwesome.Sharp;
 using CyleRel.classes;
-using CyleRel.classes.srv_detection;
-using CyleRel.classes.srv_tcp;
-using CyleRel.forms.utils;
 using CyleRel.Properties;
 using Npgsql;
 using RestSharp;

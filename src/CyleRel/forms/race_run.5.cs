@@ -7,23 +7,19 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CyleRel.classes;
-using CyleRel.classes.sandbox;
 using static CyleRel.classes.db_ralmetec;
 using static CyleRel.classes.globals;
-using static CyleRel.classes.hub_ralmetec;
 using Syncfusion.WinForms.Input.Events;
 using System.Reflection;
 using CsvHelper;
 using CsvHelper.Configuration;
 using Newtonsoft.Json;
-using static CyleRel.classes.stampe_ralmetec;
 using QuestPDF.Fluent;
 using Syncfusion.Data.Extensions;
 using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid.Styles;
 using Syncfusion.WinForms.ListView.Events;
 using static CyleRel.classes.db_ralmetec.Database;
-using CyleRel.classes.rfid_hardware;
 using System.Net.Sockets;
 namespace CyleRel.forms
 {

@@ -1,7 +1,6 @@
 namespace CyleRel.forms;
 
 using classes;
-using css;
 using CyleRel.Properties;
 using System.Text.Json.Nodes;
 using Syncfusion.WinForms.DataGrid;

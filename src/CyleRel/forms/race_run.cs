@@ -19,8 +19,6 @@ using System.Media;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static CyleRel.classes.databases;
-using static CyleRel.forms.form_gare;
 using Timer = System.Windows.Forms.Timer;
 
 namespace CyleRel.forms

@@ -6,7 +6,6 @@ using CyleRel.classes;
 using static CyleRel.classes.db_ralmetec;
 using Syncfusion.WinForms.Controls;
 using SuperSimpleTcp;
-using CyleRel.classes.datasets;
 using System.ComponentModel;
 using FontAwesome.Sharp;
 using System.Data;

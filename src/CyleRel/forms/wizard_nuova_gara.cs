@@ -1,6 +1,5 @@
 using CyleRel.classes;
 using CyleRel.controls;
-using CyleRel.pages;
 using System.Security.Policy;
 using System.Text.Json;
 using System.Windows.Forms;

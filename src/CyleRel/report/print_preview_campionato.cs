@@ -1,4 +1,4 @@
-using CyleRel.classes.db_ralmetec;
+using static CyleRel.classes.db_ralmetec;
 using CyleRel.classes;
 using Microsoft.Reporting.WinForms;
 using System.ComponentModel;
