@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 
+using CyleRel;
 using Npgsql;
 using System.Transactions;
 

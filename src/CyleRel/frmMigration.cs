@@ -33,9 +33,12 @@ namespace CyleRel
             // after it.
             _migrations = new List<Migration>
             {
+                new TipiCampiExtra20240818(),
                 new GareCampionatoAddPercorso160020250113(),
                 new _1066_20250210_IdCircuitSubscription(),
+                new global::_1066_20250210_IdCircuitSubscription(),
                 new MigrationTessere110020250306(),
+                new global::MigrationTessere110020250306(),
                 new _1101_20250312_idCircuitDescription(),
                 new _1103_20250318_RilevazioniPettorale(),
                 new _1104_20250325_UnitaMisuraIntermedi()

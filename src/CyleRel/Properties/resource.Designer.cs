@@ -6890,5 +6890,167 @@ namespace CyleRel.Properties
                 return ResourceManager.GetString("wire_transfer", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a File.
+        /// </summary>
+        public static string allegati_dg_file_type {
+            get {
+                return ResourceManager.GetString("allegati_dg_file_type", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Attenzione.
+        /// </summary>
+        public static string attenzione {
+            get {
+                return ResourceManager.GetString("attenzione", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Nessuna gara da esportare per il campionato..
+        /// </summary>
+        public static string campionato_messaggio_esporta_senza_gare {
+            get {
+                return ResourceManager.GetString("campionato_messaggio_esporta_senza_gare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Campionato.
+        /// </summary>
+        public static string campionato_pdf_title {
+            get {
+                return ResourceManager.GetString("campionato_pdf_title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Date.
+        /// </summary>
+        public static string date {
+            get {
+                return ResourceManager.GetString("date", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a ELIM.
+        /// </summary>
+        public static string elim {
+            get {
+                return ResourceManager.GetString("elim", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Gare.
+        /// </summary>
+        public static string gare {
+            get {
+                return ResourceManager.GetString("gare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Lista gare.
+        /// </summary>
+        public static string lista_gare {
+            get {
+                return ResourceManager.GetString("lista_gare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Media %.
+        /// </summary>
+        public static string media_percentuale {
+            get {
+                return ResourceManager.GetString("media_percentuale", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Naz..
+        /// </summary>
+        public static string nat {
+            get {
+                return ResourceManager.GetString("nat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Nome piloti.
+        /// </summary>
+        public static string nome_piloti {
+            get {
+                return ResourceManager.GetString("nome_piloti", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Penalità.
+        /// </summary>
+        public static string penalty {
+            get {
+                return ResourceManager.GetString("penalty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Pilota.
+        /// </summary>
+        public static string pilota {
+            get {
+                return ResourceManager.GetString("pilota", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Riepilogo gare.
+        /// </summary>
+        public static string riepilogo_gare {
+            get {
+                return ResourceManager.GetString("riepilogo_gare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Round.
+        /// </summary>
+        public static string round {
+            get {
+                return ResourceManager.GetString("round", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Tempo.
+        /// </summary>
+        public static string tempo {
+            get {
+                return ResourceManager.GetString("tempo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Classifica gara.
+        /// </summary>
+        public static string tit_classifica_gara {
+            get {
+                return ResourceManager.GetString("tit_classifica_gara", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una stringa localizzata simile a Classifica generale.
+        /// </summary>
+        public static string tit_classifica_generale {
+            get {
+                return ResourceManager.GetString("tit_classifica_generale", resourceCulture);
+            }
+        }
     }
 }

@@ -146,7 +146,7 @@ public class globals
 
     #region Global Region
     //  true = esegue un max di 10 rilevazioni
-    public static bool is_demo = false;
+    public static bool is_demo = true;
 
     public static string sw_version;
 
@@ -412,6 +412,12 @@ public class globals
     {
         ralmetec = 0,
         ks = 1
+    }
+    // Reader protocol of the setting tcp_protocol_type: 0 lines split by ';', 1 by ','.
+    public enum RFID_TYPE
+    {
+        IMPINJ = 0,
+        KS = 1
     }
     public enum DetectionType
     {
