@@ -15,11 +15,9 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using Newtonsoft.Json;
 using QuestPDF.Fluent;
-using Syncfusion.Data.Extensions;
 using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid.Styles;
 using Syncfusion.WinForms.ListView.Events;
-using static CyleRel.classes.db_ralmetec.Database;
 using System.Net.Sockets;
 namespace CyleRel.forms
 {

@@ -14,13 +14,6 @@ namespace CyleRel.forms
 {
     public partial class race_run : Form
     {
-        private ImpinjReaderManager _impinjManager;
-        private Dictionary<string, DeviceStatusSerializer> dic_status_local;
-        private IconButton bStartStop;
-        private PictureBox picRfRunning;
-        private IconButton bStartStopReduced;
-        private Panel pnlDev;
-        private List<classes.db_ralmetec.dispositivi> lst_dev;
 
         private void buttonStartStopColor(Boolean SetToStart)
         {
