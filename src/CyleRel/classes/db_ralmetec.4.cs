@@ -10,7 +10,6 @@ using System.Reflection;
 using static CyleRel.classes.db_ralmetec;
 using System.Data.Common;
 using System.Text;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using QuestPDF.Companion;
 using System.Runtime.CompilerServices;
 using System.Data.SqlTypes;

@@ -773,4 +773,25 @@ ORDER BY
             new sesso { valore = "MF", traduzione = "MF"}
         };
     }
+
+    /// <summary>
+    /// Values of a championship and of a race read by the championship PDF reports; extension
+    /// members, so the reflection-built INSERT of campionati and gare does not see them.
+    /// start is the start date, end the date of the last linked race (the start date when none
+    /// is linked). categoria (award category) has no source in this program and stays "".
+    /// validagara: every race in the standings is linked to the championship, so it counts.
+    /// </summary>
+    public static class campionati_report_campionato
+    {
+        extension(db_ralmetec.campionati c)
+        {
+            public string categoria => "";
+            public DateTime start => c.data_inizio;
+            public DateTime end => c._gare_campionati?.Count > 0 ? c._gare_campionati.Max(g => g.data_gara) : c.data_inizio;
+        }
+        extension(db_ralmetec.gare g)
+        {
+            public bool validagara => true;
+        }
+    }
 }

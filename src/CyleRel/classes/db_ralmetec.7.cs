@@ -840,6 +840,55 @@ namespace CyleRel.classes
             public List<int> id_atleti { get; set; }
             public List<int> id_gare { get; set; }
             public List<int> id_percorsi { get; set; }
+
+            // Read by the championship PDF reports. The club is the team: id_societa is its code
+            // (its name when the code is empty), societa its name, atleta "nome cognome".
+            // km_gara, passi and elim have no source in this program and stay 0, 0 and "".
+            public string id_societa => string.IsNullOrEmpty(codice_team) ? nome_team : codice_team;
+            public string atleta => nome + " " + cognome;
+            public string societa => nome_team ?? "";
+            public int km_gara { get; set; }
+            public int passi { get; set; }
+            public string elim { get; set; } = "";
+        }
+
+        /// <summary>
+        /// Athletes and clubs of the championship standings that the reports look up by id
+        /// (filled by CaricaGai when the standings are built).
+        /// </summary>
+        public static List<gai_record> gai = new List<gai_record>();
+        public class gai_record
+        {
+            public object id { get; set; }
+        }
+        /// <summary>
+        /// The reports compare id with a standing row's id_atleti list by reference, so id holds
+        /// that row's own list.
+        /// </summary>
+        public class atleti : gai_record
+        {
+            public string nome_cognome { get; set; }
+        }
+        /// <summary>
+        /// id holds a standing row's own id_societa (compared by reference, like atleti).
+        /// </summary>
+        public class campionati_societa : gai_record
+        {
+            public string denominazione_societa { get; set; }
+        }
+        /// <summary>
+        /// Rebuilds gai from the standing rows: one athlete per row and, for rows with a team, one
+        /// club per row.
+        /// </summary>
+        public static void CaricaGai(IEnumerable<iscrizioni_campionato> righe)
+        {
+            gai = new List<gai_record>();
+            foreach (iscrizioni_campionato r in righe)
+            {
+                gai.Add(new atleti { id = r.id_atleti, nome_cognome = r.atleta });
+                if (r.id_societa != null)
+                    gai.Add(new campionati_societa { id = r.id_societa, denominazione_societa = r.societa });
+            }
         }
         /// <summary>
         /// Membership card record. Dates other than data_verifica are kept as plain strings in
@@ -1301,5 +1350,24 @@ namespace CyleRel.classes
             public string DataType { get; set; }
         }
 
+    }
+
+    /// <summary>
+    /// Values of a race entry read by the championship PDF reports. They are extension members so
+    /// that the reflection-built INSERT/UPDATE of iscrizioni (every public property is a column)
+    /// does not see them. km_gara and passi have no source in this program and stay 0.
+    /// </summary>
+    public static class iscrizioni_report_campionato
+    {
+        extension(db_ralmetec.iscrizioni i)
+        {
+            public int id_garaDiretta => i.id_gara;
+            public int posizione_assoluta => i.posizione;
+            public string tempo => i.tempo_totale;
+            public int points => i.punti;
+            public string donna_uomo => i.sesso;
+            public int km_gara => 0;
+            public int passi => 0;
+        }
     }
 }

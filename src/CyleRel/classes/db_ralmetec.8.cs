@@ -1,7 +1,6 @@
 using dBASE.NET;
 using FontAwesome.Sharp;
 using Npgsql;
-using Syncfusion.Data.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

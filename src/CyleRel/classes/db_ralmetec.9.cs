@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Transactions;
 using System.Threading.Tasks;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using Syncfusion.WinForms.Controls.Supports;
 using static CyleRel.classes.db_ralmetec;
 using Newtonsoft.Json.Linq;
 using System;
@@ -11,7 +10,6 @@ using FontAwesome.Sharp;
 using System.Windows.Forms;
 using System.Buffers;
 using Microsoft.EntityFrameworkCore.Metadata.Internal;
-using Syncfusion.WinForms.DataGrid.Helpers;
 
 
 namespace CyleRel.classes

@@ -1,4 +1,5 @@
-using Syncfusion.DataSource;
+using Syncfusion.Data;
+using System.ComponentModel;
 using System.Collections.Generic;
 
 namespace CyleRel.classes

@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
 using RestSharp;
-using Syncfusion.WinForms.GridCommon.Enums;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using CsvHelper;

@@ -5,7 +5,6 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
-using Syncfusion.Windows.Forms.SmartPropertyGrid;
 using System.Collections;
 using Color = System.Drawing.Color;
 using Syncfusion.WinForms.ListView;

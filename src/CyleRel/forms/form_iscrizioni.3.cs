@@ -13,7 +13,6 @@ using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Interactivity;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Drawing;
 using static System.Drawing.Color;
 using System.Text.RegularExpressions;
 using System.Reflection;

@@ -1,6 +1,4 @@
 using Syncfusion.Data;
-using Syncfusion.Data.Extensions;
-using Syncfusion.GridCommon.ScrollAxis;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Grid;

@@ -99,7 +99,7 @@ namespace CyleRel.forms
                     // comma, for example "ab,", still splits into two parts, one of them empty.
                     if (txtSearchBox.Text.Contains(","))
                     {
-                        List<string> lst_search = txtSearchBox.Text.Split(",").ToList();
+                        List<string> lst_search = txtSearchBox.Text.Split(',').ToList();
                         if (lst_search.Count > 1)
                         {
                             lst = await SearchTableMultipleTerms("public.iscrizioni", lst_search,"id_gara",GARA.id);

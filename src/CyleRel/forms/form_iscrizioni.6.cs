@@ -10,7 +10,6 @@ using RestSharp;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.ListView.Events;
-using Syncfusion.WinForms.ListView.Interactivity;
 using iscrizioni = CyleRel.classes.db_ralmetec.iscrizioni;
 using percorsi = CyleRel.classes.db_ralmetec.percorsi;
 

@@ -3,7 +3,6 @@ using Dapper;
 using Syncfusion.Windows.Forms.Tools;
 using Npgsql;
 using RestSharp;
-using Syncfusion.Data.Extensions;
 using Syncfusion.Windows.Forms.PdfViewer;
 using Syncfusion.WinForms.DataGrid;
 using System;

@@ -4,13 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using FontAwesome.Sharp;
 using System.Runtime.InteropServices;
-using Syncfusion.Shared;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using CyleRel.Properties;
 using Object = System.Object;
 using Syncfusion.XlsIO;
-using Syncfusion.Data.Extensions;
 using Syncfusion.WinForms.DataGrid;
 
 namespace CyleRel.forms

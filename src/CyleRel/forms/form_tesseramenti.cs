@@ -2,7 +2,6 @@ using FontAwesome.Sharp;
 using CyleRel.Properties;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
-using Syncfusion.Data.Extensions;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;

@@ -1,5 +1,4 @@
 using Syncfusion.Data;
-using Syncfusion.Data.Extensions;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid.Styles;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CyleRel.classes;
 using Npgsql;
-using Syncfusion.Windows.Shared;
 using Syncfusion.Windows.Forms;
 using System.ComponentModel;
 using CyleRel.Properties;

@@ -1,3 +1,4 @@
+#if CHAMPIONSHIP_SPLIT_VIEW // Previewer versions of the category PDFs written against another data layer: gare.filtra/iscrizioni.filtra (JsonNode queries on id_campionato, visibile, id_circuito, id_iscritto, tempo_secondi, columns this program's tables lack) and iscrizioni_campionato.slug_categoria exist nowhere here, and nothing calls them, so they stay out of the build.
 using System.Text.Json;
 using CyleRel.classes;
 using static CyleRel.classes.db_ralmetec;
@@ -319,3 +320,4 @@ public partial class race_campionati_dettagli : Form
         }).ShowInPreviewer();
     }
 }
+#endif

@@ -3,11 +3,8 @@ using static CyleRel.classes.db_ralmetec;
 using CyleRel.Properties;
 using Newtonsoft.Json;
 using RestSharp;
-using Syncfusion.Shared;
 using Syncfusion.WinForms.DataGrid;
-using Syncfusion.WinForms.DataGrid.Helpers;
 using Syncfusion.WinForms.DataGrid.Interactivity;
-using Syncfusion.WinForms.DataGrid.Interactivity.ChartDataGrid;
 using Syncfusion.WinForms.DataGrid.Renderers;
 using System.Data;
 using System.Drawing.Printing;
@@ -15,7 +12,6 @@ using QuestPDF.Fluent;
 using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;
 using dBASE.NET;
-using Syncfusion.Drawing;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Grid;
 using Syncfusion.Pdf.Graphics;
@@ -165,6 +161,7 @@ namespace CyleRel.forms
             }).ShowInPreviewerAsync().Wait();
         }
 
+#if CHAMPIONSHIP_SPLIT_VIEW // Per-race layout written against another timing model: ID_DateTime, globals.GetSyncAdjustedTime/GetTempoEffettivo, iscrizioni.micro/id_anagrafica, gare.id_gara/datetime_start/data/orario_start/countdown, GaraConfig.confGaraSringrintimento and a CreateTableCell with isDns exist nowhere here, and nothing calls it, so it stays out of the build.
         /// <summary>
         /// This is the per-race layout. Between the category and total columns, it adds one column
         /// for each entry of gareList, in list order. Race results are found per athlete through
@@ -366,5 +363,6 @@ namespace CyleRel.forms
                 });
             }).ShowInPreviewerAsync().Wait();
         }
+#endif
     }
 }

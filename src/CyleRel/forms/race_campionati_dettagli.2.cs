@@ -166,6 +166,8 @@ public partial class race_campionati_dettagli : Form
         
         // Caricamento Binding
         bIscrizioniCampionato = new SortableBindingList<iscrizioni_campionato>(grouped.ToList());
+        // Athletes and clubs the PDF reports look up in db_ralmetec.gai.
+        CaricaGai(bIscrizioniCampionato);
 
         // The order matters: positions are assigned from the sorted list, and gaps are computed
         // from those positions using the selected ordering index, which is the dictionary position

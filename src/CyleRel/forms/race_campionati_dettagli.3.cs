@@ -2,7 +2,6 @@ using FontAwesome.Sharp;
 using CyleRel.classes;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Events;
-using Syncfusion.WinForms.Input.Helpers;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;

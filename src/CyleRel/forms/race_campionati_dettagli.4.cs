@@ -30,16 +30,8 @@ using IContainer = QuestPDF.Infrastructure.IContainer;
 
 namespace CyleRel.forms
 {
-    public class race_campionati_dettagli : Form
+    public partial class race_campionati_dettagli : Form
     {
-        private SortableBindingList<iscrizioni_campionato> bIscrizioniCampionato;
-        private BindingList<iscrizioni> bGroupedIscrizioni;
-        private BindingList<gare> gare_list;
-        private campionati CAMPIONATO;
-        private SfDataGrid dgRisultati;
-        private IconButton bExportFile;
-        private Syncfusion.Windows.Forms.Tools.ContextMenuStripEx contextEsportaFile;
-        private Dictionary<int, string> DicPercorsiDatagrid;
 
 
         private void bExportExcel_Click(object sender, EventArgs e)

@@ -14,13 +14,10 @@ using Npgsql;
 using Syncfusion.WinForms.DataGridConverter;
 using System.ComponentModel;
 using Syncfusion.XlsIO;
-using Syncfusion.XlsIO.Implementation;
 using System.Data.SqlTypes;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using Newtonsoft.Json;
 using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid.Enums;
-using Syncfusion.Drawing;
 using Syncfusion.Data;
 using QuestPDF.Infrastructure;
 using QuestPDF.Fluent;
@@ -30,7 +27,6 @@ using Size = QuestPDF.Infrastructure.Size;
 using QuestPDF.Drawing;
 using Color = System.Drawing.Color;
 using Dapper;
-using Syncfusion.Pdf.Parsing;
 using System.Net.Http;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
@@ -42,10 +38,6 @@ namespace CyleRel.forms
 {
   public partial class race_campionati_dettagli : Form
   {
-        private BindingList<gare> gare_list = null;
-        private campionati CAMPIONATO = null;        
-        private SfDataGrid dgRisultati = null;
-        private SortableBindingList<iscrizioni_campionato> bIscrizioniCampionato = null;
         /// <summary>
         /// Builds one PDF section per athlete shown in the grid: a header line with the athlete's
         /// name, then the club if it is found, then a table with one row per race. Only the records
@@ -969,7 +961,7 @@ namespace CyleRel.forms
                         // "Item" is the name C# gives an indexer property, and calling GetValue on
                         // it without index arguments throws, so it is excluded along with the
                         // other named properties.
-                        var iscrizioneDict = typeof(iscrizioni)
+                        var iscrizioneDict = typeof(iscrizioni_campionato)
                         .GetProperties()
                         .Where(prop => prop.Name != "Error" && prop.Name != "Item" && prop.Name != "NomeCognome")
                         .ToDictionary(prop => prop.Name, prop => prop.GetValue(iscrizione));

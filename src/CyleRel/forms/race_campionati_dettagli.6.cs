@@ -1,7 +1,6 @@
 using SuperSimpleTcp;
 using Newtonsoft.Json;
 using Syncfusion.Data;
-using Syncfusion.Data.Extensions;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
@@ -12,8 +11,6 @@ using static CyleRel.classes.db_ralmetec;
 using static CyleRel.classes.globals;
 using CyleRel.Properties;
 using Syncfusion.Windows.Forms;
-using Syncfusion.DataSource;
-using Syncfusion.DataSource.Extensions;
 using Syncfusion.WinForms.GridCommon.ScrollAxis;
 using System.ComponentModel;
 using FontAwesome.Sharp;

@@ -20,6 +20,7 @@ namespace CyleRel.forms
 
     public partial class race_campionati_dettagli : Form
     {
+#if CHAMPIONSHIP_SPLIT_VIEW // Another version of this form (parameterless constructor, CAMPIONATO of type ralmetec_campionati, dgCategorie/dgGare split view, Utils helpers): it cannot be built beside the version race_campionati opens (CAMPIONATO declared twice with two types, and the types it reads exist nowhere here), so it stays out of the build; ColumnStyle and TeamClassificaJson, which the built version uses, stay in.
         #region Componenti UI
         private SplitContainer splitContainerVertical, splitContainerOrizzontale;
         private Label lblTitoloCampionato, lblCategorieTitle, lblGareTitle;
@@ -809,7 +810,9 @@ namespace CyleRel.forms
         }
         #endregion
 
+#endif
         #region Helper
+#if CHAMPIONSHIP_SPLIT_VIEW
         /// <summary>
         /// The query joins each entry with its result in every championship race. An entry with no
         /// race result drops out, and an entry in several races appears once per race. Rows are
@@ -856,6 +859,7 @@ namespace CyleRel.forms
             loadTableCategorieGare();
         }
 
+#endif
         /// <summary>
         /// Per-column cell style stored as JSON in columns_style, keyed by the column MappingName.
         /// Header fields are stored but not read here.
@@ -876,6 +880,7 @@ namespace CyleRel.forms
             public string Team { get; set; }
             public int Points { get; set; }
         }
+#if CHAMPIONSHIP_SPLIT_VIEW
         /// <summary>
         /// Builds the team ranking from the standings grid. Points are summed per NOME_TEAM, sorted
         /// from highest to lowest, and numbered 1..n in that order. Teams with equal points get
@@ -1461,6 +1466,7 @@ namespace CyleRel.forms
                 MessageBoxIcon.Information
             );
         }
+#endif
         #endregion
     }
 }

@@ -1,3 +1,4 @@
+#if CHAMPIONSHIP_SPLIT_VIEW // Another version of the overall and category PDFs (temp file opened in the viewer): it reads form fields visibleRecords, gareList and dettagliGarePerRecord that no piece declares or fills (they are locals of the .5.cs reports bPrint_Click calls), and nothing calls it, so it stays out of the build.
 using System;
 using System.Drawing;
 using System.IO;
@@ -5,7 +6,6 @@ using CyleRel.classes;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.WinForms.DataGrid;
-using Syncfusion.WinForms.Input.Events;
 using System.Windows.Forms;
 using static CyleRel.classes.db_ralmetec;
 using CyleRel.Properties;
@@ -14,15 +14,12 @@ using Syncfusion.Windows.Forms.Tools;
 using System.Linq;
 using FontAwesome.Sharp;
 using Syncfusion.WinForms.DataGrid.Interactivity;
-using Syncfusion.Windows.Forms.Grid.Grouping;
-using Syncfusion.Drawing;
 using Microsoft.Reporting.WinForms;
 using Syncfusion.WinForms.Input.Enums;
 using Syncfusion.Windows.Forms;
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;
-using Syncfusion.PdfViewer.Windows;
 
 namespace CyleRel.forms
 {
@@ -296,3 +293,4 @@ namespace CyleRel.forms
         #endregion
     }
 }
+#endif

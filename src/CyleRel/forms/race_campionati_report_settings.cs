@@ -3,7 +3,6 @@ using Microsoft.Reporting.WinForms;
 using Newtonsoft.Json.Linq;
 using Npgsql;
 using RestSharp;
-using Syncfusion.Windows.Forms.CellGrid;
 using Syncfusion.WinForms.ListView;
 using System;
 using System.Collections.Generic;

@@ -16,7 +16,6 @@ using Newtonsoft.Json.Linq;
 using Syncfusion.WinForms.DataGrid.Enums;
 using System.Data;
 using Syncfusion.WinForms.DataGrid;
-using Syncfusion.Data.Extensions;
 using Npgsql;
 using Syncfusion.Data;
 

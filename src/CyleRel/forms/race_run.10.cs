@@ -16,7 +16,6 @@ using Syncfusion.WinForms.DataGridConverter;
 using Syncfusion.WinForms.DataGridConverter.Events;
 using Syncfusion.WinForms.ListView.Enums;
 using Syncfusion.XlsIO;
-using Syncfusion.XlsIO.Implementation.XmlSerialization;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
@@ -29,7 +28,6 @@ using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using Color = System.Drawing.Color;
 using static NpgsqlTypes.NpgsqlTsQuery;
 using static QuestPDF.Helpers.Colors;
-using Syncfusion.XlsIO.Implementation;
 
 namespace CyleRel.forms
 {

@@ -5,7 +5,6 @@ using QuestPDF.Fluent;
 using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;
 using RestSharp;
-using Syncfusion.SfDataGrid;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -3,7 +3,6 @@ using CyleRel.classes;
 using CyleRel.Properties;
 using Npgsql;
 using RestSharp;
-using Syncfusion.Data.Extensions;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using CyleRel.classes;
 using static CyleRel.classes.db_ralmetec;
 using static CyleRel.classes.globals;
-using Syncfusion.WinForms.Input.Events;
 using System.Reflection;
 using CsvHelper;
 using CsvHelper.Configuration;

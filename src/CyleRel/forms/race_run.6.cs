@@ -15,7 +15,6 @@ using Syncfusion.WinForms.ListView;
 using Syncfusion.Data;
 using dbc = CyleRel.classes.db_ralmetec;
 using gbl = CyleRel.classes.globals;
-using Syncfusion.Data.Extensions;
 using System.Reflection;
 using Syncfusion.WinForms.DataGrid.Styles;
 using Syncfusion.Windows.Forms;
@@ -24,11 +23,9 @@ using CyleRel.report;
 using System.Net.Http.Json;
 using Npgsql;
 using System.Drawing.Printing;
-using Syncfusion.XlsIO.Parser.Biff_Records;
 using FontAwesome.Sharp;
 using System.Data;
 using System.Security.Policy;
-using Syncfusion.XlsIO.Implementation.PivotAnalysis;
 
 namespace CyleRel.forms
 {

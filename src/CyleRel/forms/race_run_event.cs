@@ -17,7 +17,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.PdfViewer;
-using Syncfusion.XlsIO.Implementation.XmlSerialization;
 using QuestPDF.Fluent;
 using Syncfusion.Windows.Forms.Grid;
 using System.Drawing.Printing;

@@ -1,5 +1,4 @@
 using CyleRel.Properties;
-using Syncfusion.Drawing;
 using Syncfusion.WinForms.DataGrid;
 using static CyleRel.classes.db_ralmetec;
 using Syncfusion.WinForms.DataGrid.Events;

@@ -14,7 +14,6 @@ using System.Reflection;
 using System.Text;
 using System.Linq;
 using Syncfusion.Data;
-using Syncfusion.Data.Extensions;
 using static CyleRel.classes.globals;
 using static CyleRel.classes.db_ralmetec;
 using Syncfusion.WinForms.DataGrid.Events;
