@@ -71,7 +71,7 @@ namespace CyleRel
                 // Start is logged and does not stop startup.
                 AutoUpdater.Icon = CyleRel.Properties.Resources.logo_64x64;
                 AutoUpdater.TopMost = true;
-                string url = "https://www.timingservice.example/download/software/rm/update/version.xml";
+                string url = CyleRel.Properties.Settings.Default.update_check_url;
                 AutoUpdater.Start(url);
             }
             catch (Exception ex)

@@ -135,6 +135,42 @@ namespace CyleRel.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.genderize.io")]
+        public string genderize_api_endpoint {
+            get {
+                return ((string)(this["genderize_api_endpoint"]));
+            }
+            set {
+                this["genderize_api_endpoint"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.timingservice.example/download/software/rm/update/version.xml")]
+        public string update_check_url {
+            get {
+                return ((string)(this["update_check_url"]));
+            }
+            set {
+                this["update_check_url"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("www.google.com")]
+        public string internet_check_host {
+            get {
+                return ((string)(this["internet_check_host"]));
+            }
+            set {
+                this["internet_check_host"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
         public string db_ip {
             get {

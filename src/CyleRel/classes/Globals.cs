@@ -613,7 +613,7 @@ public class globals
     {
         try
         {
-            string apiUrl = $"{ApiUrlGenderize}?name={name}";
+            string apiUrl = $"{Settings.Default.genderize_api_endpoint}?name={name}";
 
             using (HttpClient client = new HttpClient())
             {

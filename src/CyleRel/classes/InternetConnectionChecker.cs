@@ -21,7 +21,7 @@ namespace CyleRel.classes
             {
                 Ping ping = new Ping();
                 // The timeout is 3000 ms. Any status other than Success counts as unavailable.
-                PingReply reply = await ping.SendPingAsync("www.google.com", 3000);
+                PingReply reply = await ping.SendPingAsync(Properties.Settings.Default.internet_check_host, 3000);
                 return reply.Status == IPStatus.Success;
             }
             catch
