@@ -135,6 +135,18 @@ namespace CyleRel.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://cloud.example/")]
+        public string cloud_api_endpoint {
+            get {
+                return ((string)(this["cloud_api_endpoint"]));
+            }
+            set {
+                this["cloud_api_endpoint"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://api.genderize.io")]
         public string genderize_api_endpoint {
             get {

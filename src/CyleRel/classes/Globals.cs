@@ -1126,7 +1126,7 @@ public class globals
                     {
                         if (item.categoria != CategoriaCalcolata.categoria)
                         {
-                            await db_ralmetec.UpdateRecordAsync("public.iscrizioni", id, "categoria", CategoriaCalcolata.categoria);
+                            await db_ralmetec.UpdateRecordAsync("public.iscrizioni", id, "categoria", CategoriaCalcolata.categoria, "TextBox");
                             COUNT++;
                         }
                     }
@@ -1660,17 +1660,17 @@ public class globals
 
             ProcessStartInfo startInfo = new ProcessStartInfo(pgDumpPath);
 
-            startInfo.ArgumentList.Add("-h");
-            // ArgumentList quotes each item, so values containing spaces are passed as they are.
-            startInfo.ArgumentList.Add(host ?? "");
-            startInfo.ArgumentList.Add("-p");
-            startInfo.ArgumentList.Add(port ?? "");
-            startInfo.ArgumentList.Add("-U");
-            startInfo.ArgumentList.Add(username ?? "");
-            startInfo.ArgumentList.Add("-d");
-            startInfo.ArgumentList.Add(databaseName ?? "");
-            startInfo.ArgumentList.Add("-f");
-            startInfo.ArgumentList.Add(outputFile ?? "");
+            startInfo.Arguments += " -h";
+            // Each item is quoted, so values containing spaces are passed as they are.
+            startInfo.Arguments += $" \"{host ?? ""}\"";
+            startInfo.Arguments += " -p";
+            startInfo.Arguments += $" \"{port ?? ""}\"";
+            startInfo.Arguments += " -U";
+            startInfo.Arguments += $" \"{username ?? ""}\"";
+            startInfo.Arguments += " -d";
+            startInfo.Arguments += $" \"{databaseName ?? ""}\"";
+            startInfo.Arguments += " -f";
+            startInfo.Arguments += $" \"{outputFile ?? ""}\"";
             startInfo.UseShellExecute = false;
             startInfo.RedirectStandardOutput = true;
 

@@ -85,9 +85,9 @@ namespace CyleRel.classes
                             {
                                 //CSV FORMAT -> Codice Chip; Orario-Impianto; Antenna; ID Dispositivo Rilevazione; Data YYYYMMDD; RSSI
                                 //mediante questo codice è possibile caricare il file prodotto dalla procedura timeless (formattandolo prima)
-                                if (row.Split(";").Length >= 6)
+                                if (row.Split(';').Length >= 6)
                                 {
-                                    string[] values = row.Split(";");
+                                    string[] values = row.Split(';');
                                     // Rows with an empty chip code are skipped silently, as are
                                     // rows with fewer than 6 fields or an unparsable date.
                                     if (values[0].Length > 0)
@@ -138,9 +138,9 @@ namespace CyleRel.classes
                             else
                             {
                                 //CSV FORMAT -> Progressivo, Codice Chip, YYYYMMDD, Orario-Impianto, ID Dispositivo Rilevazione, Antenna
-                                if (row.Split(",").Length >= 6)
+                                if (row.Split(',').Length >= 6)
                                 {
-                                    string[] values = row.Split(",");
+                                    string[] values = row.Split(',');
                                     if (values[1].Length > 0)
                                     {
                                         string nuova_data = "";

@@ -220,7 +220,7 @@ namespace CyleRel.classes
 
                 // The command is disposed on exit, but the connection is only closed on the
                 // success path.
-                await using var cmd = new NpgsqlCommand(commandText, conn);
+                using var cmd = new NpgsqlCommand(commandText, conn);
                 cmd.Parameters.AddWithValue("id", id_where);
                 res = await cmd.ExecuteNonQueryAsync();
 
@@ -489,7 +489,7 @@ namespace CyleRel.classes
             await connection.OpenAsync();
 
             // One transaction covers all rows, so a failure on any row rolls back the whole batch.
-            using (var transaction = await connection.BeginTransactionAsync())
+            using (var transaction = connection.BeginTransaction())
             {
                 try
                 {

@@ -427,6 +427,16 @@ namespace CyleRel.classes
             }
         }
 
+        public static async Task<bool> CodiceEsisteAsync(string codice_chip, int id_gara)
+        {
+            using var connection = new NpgsqlConnection(globals.StringaConnessione);
+            await connection.OpenAsync();
+            using var command = new NpgsqlCommand("SELECT 1 FROM public.iscrizioni WHERE codice_chip=@codice_chip AND id_gara=@id_gara LIMIT 1", connection);
+            command.Parameters.AddWithValue("codice_chip", codice_chip);
+            command.Parameters.AddWithValue("id_gara", id_gara);
+            return await command.ExecuteScalarAsync() != null;
+        }
+
         /// <summary>
         /// Produces length/2 random bytes as uppercase hex, so length 6 gives 3 bytes and 6
         /// characters. An odd length loses one character, for example 5 gives 4 characters.

@@ -216,7 +216,7 @@ ORDER BY
                 await using var conn = new Npgsql.NpgsqlConnection(globals.StringaConnessione);
                 await conn.OpenAsync();
 
-                await using var cmd = new Npgsql.NpgsqlCommand(query, conn);
+                using var cmd = new Npgsql.NpgsqlCommand(query, conn);
                 cmd.Parameters.AddWithValue("@idGara", idGara);
                 cmd.Parameters.AddWithValue("@formatoTempo", formatoPostgres);
 

@@ -877,12 +877,12 @@ namespace CyleRel.classes
             public string denominazione_societa { get; set; }
         }
         /// <summary>
-        /// Rebuilds gai from the standing rows: one athlete per row and, for rows with a team, one
-        /// club per row.
+        /// Adds the standing rows to gai: one athlete per row and, for rows with a team, one club
+        /// per row. Entries are matched by reference, so those of other open championships stay
+        /// valid beside them.
         /// </summary>
         public static void CaricaGai(IEnumerable<iscrizioni_campionato> righe)
         {
-            gai = new List<gai_record>();
             foreach (iscrizioni_campionato r in righe)
             {
                 gai.Add(new atleti { id = r.id_atleti, nome_cognome = r.atleta });

@@ -221,6 +221,7 @@ namespace CyleRel.classes
         }
 
        
+#if LEGACY_INTERMEDI_COLUMNS // another punti_rilevazione_intermedi layout (nome_punto, ordine_punto, ...); nothing calls it
         /// <summary>
         /// Stores an intermediate timing point for a race and returns its new id. Any failure,
         /// including a missing id, is logged and rethrown.
@@ -263,6 +264,7 @@ namespace CyleRel.classes
             }
               
         }
+#endif
 
     }
 }

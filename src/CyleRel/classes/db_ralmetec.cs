@@ -188,7 +188,7 @@ namespace CyleRel.classes
                 finally
                 {
                     if (cmd != null)
-                        await cmd.DisposeAsync();
+                        cmd.Dispose();
                 }
                 await conn.CloseAsync();
             }
@@ -199,6 +199,7 @@ namespace CyleRel.classes
             return res;
         }
 
+#if LEGACY_GARE_COLUMNS // an older gare layout (nome, data, localita, ...); the InsertGara of db_ralmetec.8.cs is the one built
         /// <summary>
         /// On a single inserted row, returns the id looked up afterwards by race name, or 0 if none
         /// is found. Otherwise it returns the affected row count, or 0 after a logged error.
@@ -286,14 +287,14 @@ namespace CyleRel.classes
                         var result = await cmd2.ExecuteScalarAsync();
                         if (result != null)
                             new_id = Convert.ToInt32(result);
-                        await cmd2.DisposeAsync();
+                        cmd2.Dispose();
                         return new_id;
                     }
                 }
                 finally
                 {
                     if (cmd != null)
-                        await cmd.DisposeAsync();
+                        cmd.Dispose();
                 }
                 await conn.CloseAsync();
             }
@@ -303,7 +304,9 @@ namespace CyleRel.classes
             }
             return res;
         }
+#endif
 
+#if LEGACY_INTERMEDI_COLUMNS // an older punti_rilevazione_intermedi layout (nome, distanza, tempi, ...); nothing calls it
         /// <summary>
         /// Returns the number of inserted rows, 0 after a logged error. A null modalita_inserimento
         /// is stored as an empty string.
@@ -338,7 +341,7 @@ namespace CyleRel.classes
                 finally
                 {
                     if (cmd != null)
-                        await cmd.DisposeAsync();
+                        cmd.Dispose();
                 }
 
                 await conn.CloseAsync();
@@ -349,6 +352,7 @@ namespace CyleRel.classes
             }
             return res;
         }
+#endif
 
         /// <summary>
         /// Returns the number of inserted rows, 0 after a logged error. Parameter names are mapped
@@ -585,7 +589,7 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
             finally
             {
                 if (cmd != null)
-                    await cmd.DisposeAsync();
+                    cmd.Dispose();
             }
             await conn.CloseAsync();
             return IsSaved;
@@ -628,7 +632,7 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
             finally
             {
                 if (cmd != null)
-                    await cmd.DisposeAsync();
+                    cmd.Dispose();
             }
         }
 
@@ -654,7 +658,7 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
             finally
             {
                 if (cmd != null)
-                    await cmd.DisposeAsync();
+                    cmd.Dispose();
             }
             await conn.CloseAsync();
             return res;
@@ -682,7 +686,7 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
             finally
             {
                 if (cmd != null)
-                    await cmd.DisposeAsync();
+                    cmd.Dispose();
             }
             await conn.CloseAsync();
             return res;
@@ -845,7 +849,7 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
                 finally
                 {
                     if (cmd != null)
-                        await cmd.DisposeAsync();
+                        cmd.Dispose();
                 }
 
             }
@@ -882,7 +886,7 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
             finally
             {
                 if (cmd != null)
-                    await cmd.DisposeAsync();
+                    cmd.Dispose();
             }
             await conn.CloseAsync();
             return res;

@@ -59,7 +59,7 @@ namespace CyleRel.classes
                                 {
                                     separator = ",";
                                 }
-                                string[] msg_split = rf_status.Split(separator);
+                                string[] msg_split = rf_status.Split(separator[0]);
                                 if (msg_split[0].Length > 1)
                                 {
                                     if (msg_split[0] == "RF ON")
@@ -190,7 +190,7 @@ namespace CyleRel.classes
 
 
                     List<string> strlist = new List<string>();
-                    strlist = parameters_response.Split(separator).ToList();
+                    strlist = parameters_response.Split(separator[0]).ToList();
 
                     if (strlist.Count == 12)
                     {
@@ -198,13 +198,13 @@ namespace CyleRel.classes
                         output.time_box = strlist[1];
                         output.n_antenna = strlist[2];
 
-                        string[] en_ant = strlist[3].Split("|");
+                        string[] en_ant = strlist[3].Split('|');
                         output.en_antennas = en_ant;
 
-                        string[] ant_pow = strlist[4].Split("|");
+                        string[] ant_pow = strlist[4].Split('|');
                         output.ant_power = ant_pow;
 
-                        string[] ant_stat = strlist[5].Split("|");
+                        string[] ant_stat = strlist[5].Split('|');
                         output.ant_status = ant_stat;
 
                         output.rf_status = strlist[6];

@@ -100,7 +100,7 @@ namespace CyleRel.classes
                 // convert payload from bytes to string
                 string receivedMessage = System.Text.Encoding.UTF8.GetString(e.Data.Array, 0, e.Data.Count);
 
-                foreach (var message in receivedMessage.Split("\r\n"))
+                foreach (var message in receivedMessage.Split(new[] { "\r\n" }, StringSplitOptions.None))
                 {
                     try
                     {
@@ -109,9 +109,9 @@ namespace CyleRel.classes
                         // the chip in field 1, date in 2, time in 3, device in 4 and antenna in 5.
                         if (Properties.Settings.Default.tcp_protocol_type == 0)
                         {
-                            if (message.Split(";").Length >= 6)
+                            if (message.Split(';').Length >= 6)
                             {
-                                string[] rawMessage = message.Split(";");
+                                string[] rawMessage = message.Split(';');
 
                                 // Chip codes of 6 characters or fewer are ignored.
                                 if (rawMessage[0].Length > 6)
@@ -147,9 +147,9 @@ namespace CyleRel.classes
                         }
                         else
                         {
-                            if (message.Split(",").Length >= 6)
+                            if (message.Split(',').Length >= 6)
                             {
-                                string[] rawMessage = message.Split(",");
+                                string[] rawMessage = message.Split(',');
 
                                 if (rawMessage[1].Length > 6)
                                 {

@@ -1110,14 +1110,14 @@ namespace CyleRel.forms
                 // The timestamp is split on "T", so it must hold a "T" or the [1] index throws and
                 // the detection is dropped silently by the empty catch. Example:
                 // "2024-01-01T10:20:30.123456" gives date "2024-01-01" and time "10:20:30.123456".
-                string datetime_tag_date = e.detection.datetime_tag.Split("T")[0];
-                string datetime_tag_time = e.detection.datetime_tag.Split("T")[1];
+                string datetime_tag_date = e.detection.datetime_tag.Split('T')[0];
+                string datetime_tag_time = e.detection.datetime_tag.Split('T')[1];
                 // A time part longer than 19 characters loses its last 3 characters before
                 // parsing. Example: a 21-character part ending in "+00" keeps only its first 18
                 // characters.
                 if (datetime_tag_time.Length > 19)
                 {
-                    datetime_tag_time = e.detection.datetime_tag.Split("T")[1].Substring(0, e.detection.datetime_tag.Split("T")[1].Length - 3);
+                    datetime_tag_time = e.detection.datetime_tag.Split('T')[1].Substring(0, e.detection.datetime_tag.Split('T')[1].Length - 3);
                 }
                 // Convert.ToDateTime parses with the current culture, so the date part must be in
                 // a form that culture accepts.

@@ -35,7 +35,7 @@ public partial class form_iscrizioni : Form
     {
         Syncfusion.Windows.Forms.MessageBoxAdv.MessageBoxStyle = Syncfusion.Windows.Forms.MessageBoxAdv.Style.VS2012;
         // A live race id is required. Both null and 0 mean the race is not linked to the service.
-        if (GARA.id_gara_live != 0 && GARA.id_gara_live is not null)
+        if (GARA.id_gara_live != 0)
         {
             if (Syncfusion.Windows.Forms.MessageBoxAdv.Show(CyleRel.Properties.resource.msg_sincronizza_da_live_iscritti, CyleRel.Properties.resource.int_sincronizza_da_live_iscritti,
              MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)

@@ -53,7 +53,7 @@ namespace CyleRel.forms
                     await conn.OpenAsync();
 
                     // Inizia una transazione
-                    using (var transaction = await conn.BeginTransactionAsync())
+                    using (var transaction = conn.BeginTransaction())
                     {
                         try
                         {

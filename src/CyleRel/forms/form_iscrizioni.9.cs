@@ -44,6 +44,7 @@ namespace CyleRel.forms
             }
         }
 
+#if FIDA_SCRAPER // leftover of another program: its members (progressPanel1, rbfidaadmin, ListaParametri, UtenteCorrente...) exist nowhere and nothing calls it
         private async Task scrapFIDA()
         {
             try
@@ -152,5 +153,6 @@ namespace CyleRel.forms
                 });
             }
         }
+#endif
     }
 }

@@ -466,7 +466,7 @@ namespace CyleRel.forms
                 string testo_discipline = resource.race_disciplines;
                 // Each CRLF-separated line of the resource is "x;italian name;other name". Lines
                 // split on a lone LF keep one or more lines together and give wrong columns.
-                string[] righe = testo_discipline.Split("\r\n", StringSplitOptions.None);
+                string[] righe = testo_discipline.Split(new[] { "\r\n" }, StringSplitOptions.None);
                 int i = 1;
                 foreach (string riga in righe)
                 {
@@ -475,7 +475,7 @@ namespace CyleRel.forms
                     if (string.IsNullOrEmpty(riga))
                         continue;
 
-                    string[] colonne = riga.Split(';', StringSplitOptions.None);
+                    string[] colonne = riga.Split(new[] { ';' }, StringSplitOptions.None);
                     db_ralmetec.discipline d = new db_ralmetec.discipline();
                     // Column 1 is used only for exactly "it-IT". Every other language setting uses
                     // column 2.

@@ -23,6 +23,7 @@ using QuestPDF.Infrastructure;
 using SuperSimpleTcp;
 using Syncfusion.Data;
 using Syncfusion.WinForms.DataGrid;
+using Syncfusion.WinForms.DataGridConverter;
 using Action = System.Action;
 using Application = System.Windows.Forms.Application;
 using Document = QuestPDF.Fluent.Document;

@@ -241,7 +241,7 @@ namespace CyleRel.forms
                                     globals.log.Error("CAMPIONATO json response Unauthorized: " + ex.Message); 
                                 }
                             }
-                            else if (res.StatusCode == HttpStatusCode.UnprocessableEntity)
+                            else if (res.StatusCode == (HttpStatusCode)422)
                             {
                                 try
                                 {
@@ -296,7 +296,7 @@ namespace CyleRel.forms
                                         globals.log.Error("CAMPIONATO percorso create json response Unauthorized: " + ex.Message);
                                     }
                                 }
-                                else if (res_percorso_create.StatusCode == HttpStatusCode.UnprocessableEntity)
+                                else if (res_percorso_create.StatusCode == (HttpStatusCode)422)
                                 {
                                     try
                                     {

@@ -197,7 +197,7 @@ namespace CyleRel.forms
                 string testo_discipline = Properties.resource.race_disciplines;
                 // Splitting only on "\r\n" means a resource saved with bare "\n" line endings
                 // comes back as one line. Only its first row would then be parsed.
-                String[] righe = testo_discipline.Split("\r\n");
+                String[] righe = testo_discipline.Split(new[] { "\r\n" }, StringSplitOptions.None);
                 int i = 1;
                 foreach (String riga in righe)
                 {
@@ -1107,7 +1107,7 @@ namespace CyleRel.forms
                                             globals.log.Error("json response Unauthorized: " + ex.Message);
                                         }
                                     }
-                                    else if (res.StatusCode == System.Net.HttpStatusCode.UnprocessableEntity)
+                                    else if (res.StatusCode == (System.Net.HttpStatusCode)422)
                                     {
 
                                         try
@@ -1164,7 +1164,7 @@ namespace CyleRel.forms
                                                 globals.log.Error("percorso json response Unauthorized: " + ex.Message);
                                             }
                                         }
-                                        else if (res_percorso_update.StatusCode == System.Net.HttpStatusCode.UnprocessableEntity)
+                                        else if (res_percorso_update.StatusCode == (System.Net.HttpStatusCode)422)
                                         {
 
                                             try
@@ -1215,7 +1215,7 @@ namespace CyleRel.forms
                                                 globals.log.Error("percorso create json response Unauthorized: " + ex.Message);
                                             }
                                         }
-                                        else if (res_percorso_create.StatusCode == System.Net.HttpStatusCode.UnprocessableEntity)
+                                        else if (res_percorso_create.StatusCode == (System.Net.HttpStatusCode)422)
                                         {
 
                                             try

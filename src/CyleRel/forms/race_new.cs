@@ -38,7 +38,7 @@ namespace CyleRel.forms {
             try {
 
 			string cID = resource.race_disciplines;
-            string[] record = cID.Split("\r\n", StringSplitOptions.None);
+            string[] record = cID.Split(new[] { "\r\n" }, StringSplitOptions.None);
 
 
             foreach(string v in record) {

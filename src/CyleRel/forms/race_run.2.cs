@@ -177,7 +177,7 @@ namespace CyleRel.forms
                                                     {
 
                                                         // Split the string by the custom separator
-                                                        string[] parts = det.id_dispositivo.Split(globals.man_separator);
+                                                        string[] parts = det.id_dispositivo.Split(new[] { globals.man_separator }, StringSplitOptions.None);
 
                                                         // Get the id_dispositivo (first part)
                                                         string id_dispositivo = parts[0];

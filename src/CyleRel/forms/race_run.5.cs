@@ -454,7 +454,7 @@ namespace CyleRel.forms
                 posizioniPerTeamPerPercorso = new Dictionary<int, Dictionary<string, int>>();
 
                 // Preprocessing dei dati
-                var abilitati = bIscrizioni.Where(o => o.stato_gara != "2" && o.stato_gara != "3" && o.stato_gara != "4");
+                var abilitati = bIscrizioni.Where(o => o.stato_gara != "2" && o.stato_gara != "3" && o.stato_gara != "4").ToList();
 
                 foreach (iscrizioni iscritto in bIscrizioni)
                 {

@@ -125,7 +125,7 @@ namespace CyleRel.forms
                                 }
 
                             }
-                            else if (res.StatusCode == System.Net.HttpStatusCode.UnprocessableEntity)
+                            else if (res.StatusCode == (System.Net.HttpStatusCode)422)
                             {
                                 try
                                 {
@@ -184,7 +184,7 @@ namespace CyleRel.forms
                                             }
 
                                         }
-                                        else if (res_percorso_create.StatusCode == System.Net.HttpStatusCode.UnprocessableEntity)
+                                        else if (res_percorso_create.StatusCode == (System.Net.HttpStatusCode)422)
                                         {
                                             try
                                             {
@@ -250,7 +250,7 @@ namespace CyleRel.forms
                                         }
 
                                     }
-                                    else if (res_intermedi.StatusCode == System.Net.HttpStatusCode.UnprocessableEntity)
+                                    else if (res_intermedi.StatusCode == (System.Net.HttpStatusCode)422)
                                     {
                                         try
                                         {

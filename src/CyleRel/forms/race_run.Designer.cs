@@ -15,12 +15,12 @@ namespace CyleRel.forms {
 
             bOndate = new BindingList<classes.db_ralmetec.ondate>();
             bOndate = await classes.db_ralmetec.SelectRecordsAsync<classes.db_ralmetec.ondate>(
-                   table: "public.ondate",
-                   column: "id_gara",
-                   value: GARA.id,
-                   isInt: true,
-                   orderByColumn: "num_ondata",
-                   orderDirection: "ASC"
+                   "public.ondate",
+                   "id_gara",
+                   GARA.id,
+                   true,
+                   "num_ondata",
+                   "ASC"
                    );
 
 
@@ -31,30 +31,30 @@ namespace CyleRel.forms {
 
             bRilevazioni = new BindingList<classes.db_ralmetec.rilevazioni>();
             bRilevazioni = await classes.db_ralmetec.SelectRecordsAsync<classes.db_ralmetec.rilevazioni>(
-                   table: "public.rilevazioni",
-                   column: "id_gara",
-                   value: GARA.id,
-                   isInt: true,
-                   orderByColumn: "orario_rilevazione",
-                   orderDirection: "ASC"
+                   "public.rilevazioni",
+                   "id_gara",
+                   GARA.id,
+                   true,
+                   "orario_rilevazione",
+                   "ASC"
                    );
 
             bRilevazioniIntermedi = await classes.db_ralmetec.SelectRecordsAsync<classes.db_ralmetec.rilevazioni_intermedi>(
-               table: "public.rilevazioni_intermedi",
-               column: "id_gara",
-               value: GARA.id,
-               isInt: true,
-               orderByColumn: "orario_rilevazione",
-               orderDirection: "ASC"
+               "public.rilevazioni_intermedi",
+               "id_gara",
+               GARA.id,
+               true,
+               "orario_rilevazione",
+               "ASC"
                );
 
             bRilevazioniControlli = await classes.db_ralmetec.SelectRecordsAsync<classes.db_ralmetec.rilevazioni_controlli>(
-               table: "public.rilevazioni_controlli",
-               column: "id_gara",
-               value: GARA.id,
-               isInt: true,
-               orderByColumn: "orario_rilevazione",
-               orderDirection: "ASC"
+               "public.rilevazioni_controlli",
+               "id_gara",
+               GARA.id,
+               true,
+               "orario_rilevazione",
+               "ASC"
                );
 
 

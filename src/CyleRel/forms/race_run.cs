@@ -151,7 +151,7 @@ namespace CyleRel.forms
 
         private race_best_lap frmBestLap = null;
 
-        private IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
 
         private Panel pnlHeader;
         private Panel pnlCommands;

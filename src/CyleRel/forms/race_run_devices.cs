@@ -920,10 +920,10 @@ namespace CyleRel.forms
                                     det.id_dispositivo = detection.label_box;
 
                                     // data/ora
-                                    string date = detection.datetime_tag.Split("T")[0];
-                                    string time = detection.datetime_tag.Split("T")[1];
+                                    string date = detection.datetime_tag.Split('T')[0];
+                                    string time = detection.datetime_tag.Split('T')[1];
                                     if (time.Length > 19)
-                                    { time = detection.datetime_tag.Split("T")[1].Substring(0, detection.datetime_tag.Split("T")[1].Length - 3); }
+                                    { time = detection.datetime_tag.Split('T')[1].Substring(0, detection.datetime_tag.Split('T')[1].Length - 3); }
 
                                     DateTime date_time_chip = Convert.ToDateTime(date + " " + time);
                                     det.orario_rilevazione = date_time_chip;
