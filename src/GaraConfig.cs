@@ -305,7 +305,7 @@ public class GaraConfig
 
         // Other keys in the file are kept as they are, including any that GaraConfig does not
         // define.
-        File.WriteAllText(filePath, jsonNode!.ToJsonString(new JsonSerializerOptions { WriteIndented = true }));
+        File.WriteAllText(filePath, jsonNode!.ToJsonString(new JsonSerializerOptions { WriteIndented = true, TypeInfoResolver = new System.Text.Json.Serialization.Metadata.DefaultJsonTypeInfoResolver() }));
     }
 
     /// <summary>

@@ -13,7 +13,17 @@ namespace CyleRel
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Start();
+            Application.Run(new main());
+            ServerRestApi.StopServer().Wait();
+        }
 
+        /// <summary>
+        /// Everything the program does before its main window: culture, log, account values,
+        /// connection strings, database and tables, migrations, the REST API.
+        /// </summary>
+        internal static void Start()
+        {
             var culture = new CultureInfo(Settings.Default.lingua);
             Thread.CurrentThread.CurrentCulture = culture;
             Thread.CurrentThread.CurrentUICulture = culture;
@@ -43,6 +53,10 @@ namespace CyleRel
             try
             {
                 new MigrationManager(new NpgsqlConnection(globals.StringaConnessione)).ApplyMigrations();
+                // The enum types the script and the migrations create are read from here on.
+                using var connection = new NpgsqlConnection(globals.StringaConnessione);
+                connection.Open();
+                connection.ReloadTypes();
             }
             catch (Exception ex)
             {
@@ -59,10 +73,6 @@ namespace CyleRel
             {
                 globals.log.Error(ex, "REST API");
             }
-
-            Application.Run(new main());
-
-            ServerRestApi.StopServer().Wait();
         }
     }
 }

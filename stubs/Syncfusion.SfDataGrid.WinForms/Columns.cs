@@ -59,7 +59,7 @@ namespace Syncfusion.WinForms.DataGrid
         {
             if (value is IFormattable f && !string.IsNullOrEmpty(Format)) return f.ToString(Format, NumberFormatInfo ?? NumberFormatInfo.CurrentInfo);
             if (value is IFormattable n && NumberFormatInfo != null)
-                return n.ToString(FormatMode.ToString() == "Currency" ? "C" : "N", NumberFormatInfo);
+                return n.ToString(FormatMode.ToString() == "Currency" ? "C" : value is int or long or short or byte ? "N0" : "N", NumberFormatInfo);
             return base.FormatValue(value);
         }
     }

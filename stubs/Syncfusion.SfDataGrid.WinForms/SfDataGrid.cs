@@ -81,7 +81,6 @@ namespace Syncfusion.WinForms.DataGrid
             Inner.ColumnHeaderMouseClick += (s, e) => { if (e.Button == MouseButtons.Left && SortClickAction == SortClickAction.SingleClick) SortByHeader(e.ColumnIndex); };
             Inner.ColumnHeaderMouseDoubleClick += (s, e) => { if (e.Button == MouseButtons.Left && SortClickAction == SortClickAction.DoubleClick) SortByHeader(e.ColumnIndex); };
             Inner.DataError += (s, e) => e.ThrowException = false;
-            Inner.CellParsing += OnCellParsing;
             Inner.CancelRowEdit += OnCancelRowEdit;
             Inner.MouseDown += (s, e) => { lastInput = DateTime.Now; comboEditor.Visible = false; OnMouseDown(e); };
             Inner.MouseUp += (s, e) => { OnMouseUp(e); if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
@@ -220,7 +219,12 @@ namespace Syncfusion.WinForms.DataGrid
             RefreshView();
         }
 
-        public override void Refresh() { RefreshView(); base.Refresh(); }
+        public override void Refresh()
+        {
+            if (InvokeRequired) { BeginInvoke(new Action(Refresh)); return; }
+            RefreshView();
+            base.Refresh();
+        }
         public void RefreshDataRows() => RefreshView();
         public void InvalidateMeasureInfo() => Inner.Invalidate();
 
@@ -337,13 +341,12 @@ namespace Syncfusion.WinForms.DataGrid
                     GridCheckBoxColumn or GridCheckBoxSelectorColumn => new DataGridViewCheckBoxColumn(),
                     GridButtonColumn b => new DataGridViewButtonColumn { Text = b.DefaultButtonText, UseColumnTextForButtonValue = b.AllowDefaultButtonText },
                     GridHyperlinkColumn => new DataGridViewLinkColumn { TrackVisitedState = false },
-                    _ => new DataGridViewTextBoxColumn(),
+                    _ => new DataGridViewTextBoxColumn { CellTemplate = new TextCell() },
                 };
                 dc.Name = col.MappingName;
                 dc.HeaderText = col.HeaderText;
                 dc.Visible = col.Visible;
                 dc.SortMode = DataGridViewColumnSortMode.Programmatic;
-                dc.ValueType = typeof(object);
                 if (col is GridCheckBoxColumn or GridCheckBoxSelectorColumn) dc.ReadOnly = true;
                 if (col is GridNumericColumn) dc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 if (col.TextWrapping) dc.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -354,10 +357,12 @@ namespace Syncfusion.WinForms.DataGrid
             BuildRows();
         }
 
+        private IEnumerable<DataGridViewColumn> VisibleColumns() => Inner.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex);
+
         private void ApplyWidths()
         {
             if (Inner.ColumnCount != Columns.Count) return;
-            var lastVisible = Inner.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+            var lastVisible = VisibleColumns().LastOrDefault();
             for (int i = 0; i < Columns.Count; i++)
             {
                 var dc = Inner.Columns[i];
@@ -596,12 +601,6 @@ namespace Syncfusion.WinForms.DataGrid
         }
 
         /// <summary>The editor's text as a value of the edited property's type (dates by the column's Format, numbers in its culture).</summary>
-        private void OnCellParsing(object sender, DataGridViewCellParsingEventArgs e)
-        {
-            if (e.Value is string s && ColumnAt(e.ColumnIndex) is GridColumn col && RowObj(e.RowIndex) is RecordEntry re)
-                try { e.Value = FromText(re.Data, col, s); e.ParsingApplied = true; } catch (Exception) { }
-        }
-
         private object FromText(object record, GridColumn col, string s)
         {
             var pd = TypeDescriptor.GetProperties(record).Find(col.MappingName, false);
@@ -726,7 +725,7 @@ namespace Syncfusion.WinForms.DataGrid
         {
             if (RowObj(e.RowIndex) is not Group g) return;
             string text = CaptionText(g);
-            var first = Inner.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            var first = VisibleColumns().FirstOrDefault();
             if (DrawCell != null && first != null)
             {
                 var a = new DrawCellEventArgs
@@ -1089,6 +1088,12 @@ namespace Syncfusion.WinForms.DataGrid
         }
 
         #endregion
+
+        /// <summary>A text cell whose edited text reaches CellValuePushed as typed; PushValue converts it.</summary>
+        private class TextCell : DataGridViewTextBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter) => formattedValue;
+        }
 
         /// <summary>The DataGridView inside: keeps the other rows selected when a row is toggled (Multiple mode, selector column).</summary>
         internal class InnerGrid : DataGridView

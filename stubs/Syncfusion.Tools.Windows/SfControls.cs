@@ -104,8 +104,11 @@ namespace Syncfusion.WinForms.ListView
     /// IEnumerable. In MultiSelection mode each pick in the list checks or unchecks that item in
     /// CheckedItems (the list shows check marks) and DropDownClosing is raised.
     /// </summary>
-    public class SfComboBox : ComboBox
+    public class SfComboBox : ComboBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         ComboBoxMode mode;
 
         public SfComboBox()

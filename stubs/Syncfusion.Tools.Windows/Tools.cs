@@ -13,8 +13,11 @@ public enum ProgressBarStyles { Constant, Gradient, Tube, Segment, Metro }
 public enum ProgressBarBackgroundStyles { None, Gradient, Tube, Segment, VerticalGradient }
 
 /// <summary>TextBox with the Syncfusion look properties stored.</summary>
-public class TextBoxExt : TextBox
+public class TextBoxExt : TextBox, System.ComponentModel.ISupportInitialize
 {
+    void System.ComponentModel.ISupportInitialize.BeginInit() { }
+    void System.ComponentModel.ISupportInitialize.EndInit() { }
+
     public enum theme { Default, Metro, Office2016Colorful, Office2016White, Office2016Black, Office2016DarkGray }
 
     public Size BeforeTouchSize { get; set; }
@@ -27,8 +30,11 @@ public class TextBoxExt : TextBox
 }
 
 /// <summary>ComboBox with the Syncfusion look properties stored.</summary>
-public class ComboBoxAdv : ComboBox
+public class ComboBoxAdv : ComboBox, System.ComponentModel.ISupportInitialize
 {
+    void System.ComponentModel.ISupportInitialize.BeginInit() { }
+    void System.ComponentModel.ISupportInitialize.EndInit() { }
+
     public Size BeforeTouchSize { get; set; }
     public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.Flat;
     public Border3DSide BorderSides { get; set; } = Border3DSide.All;
@@ -71,8 +77,11 @@ public class NumericUpDownExt : NumericUpDown
 }
 
 /// <summary>MaskedTextBox with the theme properties stored.</summary>
-public class MaskedEditBox : MaskedTextBox
+public class MaskedEditBox : MaskedTextBox, System.ComponentModel.ISupportInitialize
 {
+    void System.ComponentModel.ISupportInitialize.BeginInit() { }
+    void System.ComponentModel.ISupportInitialize.EndInit() { }
+
     public Size BeforeTouchSize { get; set; }
     public Color BorderColor { get; set; }
     public Color FocusBorderColor { get; set; }
@@ -80,8 +89,11 @@ public class MaskedEditBox : MaskedTextBox
 }
 
 /// <summary>ProgressBar with the look properties stored; Text/CustomText are kept.</summary>
-public class ProgressBarAdv : ProgressBar
+public class ProgressBarAdv : ProgressBar, System.ComponentModel.ISupportInitialize
 {
+    void System.ComponentModel.ISupportInitialize.BeginInit() { }
+    void System.ComponentModel.ISupportInitialize.EndInit() { }
+
     public Color[] BackMultipleColors { get; set; }
     public bool BackSegments { get; set; }
     public Color BackTubeStartColor { get; set; }
@@ -160,8 +172,11 @@ public class MonthCalendarAdv
 }
 
 /// <summary>DateTimePicker with the Syncfusion look properties stored.</summary>
-public class DateTimePickerAdv : DateTimePicker
+public class DateTimePickerAdv : DateTimePicker, System.ComponentModel.ISupportInitialize
 {
+    void System.ComponentModel.ISupportInitialize.BeginInit() { }
+    void System.ComponentModel.ISupportInitialize.EndInit() { }
+
     public MonthCalendarAdv Calendar { get; } = new();
     public Size CalendarSize { get; set; }
     public ButtonBorderStyle BorderSingle { get; set; }
@@ -245,8 +260,11 @@ public delegate void ToggleStateChangedEventHandler(object sender, ToggleStateCh
 /// On/off switch on a push-like CheckBox: a click flips ToggleState and raises
 /// ToggleStateChanged; the caption and colours follow ActiveState / InactiveState.
 /// </summary>
-public class ToggleButton : CheckBox
+public class ToggleButton : CheckBox, System.ComponentModel.ISupportInitialize
 {
+    void System.ComponentModel.ISupportInitialize.BeginInit() { }
+    void System.ComponentModel.ISupportInitialize.EndInit() { }
+
     ActiveStateCollection activeState = new() { Text = "ON" };
     InactiveStateCollection inactiveState = new() { Text = "OFF" };
 

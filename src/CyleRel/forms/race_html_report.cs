@@ -21,7 +21,7 @@ namespace CyleRel.forms
         {
             Text = Properties.resource.report_html;
             lblTemplate.Text = Properties.resource.gestione_template_html;
-            lblPercorso.Text = Properties.resource.race_percorsi_new_percorso;
+            lblPercorso.Text = Properties.resource.percorsi;
             lblTitolo.Text = Properties.resource.titolo_report;
             bConfiguraCampi.Text = Properties.resource.configura_campi_report;
             bGenera.Text = Properties.resource.genera_report_html;

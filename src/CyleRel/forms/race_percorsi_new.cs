@@ -49,7 +49,7 @@ namespace CyleRel.forms
             if (IsNuovaGara)
             {
                 bPercorsi = new BindingList<percorsi>();
-                bPercorsi.Add(new percorsi() { nome = Properties.resource.race_percorsi_new_percorso + " 1" });
+                bPercorsi.Add(new percorsi() { nome = Properties.resource.race_percorsi_new_percorso + " 1", gun_start = DateTime.MinValue });
             }
             else
             {
@@ -107,7 +107,8 @@ namespace CyleRel.forms
 
         private async void bAddPercorso_Click(object sender, EventArgs e)
         {
-            percorsi p = new percorsi() { id_gara = GARA.id, nome = Properties.resource.race_percorsi_new_percorso + " " + (bPercorsi.Count + 1) };
+            // A route starts with no gun start (DateTime.MinValue), as InsertPercorso needs a value.
+            percorsi p = new percorsi() { id_gara = GARA.id, nome = Properties.resource.race_percorsi_new_percorso + " " + (bPercorsi.Count + 1), gun_start = DateTime.MinValue };
             if (IsNuovaGara)
             {
                 bPercorsi.Add(p);

@@ -25,7 +25,7 @@ namespace CyleRel.forms
             Text = Properties.resource.campi_extra;
             lblNomeCampo.Text = Properties.resource.log_nome_campo;
             lblTipoCampo.Text = Properties.resource.tipo_campo;
-            lblPercorso.Text = Properties.resource.race_percorsi_new_percorso;
+            lblPercorso.Text = Properties.resource.percorsi;
             bAggiungi.Text = Properties.resource.aggiungi;
             toolTip1.SetToolTip(bElimina, Properties.resource.cancella);
             toolTip1.SetToolTip(bAggiungiValore, Properties.resource.aggiungi);
@@ -64,14 +64,22 @@ namespace CyleRel.forms
             dgCampi.Columns.Add(new GridTextColumn() { MappingName = "id", HeaderText = "ID", AllowEditing = false, Width = 50 });
             dgCampi.Columns.Add(new GridTextColumn() { MappingName = "nome_campo", HeaderText = Properties.resource.log_nome_campo, Width = 180 });
             dgCampi.Columns.Add(new GridComboBoxColumn() { MappingName = "tipo_campo", HeaderText = Properties.resource.tipo_campo, DisplayMember = "Value", ValueMember = "Key", DataSource = globals.dic_tipi_campi_extra, DropDownStyle = Syncfusion.WinForms.ListView.Enums.DropDownStyle.DropDownList, Width = 120 });
-            dgCampi.Columns.Add(new GridComboBoxColumn() { MappingName = "id_percorso", HeaderText = Properties.resource.race_percorsi_new_percorso, DisplayMember = "Value", ValueMember = "Key", DataSource = DicPercorsi, DropDownStyle = Syncfusion.WinForms.ListView.Enums.DropDownStyle.DropDownList, Width = 150 });
+            dgCampi.Columns.Add(new GridComboBoxColumn() { MappingName = "id_percorso", HeaderText = Properties.resource.percorsi, DisplayMember = "Value", ValueMember = "Key", DataSource = DicPercorsi, DropDownStyle = Syncfusion.WinForms.ListView.Enums.DropDownStyle.DropDownList, Width = 150 });
         }
 
         private async Task RefreshDatagrid()
         {
-            bCampi = await SelectRecordsAsyncCampi<iscrizioni_gara_campi_extra_definizioni>("public.iscrizioni_gara_campi_extra_definizioni", "id_gara", GARA.id);
-            dgCampi.DataSource = bCampi;
-            await RefreshValori();
+            try
+            {
+                bCampi = await SelectRecordsAsyncCampi<iscrizioni_gara_campi_extra_definizioni>("public.iscrizioni_gara_campi_extra_definizioni", "id_gara", GARA.id);
+                dgCampi.DataSource = bCampi;
+                await RefreshValori();
+            }
+            catch (Exception ex)
+            {
+                bCampi ??= new BindingList<iscrizioni_gara_campi_extra_definizioni>();
+                globals.log.Error("race_settings_extra_fields load: " + ex.Message);
+            }
         }
 
         private async void bAggiungi_Click(object sender, EventArgs e)

@@ -28,7 +28,7 @@ namespace CyleRel.forms
             lblDataNascita.Text = Properties.resource.user_add_data_nascita;
             lblPettorale.Text = Properties.resource.user_add_pettorale;
             lblChip.Text = Properties.resource.iscrizioni_chip;
-            lblPercorso.Text = Properties.resource.race_percorsi_new_percorso;
+            lblPercorso.Text = Properties.resource.percorsi;
             lblCodiceTeam.Text = Properties.resource.user_add_codice_team;
             lblNomeTeam.Text = Properties.resource.anagrafica_nome_team;
             lblEnte.Text = Properties.resource.user_add_ente;
