@@ -23,8 +23,67 @@ public static class App
             if (started) return;
             Settings.Default.db_name = DbName;
             Settings.Default.privacy_accepted = true;
+            string live = "http://127.0.0.1:" + StartServer("live-portal") + "/";
+            Settings.Default.live_api_endpoint = live;
+            Settings.Default.genderize_api_endpoint = live + "genderize";
+            Settings.Default.update_check_url = live + "download/software/rm/update/version.xml";
+            Settings.Default.internet_check_host = "127.0.0.1";
             Ui.Run(() => Program.Start());
             started = true;
+        }
+    }
+
+    static readonly List<Process> servers = new List<Process>();
+
+    /// <summary>A free loopback port.</summary>
+    public static int FreePort()
+    {
+        var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>
+    /// Starts a stand-in server of stubs/servers (its build, as the solution makes it) on a free
+    /// loopback port, ended with the test run; returns the port.
+    /// </summary>
+    public static int StartServer(string name, string args = "")
+    {
+        string root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "CyleRel.sln")))
+            root = Path.GetDirectoryName(root.TrimEnd('/'));
+        string dll = Directory.GetFiles(Path.Combine(root, "stubs", "servers", name, "bin"), name + ".dll", SearchOption.AllDirectories)
+            .OrderByDescending(File.GetLastWriteTimeUtc).First();
+        int port = FreePort();
+        var p = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls http://127.0.0.1:{port} {args}") { UseShellExecute = false });
+        servers.Add(p);
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { p.Kill(); } catch { } };
+        for (int i = 0; i < 100; i++)
+        {
+            try { using var c = new System.Net.Sockets.TcpClient("127.0.0.1", port); return port; }
+            catch { Thread.Sleep(200); }
+        }
+        throw new Exception(name + " did not start");
+    }
+
+    static main mainWindow;
+
+    /// <summary>The program's main window, opened once for the run as Program.Main opens it.</summary>
+    public static main Main()
+    {
+        Start();
+        lock (typeof(App))
+        {
+            if (mainWindow == null)
+            {
+                main m = null;
+                Ui.Post(() => m = new main());
+                Ui.WaitFor(() => m != null && m.Visible, 60);
+                mainWindow = m;
+            }
+            return mainWindow;
         }
     }
 
