@@ -28,7 +28,7 @@ namespace CyleRel
             Thread.CurrentThread.CurrentCulture = culture;
             Thread.CurrentThread.CurrentUICulture = culture;
 
-            globals.log = new LoggerConfiguration().WriteTo.File(Path.Combine(globals.app_path, "log", "log.txt"), rollingInterval: RollingInterval.Day).CreateLogger();
+            globals.log = new LoggerConfiguration().WriteTo.File(Path.Combine(globals.app_path, globals.LogErrorFile), rollingInterval: RollingInterval.Day).CreateLogger();
 
             globals.EnsureConfigurationFileExists();
             globals.live_username = globals.ReadConfigurationValue("LiveUsername") ?? "";

@@ -46,10 +46,10 @@ namespace WinFormsWebServer
                 {
                     webBuilder.UseKestrel(options =>
                     {
-                        // Kestrel listens only on the chosen LAN address, not on localhost or all
-                        // interfaces; a second start on the same port fails while the first host
-                        // is running.
-                        options.Listen(IPAddress.Parse(localIp), 5000);
+                        // Kestrel listens on every interface, so the page answers both on the LAN
+                        // address reported in ServerAddress and on localhost; a second start on the
+                        // same port fails while the first host is running.
+                        options.Listen(IPAddress.Any, 5000);
                     })
                     .Configure(app =>
                     {
@@ -59,10 +59,9 @@ namespace WinFormsWebServer
                         {
                             endpoints.MapGet("/", async context =>
                             {
-                                // The path is relative to the working directory, so the page is
-                                // found only when the process runs from the folder holding
-                                // wwwroot.
-                                await context.Response.SendFileAsync("wwwroot/index.html");
+                                // The page is the one shipped beside the exe, whatever the working
+                                // directory.
+                                await context.Response.SendFileAsync(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wwwroot", "index.html"));
                             });
                             endpoints.MapGet("/api/data", async context =>
                             {

@@ -1635,6 +1635,10 @@ public class globals
             log.Error("GetPgDump_Dir: " + m.Message);
         }
 
+        // Linux (Debian): /usr/bin/pg_dump or the versioned /usr/lib/postgresql/*/bin/pg_dump
+        if (Environment.OSVersion.Platform == PlatformID.Unix)
+            return new[] { "/usr/bin/pg_dump" }.Concat(Directory.Exists("/usr/lib/postgresql") ? Directory.GetDirectories("/usr/lib/postgresql").OrderByDescending(d => d).Select(d => d + "/bin/pg_dump") : new string[0]).FirstOrDefault(File.Exists) ?? "";
+
         // Ritorna la stringa vuota av PG non installato
         return installationDir;
     }
@@ -1642,7 +1646,7 @@ public class globals
     /// <summary>
     /// Returns an empty string on success or the exception message. The database connection is
     /// opened only to confirm that the server can be reached before running pg_dump; the password
-    /// is never passed to pg_dump, so pg_dump must get it some other way.
+    /// reaches pg_dump through PGPASSWORD.
     /// </summary>
     public static string DumpDatabase(string databaseName, string host, string port, string username, string password, string outputFile)
     {
@@ -1673,6 +1677,7 @@ public class globals
             startInfo.Arguments += $" \"{outputFile ?? ""}\"";
             startInfo.UseShellExecute = false;
             startInfo.RedirectStandardOutput = true;
+            startInfo.EnvironmentVariables["PGPASSWORD"] = password; // pg_dump cannot ask for it
 
             // Esegui il comando
             Process process = new Process();

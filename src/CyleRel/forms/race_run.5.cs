@@ -488,6 +488,7 @@ namespace CyleRel.forms
             {
                 globals.log.Error("CalculatePositions: " + ex.Message);
             }
+            UpdateWebLeaderboard();
         }
 
         /// <summary>

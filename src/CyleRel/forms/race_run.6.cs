@@ -416,7 +416,13 @@ namespace CyleRel.forms
                 if (config.json_auto_save_file) ExportJsonInBackground(true, config.json_file_path);
                 this.dgRisultati.Refresh();
             }
+            UpdateWebLeaderboard();
         }
+
+        private readonly WinFormsWebServer.WebServerManager webServer = new();
+
+        /// <summary>Hands the leaderboard web server a copy of the standings, in the grid's order.</summary>
+        private void UpdateWebLeaderboard() => webServer.UpdateLeaderboard(new BindingList<WinFormsWebServer.LeaderboardEntry>(bIscrizioni.Select(i => new WinFormsWebServer.LeaderboardEntry { Position = i.posizione, Name = i.nome + " " + i.cognome, Team = i.nome_team, Time = i.tempo_totale, Points = i.punti }).ToList()), new WinFormsWebServer.LeaderboardOptions(), GARA.nome_gara, GARA.nome_gara, "");
 
         private async Task FillDatasetRilevazioni()
         {

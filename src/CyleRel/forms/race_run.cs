@@ -392,6 +392,11 @@ namespace CyleRel.forms
                 CalculatePositions();
             }));
 
+            // The leaderboard web server (port 5000) shows the standings while this window is open.
+            FormClosed += (s, a) => webServer.StopServerAsync();
+            try { await webServer.StartServerAsync(); }
+            catch (Exception ex) { classes.globals.log.Error("web server: " + ex.Message); }
+
             // Devices are initialised before tUpdate starts and before ConnectDevices, so the
             // periodic refresh and the connection see the device list.
             await InitDevices();

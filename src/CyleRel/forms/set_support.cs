@@ -57,7 +57,7 @@ namespace CyleRel.forms
             try
             {
                 // La ruta del archivo de log principal
-                string logDirectory = Path.GetDirectoryName(globals.LogErrorFile);
+                string logDirectory = Path.GetDirectoryName(Path.Combine(globals.app_path, globals.LogErrorFile));
 
                 // Crear un archivo ZIP temporal con todos los logs
                 string zipFilePath = Path.Combine(Path.GetTempPath(), $"VelmeTra_Logs_{DateTime.Now:yyyyMMdd_HHmmss}.zip");
