@@ -124,8 +124,10 @@ public class ToolStripComboBoxEx : ToolStripControlHost
 #region DateTimePickerAdv
 
 /// <summary>Look settings of the drop-down calendar of DateTimePickerAdv; stored only.</summary>
-public class MonthCalendarAdv
+public class MonthCalendarAdv : System.ComponentModel.ISupportInitialize
 {
+    void System.ComponentModel.ISupportInitialize.BeginInit() { }
+    void System.ComponentModel.ISupportInitialize.EndInit() { }
     public class CalendarButton
     {
         public ButtonAppearance Appearance { get; set; }

@@ -92,14 +92,18 @@ public class WebTests
         var (gara, _, rossi, _) = NewRace(name);
         var record = db_ralmetec.SelectRecordsAsyncList<db_ralmetec.gare>("public.gare", "id", gara).Result.Single();
         App.Main();
-        race_run console = null;
         // opened as race_list's OpenRace button opens it
-        Ui.Run(() => { console = new race_run(record); console.Show(); });
+        race_run console = Ui.Run(() => new race_run(record));
+        Ui.Run(() => console.Show());
         try
         {
             Ui.WaitFor(() => console.Opacity > 0, 60);
 
-            Assert.Contains("/api/data", GetText(Board));
+            // the page shipped beside the program is served whatever the working directory
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetTempPath();
+            try { Assert.Contains("/api/data", GetText(Board)); }
+            finally { Environment.CurrentDirectory = cwd; }
             var board = Get(Board + "api/data");
             Assert.Equal(name, (string)board["leaderboardTitle"]);
             Assert.Equal(new[] { "Mario Bianchi", "Mario Rossi" }, board["data"].Select(r => (string)r["name"]));
