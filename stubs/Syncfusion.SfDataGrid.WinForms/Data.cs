@@ -15,7 +15,8 @@ namespace Syncfusion.Data
     /// <summary>The records of the view after filter and sort, in the order shown.</summary>
     public class RecordsList : IEnumerable<RecordEntry>
     {
-        internal readonly List<RecordEntry> Items = new();
+        // Replaced, not cleared, on each refresh, so a loop over the records outlives a refresh.
+        internal List<RecordEntry> Items = new();
         public int Count => Items.Count;
         public RecordEntry this[int index] => Items[index];
         /// <summary>The record (the source item) at a position of the view.</summary>

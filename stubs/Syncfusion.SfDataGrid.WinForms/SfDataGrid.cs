@@ -340,7 +340,7 @@ namespace Syncfusion.WinForms.DataGrid
                 {
                     GridCheckBoxColumn or GridCheckBoxSelectorColumn => new DataGridViewCheckBoxColumn(),
                     GridButtonColumn b => new DataGridViewButtonColumn { Text = b.DefaultButtonText, UseColumnTextForButtonValue = b.AllowDefaultButtonText },
-                    GridHyperlinkColumn => new DataGridViewLinkColumn { TrackVisitedState = false },
+                    GridHyperlinkColumn => new DataGridViewLinkColumn(), // Mono's TrackVisitedState setter throws before the column is in a grid
                     _ => new DataGridViewTextBoxColumn { CellTemplate = new TextCell() },
                 };
                 dc.Name = col.MappingName;
@@ -430,8 +430,7 @@ namespace Syncfusion.WinForms.DataGrid
                 ord = ord == null ? q.OrderBy(x => x, cmp) : ord.ThenBy(x => x, cmp);
             }
             var sorted = (ord ?? q).ToList();
-            View.Records.Items.Clear();
-            View.Records.Items.AddRange(sorted.Select(o => new RecordEntry(o)));
+            View.Records.Items = sorted.Select(o => new RecordEntry(o)).ToList();
             View.TopGroups = GroupColumnDescriptions.Count > 0 ? BuildGroups(View.Records.Items, 0) : new List<Group>();
             BuildRows();
         }

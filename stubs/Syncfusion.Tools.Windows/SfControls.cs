@@ -125,10 +125,22 @@ namespace Syncfusion.WinForms.ListView
         public PopupRelativeAlignment DropDownPosition { get; set; }
         public event EventHandler<DropDownClosingEventArgs> DropDownClosing;
 
+        // Binding changes (DataSource, DisplayMember, ValueMember) raise no SelectedIndexChanged
+        // (the handlers save the choice; the code sets the saved value right after binding); with no ValueMember the value is
+        // the item itself.
+        bool binding;
         public new object DataSource
         {
             get => base.DataSource;
-            set => base.DataSource = value is null or IList or IListSource ? value : ((IEnumerable)value).Cast<object>().ToList();
+            set { binding = true; try { base.DataSource = value is null or IList or IListSource ? value : ((IEnumerable)value).Cast<object>().ToList(); } finally { binding = false; } }
+        }
+        protected override void OnSelectedIndexChanged(EventArgs e) { if (!binding) base.OnSelectedIndexChanged(e); }
+        public new string DisplayMember { get => base.DisplayMember; set { binding = true; try { base.DisplayMember = value; } finally { binding = false; } } }
+        public new string ValueMember { get => base.ValueMember; set { binding = true; try { base.ValueMember = value; } finally { binding = false; } } }
+        public new object SelectedValue
+        {
+            get => string.IsNullOrEmpty(ValueMember) ? SelectedItem : base.SelectedValue;
+            set { if (string.IsNullOrEmpty(ValueMember)) SelectedItem = value; else base.SelectedValue = value; }
         }
 
         public new DropDownStyle DropDownStyle
