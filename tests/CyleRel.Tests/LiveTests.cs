@@ -1,6 +1,7 @@
 using System.Reflection;
 using CyleRel.classes;
 using CyleRel.forms;
+using CyleRel.Properties;
 using FontAwesome.Sharp;
 using LiveRALMETEC;
 using Newtonsoft.Json.Linq;
@@ -30,7 +31,7 @@ public class LiveTests
     {
         globals.live_token = "";
         globals.UpdateAccountSettings("LiveToken", "");
-        // main's own refresh of its icons (private; set_account's logout calls it the same way)
+        // main's own refresh of its icons (private; main runs it after every login attempt)
         Ui.Run(() => typeof(main).GetMethod("UpdateSegnali", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(App.Main(), null));
     }
 
@@ -50,11 +51,39 @@ public class LiveTests
     static (form_races races, race_list list) OpenRaceList()
     {
         main m = App.Main();
-        Ui.Find<IconButton>(m, "bRace").PerformClick();
+        Ui.Run(() => Ui.Find<IconButton>(m, "bRace").PerformClick());
         var races = Ui.OpenForm<form_races>();
         race_list list = null;
         Ui.WaitFor(() => (list = Ui.All<race_list>(races).FirstOrDefault()) != null && list.Opacity > 0);
         return (races, list);
+    }
+
+    /// <summary>A race already on the live portal (made there through the program's calls) and linked locally.</summary>
+    static (int id, int live, int route) NewLinkedRace(string name)
+    {
+        int id = NewRace(name, 4000);
+        int live = (int)JObject.Parse(Ui.Await(() => LiveVelmetra.create_race(globals.live_token, name, DateTime.Today.AddYears(5).ToString("yyyy/MM/dd"), "1", "10:00")).Content)["new_race_id"];
+        int route = (int)JObject.Parse(Ui.Await(() => LiveVelmetra.create_race_route(globals.live_token, live, 4000, 3, name)).Content)["new_race_route_id"];
+        App.Execute("UPDATE gare SET id_gara_live=@l WHERE id=@i", ("l", live), ("i", id));
+        App.Execute("UPDATE percorsi SET id_percorso_live=@r WHERE id_gara=@i", ("r", route), ("i", id));
+        return (id, live, route);
+    }
+
+    static void AddEntrant(int race, string bib, string name, string surname, string time = null) =>
+        App.Execute("INSERT INTO iscrizioni (id_gara, id_percorso, pettorale, nome, cognome, sesso, quota_iscrizione, tempo_totale, tempo_real_time, media, n_giri, stato_gara, data_nascita) " +
+            "VALUES (@g, (SELECT id FROM percorsi WHERE id_gara=@g), @b, @n, @c, '', 1, @t, @t, '18.0', 3, '0', '1990-05-01')",
+            ("g", race), ("b", bib), ("n", name), ("c", surname), ("t", (object)time ?? DBNull.Value));
+
+    /// <summary>The race list's button cell on the race's row, repeated while the list may still be reloading.</summary>
+    static T OpenFromList<T>(race_list list, int race, string column) where T : Form
+    {
+        var grid = Ui.Find<SfDataGrid>(list, "dgGare");
+        for (int attempt = 0; ; attempt++)
+        {
+            ClickCell(grid, g => ((db_ralmetec.gare)g).id == race, column);
+            try { return Ui.OpenForm<T>(10); }
+            catch (TimeoutException) when (attempt < 3) { }
+        }
     }
 
     static int RowOf(SfDataGrid grid, Func<object, bool> match) =>
@@ -93,11 +122,11 @@ public class LiveTests
     }
 
     /// <summary>What the stand-in holds, read back with the signed-in account.</summary>
-    static JObject Portal(string call)
+    static JObject Portal(string call, string version = "v2")
     {
         using var http = new System.Net.Http.HttpClient();
         http.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", globals.live_token);
-        return JObject.Parse(http.GetStringAsync(LiveVelmetra.web_portal + "api/it/v2/ralmetec-client/" + call).Result);
+        return JObject.Parse(http.GetStringAsync(LiveVelmetra.web_portal + "api/it/" + version + "/ralmetec-client/" + call).Result);
     }
 
     // ---------- J3 ----------
@@ -155,7 +184,7 @@ public class LiveTests
 
             // push: both races are created, the one with no route too (nothing to send for it)
             Ui.Post(() => Ui.Find<IconButton>(list, "bUploadRaceToLive").PerformClick());
-            Assert.Contains("2", Ui.Answer(DialogResult.OK));
+            Assert.Contains(resource.creazione_gare_ok_msg, Ui.Answer(DialogResult.OK));
             int live = Convert.ToInt32(App.Scalar("SELECT id_gara_live FROM gare WHERE id=@i", ("i", id)));
             Assert.NotEqual(0, live);
             Assert.EndsWith("/" + live, (string)App.Scalar("SELECT live_link_public FROM gare WHERE id=@i", ("i", id)));
@@ -168,8 +197,8 @@ public class LiveTests
             Select(grid, g => ((db_ralmetec.gare)g).id == id);
             Ui.Post(() => Ui.Find<IconButton>(list, "bUnlinkLive").PerformClick());
             Ui.Answer(DialogResult.Yes);
-            Ui.WaitFor(() => Convert.ToInt32(App.Scalar("SELECT id_gara_live FROM gare WHERE id=@i", ("i", id))) == 0);
-            Assert.Equal(0, Convert.ToInt32(App.Scalar("SELECT count(*) FROM percorsi WHERE id_gara=@i AND id_percorso_live<>0", ("i", id))));
+            Ui.WaitFor(() => Convert.ToInt32(App.Scalar("SELECT count(*) FROM percorsi WHERE id_gara=@i AND id_percorso_live<>0", ("i", id))) == 0 && list.Enabled);
+            Assert.Equal(0, Convert.ToInt32(App.Scalar("SELECT id_gara_live FROM gare WHERE id=@i", ("i", id))));
 
             // download: the live race comes back as a new local race with its routes
             Ui.Run(() => Ui.Find<IconButton>(list, "bCloudDownload").PerformClick());
@@ -177,7 +206,7 @@ public class LiveTests
             var liveGrid = Ui.Find<SfDataGrid>(down, "dgGare");
             Select(liveGrid, r => ((Race)r).id_race == live);
             Ui.Post(() => Ui.Find<IconButton>(down, "bSeleziona").PerformClick());
-            Assert.Contains("1", Ui.Answer(DialogResult.OK));
+            Assert.Contains(resource.record_importati_msg + " 1", Ui.Answer(DialogResult.OK));
             Ui.WaitFor(() => down.IsDisposed || !down.Visible);
             int local = Convert.ToInt32(App.Scalar("SELECT id FROM gare WHERE id_gara_live=@l", ("l", live)));
             Assert.NotEqual(id, local);
@@ -186,6 +215,102 @@ public class LiveTests
         }
         finally
         {
+            Ui.Run(() => races.Close());
+            LogOut();
+        }
+    }
+
+    [Fact]
+    public void J12_publish_results_to_live_then_delete_them()
+    {
+        LogIn();
+        string name = Unique("Live results");
+        var (id, live, _) = NewLinkedRace(name);
+        AddEntrant(id, "1", "Anna", "Rossi", "00:40:00.000");
+        AddEntrant(id, "2", "Marco", "Bianchi", "00:42:10.000");
+        AddEntrant(id, "3", "Luca", "Verdi");   // no time yet: not published
+        var (races, list) = OpenRaceList();
+        race_run console = null;
+        try
+        {
+            console = OpenFromList<race_run>(list, id, "OpenRace");
+            Ui.WaitFor(() => console.Opacity >= 1, 60);
+            Ui.Run(() => Ui.Find<Button>(console, "bPubblica").PerformClick());
+            var publish = Ui.OpenForm<race_live_publish_settings>();
+
+            Ui.Post(() => Ui.Find<Button>(publish, "bPubblica").PerformClick());
+            Assert.Contains(resource.msg_operazione_successo, Ui.Answer(DialogResult.OK));
+            var results = Portal("race-results?id_race=" + live);
+            Assert.Equal(new[] { "Bianchi", "Rossi" }, results["results"].Select(r => (string)r["cognome"]).OrderBy(x => x));
+            Assert.True((bool)results["last_page_received"]);
+            Assert.Equal((string)results["results_perma_link"], (string)App.Scalar("SELECT live_link_risultati FROM gare WHERE id=@i", ("i", id)));
+
+            Ui.Post(() => Ui.Find<Button>(publish, "bCancellaRisultati").PerformClick());
+            Assert.Contains(resource.msg_operazione_successo, Ui.Answer(DialogResult.OK));
+            Assert.Empty(Portal("race-results?id_race=" + live)["results"]);
+            Assert.Equal("", (string)App.Scalar("SELECT live_link_risultati FROM gare WHERE id=@i", ("i", id)));
+            Ui.Run(() => publish.Close());
+        }
+        finally
+        {
+            if (console != null && !console.IsDisposed)
+            {
+                Ui.Post(() => console.Close());
+                Ui.Answer(DialogResult.Yes);
+                Ui.WaitFor(() => console.IsDisposed);
+            }
+            Ui.Run(() => races.Close());
+            LogOut();
+        }
+    }
+
+    // ---------- J15 ----------
+
+    [Fact]
+    public void J15_registrations_go_up_to_live_come_back_down_and_get_a_gender_guess()
+    {
+        LogIn();
+        string name = Unique("Live entries");
+        var (id, live, route) = NewLinkedRace(name);
+        AddEntrant(id, "11", "Giulia", "Neri");
+        AddEntrant(id, "12", "Marco", "Gialli");
+        var (races, list) = OpenRaceList();
+        form_iscrizioni form = null;
+        try
+        {
+            form = OpenFromList<form_iscrizioni>(list, id, "OpenSubscriptions");
+            Ui.WaitFor(() => form.Opacity >= 1, 60);
+            var grid = Ui.Find<SfDataGrid>(form, "dgIscrizioni");
+
+            // up: both entries are created on live and get their live ids
+            Select(grid, r => ((db_ralmetec.iscrizioni)r).pettorale == "11", r => ((db_ralmetec.iscrizioni)r).pettorale == "12");
+            Ui.Post(() => Ui.Find<Button>(form, "bUploadIscrizioni").PerformClick());
+            Assert.Contains(string.Format(resource.msg_sincronizza_upload_iscritti_ok, 2, 0), Ui.Answer(DialogResult.OK));
+            Assert.Equal(0, Convert.ToInt32(App.Scalar("SELECT count(*) FROM iscrizioni WHERE id_gara=@i AND coalesce(id_iscrizione_live,0)=0", ("i", id))));
+            var onLive = Portal("race-subscriptions?id_race=" + live)["subscriptions"];
+            Assert.Equal(new[] { "Gialli", "Neri" }, onLive.Select(s => (string)s["surname"]).OrderBy(x => x));
+            Assert.All(onLive, s => Assert.Equal(route, (int)s["id_race_route"]));
+
+            // down: an entry made on the portal comes into the local race, on its route
+            var made = new SubscriptionsLiveCreate { id_race = live, id_race_route = route, bib = "13", name = "Beatrice", surname = "Viola", gender = "f", birth_date = "1988-02-03", id_race_subscription_tax = 1 };
+            Assert.Equal(System.Net.HttpStatusCode.OK, Ui.Await(() => LiveVelmetra.subscriptions_create(globals.live_token, new List<SubscriptionsLiveCreate> { made })).StatusCode);
+            Ui.Post(() => Ui.Find<Button>(form, "bDownloadIscrizioni").PerformClick());
+            Ui.Answer(DialogResult.Yes);
+            Ui.Answer(DialogResult.OK);
+            Assert.Equal(3, Convert.ToInt32(App.Scalar("SELECT count(*) FROM iscrizioni WHERE id_gara=@i", ("i", id))));
+            Assert.Equal("Viola", (string)App.Scalar("SELECT cognome FROM iscrizioni WHERE id_gara=@i AND pettorale='13' AND id_percorso=(SELECT id FROM percorsi WHERE id_gara=@i)", ("i", id)));
+
+            // the gender guess from the first names (the registrations' utility)
+            Ui.WaitFor(() => form.Enabled && grid.View.Records.Count == 3);
+            Ui.Post(() => Ui.Find<Button>(form, "bCalcolaGender").PerformClick());
+            Ui.Answer(DialogResult.Yes);
+            Assert.Contains(resource.iscrizioni_msg_record_modificati + " 2", Ui.Answer(DialogResult.OK));
+            Assert.Equal("F", (string)App.Scalar("SELECT sesso FROM iscrizioni WHERE id_gara=@i AND nome='Giulia'", ("i", id)));
+            Assert.Equal("M", (string)App.Scalar("SELECT sesso FROM iscrizioni WHERE id_gara=@i AND nome='Marco'", ("i", id)));
+        }
+        finally
+        {
+            if (form != null) Ui.Run(() => form.Dispose());
             Ui.Run(() => races.Close());
             LogOut();
         }

@@ -82,7 +82,9 @@ public static class Ui
         WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null, seconds);
         return Run(() =>
         {
-            string text = string.Join(" ", All<Control>(box).Select(c => c.Text));
+            // Mono's box paints its message (kept in a private string field) and shows the caption as its title
+            string text = string.Join(" ", new[] { box.Text }.Concat(box.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box) as string)).Concat(All<Control>(box).Select(c => c.Text)));
             box.DialogResult = result;
             return text;
         });
