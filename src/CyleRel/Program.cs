@@ -64,6 +64,7 @@ namespace CyleRel
             }
 
             fic_dec.InitEnc();
+            TabVelmeTra.TabelloneChina.ComPort = Settings.Default.tabellone_com.ToString(); // the LED board's saved port
 
             try
             {

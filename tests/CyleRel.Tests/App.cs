@@ -57,9 +57,12 @@ public static class App
         string dll = Directory.GetFiles(Path.Combine(root, "stubs", "servers", name, "bin"), name + ".dll", SearchOption.AllDirectories)
             .OrderByDescending(File.GetLastWriteTimeUtc).First();
         int port = FreePort();
-        var p = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls http://127.0.0.1:{port} {args}") { UseShellExecute = false });
+        // The shell ends the server when the test process is gone (its exit handlers do not run
+        // under Mono's test host).
+        string watch = $"dotnet \"{dll}\" --urls http://127.0.0.1:{port} {args} & s=$!; " +
+            $"while kill -0 {Process.GetCurrentProcess().Id} 2>/dev/null && kill -0 $s 2>/dev/null; do sleep 1; done; kill $s";
+        var p = Process.Start(new ProcessStartInfo("/bin/sh", "-c '" + watch.Replace("'", "'\\''") + "'") { UseShellExecute = false });
         servers.Add(p);
-        AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { p.Kill(); } catch { } };
         for (int i = 0; i < 100; i++)
         {
             try { using var c = new System.Net.Sockets.TcpClient("127.0.0.1", port); return port; }

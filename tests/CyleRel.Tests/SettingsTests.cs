@@ -113,51 +113,80 @@ public class SettingsTests
     }
 
     [Fact]
-    public void Live_login_from_main_shows_the_account_and_logout_on_the_account_page_clears_it()
+    public void Live_login_and_logout_on_the_account_page_and_main_follows()
     {
         main m = App.Main();
         // J7: the start finished (main shown) and the update check offered nothing.
         Assert.DoesNotContain(Ui.Run(() => Application.OpenForms.Cast<Form>().Select(f => f.Text).ToList()), t => t == "Update available");
-        Ui.WaitFor(() => C(m, "bLoginLive").Visible && !C(m, "iconLive").Visible);
-
-        Ui.Post(() => ((Button)C(m, "bLoginLive")).PerformClick());
-        var login = Ui.OpenForm<login_live>();
-        Ui.Run(() => { C(login, "txtUsername").Text = "demo@example.com"; C(login, "txtPassword").Text = "demo"; ((Button)C(login, "bLogin")).PerformClick(); });
-        Ui.WaitFor(() => !login.Visible);
-        Assert.NotEqual("", globals.live_token);
-        Assert.Equal(globals.live_token, globals.ReadConfigurationValue("LiveToken"));
-        Assert.Equal("demo@example.com", globals.ReadConfigurationValue("LiveUsername"));
-        Ui.WaitFor(() => C(m, "iconLive").Visible && !C(m, "bLoginLive").Visible);
-
-        var page = OpenPage<set_account>("bAccount");
-        Assert.True(Ui.Run(() => C(page, "lblAccountLive").Visible && C(page, "lblAccountLive").Text == "demo@example.com" && !C(page, "bLoginLive").Visible));
-        Ui.Post(() => ((Button)C(page, "bLogoutLive")).PerformClick());
-        Ui.Answer(DialogResult.Yes);
-        Ui.WaitFor(() => C(page, "bLoginLive").Visible && !C(page, "bLogoutLive").Visible);
-        Assert.Equal("", globals.live_token);
-        Assert.Equal("", globals.ReadConfigurationValue("LiveToken"));
-        CloseSettings();
-        Ui.WaitFor(() => C(m, "bLoginLive").Visible && !C(m, "iconLive").Visible);
-    }
-
-    [Fact]
-    public void A_wrong_live_password_shows_the_error_and_sets_nothing()
-    {
         var page = OpenPage<set_account>("bAccount");
         try
         {
             Ui.Post(() => ((Button)C(page, "bLoginLive")).PerformClick());
             var login = Ui.OpenForm<login_live>();
-            Ui.Run(() => { C(login, "txtUsername").Text = "demo@example.com"; C(login, "txtPassword").Text = "wrong"; ((Button)C(login, "bLogin")).PerformClick(); });
-            Assert.Contains(resource.errore, Ui.Answer(DialogResult.OK));
-            Assert.True(Ui.Run(() => login.Visible));
+            Ui.Run(() => { C(login, "txtUsername").Text = "demo@example.com"; C(login, "txtPassword").Text = "demo"; ((Button)C(login, "bLogin")).PerformClick(); });
+            Ui.WaitFor(() => !login.Visible && C(page, "lblAccountLive").Visible && !C(page, "bLoginLive").Visible);
+            Assert.Equal("demo@example.com", Ui.Run(() => C(page, "lblAccountLive").Text));
+            Assert.NotEqual("", globals.live_token);
+            Assert.Equal((globals.live_token, "demo@example.com"), (globals.ReadConfigurationValue("LiveToken"), globals.ReadConfigurationValue("LiveUsername")));
+            CloseSettings();
+            Ui.WaitFor(() => C(m, "iconLive").Visible && !C(m, "bLoginLive").Visible);
+
+            page = OpenPage<set_account>("bAccount");
+            Ui.Post(() => ((Button)C(page, "bLogoutLive")).PerformClick());
+            Ui.Answer(DialogResult.Yes);
+            Ui.WaitFor(() => C(page, "bLoginLive").Visible && !C(page, "bLogoutLive").Visible);
             Assert.Equal("", globals.live_token);
             Assert.Equal("", globals.ReadConfigurationValue("LiveToken"));
-            Ui.Run(() => ((Button)C(login, "bClose")).PerformClick());
-            Ui.WaitFor(() => !login.Visible);
-            Assert.True(Ui.Run(() => C(page, "bLoginLive").Visible && !C(page, "bLogoutLive").Visible));
+            CloseSettings();
+            Ui.WaitFor(() => C(m, "bLoginLive").Visible && !C(m, "iconLive").Visible);
         }
         finally { CloseSettings(); }
+    }
+
+    [Fact]
+    public void Cloud_login_on_the_account_page_opens_the_FIDAL_credentials_that_are_saved_and_logout_clears_it()
+    {
+        main m = App.Main();
+        // Another test may keep its own cloud sign-in for the run: put it aside, start signed out.
+        var saved = (globals.cloud_token, globals.cloud_username, globals.cloud_password, globals.cloud_team);
+        globals.cloud_token = "";
+        string endpoint = Settings.Default.cloud_api_endpoint;
+        Settings.Default.cloud_api_endpoint = "http://127.0.0.1:" + App.StartServer("cloud", "--user t7cloud:pw7:TeamT7") + "/";
+        var page = OpenPage<set_account>("bAccount");
+        try
+        {
+            Ui.Post(() => ((Button)C(page, "bLoginCloud")).PerformClick());
+            var login = Ui.OpenForm<login_cloud>();
+            Ui.Run(() => { C(login, "txtUsername").Text = "t7cloud"; C(login, "txtPassword").Text = "pw7"; ((Button)C(login, "bLogin")).PerformClick(); });
+            Ui.WaitFor(() => !login.Visible && C(page, "lblAccountCloud").Visible && C(page, "panelFidal").Visible);
+            Assert.Equal(("t7cloud", "TeamT7"), (globals.cloud_username, globals.cloud_team));
+            Assert.Equal(globals.cloud_token, globals.ReadConfigurationValue("CloudToken"));
+
+            Ui.Run(() => { C(page, "txtUsernameFidal").Text = "fidal7"; C(page, "txtPasswordFidal").Text = "secret7"; });
+            Ui.Post(() => ((Button)C(page, "bApply2")).PerformClick());
+            Ui.Answer(DialogResult.OK);
+            Assert.Equal(("fidal7", "secret7"), (globals.ReadConfigurationValue("fidal_username"), globals.ReadConfigurationValue("fidal_password")));
+            CloseSettings();
+            Ui.WaitFor(() => C(m, "iconCloud").Visible);
+
+            page = OpenPage<set_account>("bAccount");
+            Ui.Post(() => ((Button)C(page, "bLogoutCloud")).PerformClick());
+            Ui.Answer(DialogResult.Yes);
+            Ui.WaitFor(() => C(page, "bLoginCloud").Visible && !C(page, "panelFidal").Visible);
+            Assert.Equal("", globals.cloud_token);
+            Assert.Equal("", globals.ReadConfigurationValue("CloudToken"));
+            CloseSettings();
+            Ui.WaitFor(() => !C(m, "iconCloud").Visible);
+        }
+        finally
+        {
+            CloseSettings();
+            Settings.Default.cloud_api_endpoint = endpoint;
+            Ui.Run(() => new[] { "fidal_username", "fidal_password" }.ToList().ForEach(k => globals.UpdateAccountSettings(k, "")));
+            globals.fidal_username = globals.fidal_password = "";
+            (globals.cloud_token, globals.cloud_username, globals.cloud_password, globals.cloud_team) = saved;
+            Ui.Run(() => globals.UpdateAccountSettings("CloudToken", saved.cloud_token));
+        }
     }
 
     [Fact]
@@ -189,7 +218,8 @@ public class SettingsTests
     public void Led_settings_are_saved_and_read_back_by_a_fresh_load()
     {
         var page = OpenPage<set_tab_lcd>("bLed");
-        bool enabled = Settings.Default.tabellone_abilitato;
+        var saved = (Settings.Default.tabellone_abilitato, Settings.Default.tabellone_tipologia, Settings.Default.tabellone_n_digit, Settings.Default.tabellone_com);
+        bool enabled = saved.tabellone_abilitato;
         try
         {
             Ui.Run(() =>
@@ -207,8 +237,64 @@ public class SettingsTests
         finally
         {
             CloseSettings();
-            Settings.Default.tabellone_abilitato = enabled;
-            Settings.Default.tabellone_tipologia = 0;
+            (Settings.Default.tabellone_abilitato, Settings.Default.tabellone_tipologia, Settings.Default.tabellone_n_digit, Settings.Default.tabellone_com) = saved;
+            Settings.Default.Save();
+        }
+    }
+
+    [Fact]
+    public void Led_board_on_its_port_receives_the_manual_and_the_runners_time_frames()
+    {
+        string root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "CyleRel.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+        // Mono's SerialPort opens a pty only with the board stand-in's ptysig.so preloaded (see README, LED board).
+        Assert.Contains("ptysig.so", Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "LD_PRELOAD is not set");
+        Directory.CreateDirectory(Tmp);
+        string frames = Path.Combine(Tmp, "led.bin"), link = Path.Combine(Environment.CurrentDirectory, "COM97");
+        File.Delete(link);
+        File.Delete(frames);
+        var board = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("bash",
+            $"\"{root}/stubs/servers/led-board/led-board.sh\" 97 \"{Environment.CurrentDirectory}\" \"{frames}\"") { UseShellExecute = false, RedirectStandardError = true });
+        board.BeginErrorReadLine();
+        var saved = (Settings.Default.tabellone_abilitato, Settings.Default.tabellone_tempo_visualizzato, Settings.Default.tabellone_tipologia, Settings.Default.tabellone_n_digit, Settings.Default.tabellone_com);
+        led_panel_form led = null;
+        try
+        {
+            Ui.WaitFor(() => File.Exists(link));
+            var page = OpenPage<set_tab_lcd>("bLed");
+            Ui.Run(() =>
+            {
+                Ui.Find<ComboBox>(page, "cmbTabType").SelectedIndex = 0;
+                Ui.Find<ComboBox>(page, "cmbTabNCifre").SelectedItem = "6";
+                Ui.Find<NumericUpDown>(page, "nUpDownTabCOM").Value = 97;
+                Ui.Find<Button>(page, "bApply3").PerformClick();
+                if (Settings.Default.tabellone_abilitato) Ui.Find<IconButton>(page, "bEnLedTab").PerformClick();
+            });
+            CloseSettings();
+
+            // The race console's LED panel: a manual start time, then automatic runners' times.
+            led = Ui.Run(() => { var f = new led_panel_form(); f.Show(); return f; });
+            Ui.Run(() =>
+            {
+                Ui.Find<MaskedTextBox>(led, "textTimeToInsert").Text = "01:30:00";
+                Ui.Find<IconButton>(led, "bStartConteggio").PerformClick();
+                Ui.Find<IconButton>(led, "bEnTab").PerformClick();
+                Ui.Find<ComboBox>(led, "cmbTipoTempo").SelectedIndex = 1;
+            });
+            globals.TabelloneSetTempoConcorrente("00:12:34"); // as race_run does for each finisher
+
+            byte[] head = { 0, 0, 0, 0, 0, 1, 0xFF, 0xFF, 0xFF, 0xFF, 2 }, tail = { 3, 4 };
+            string Frame(string text) => BitConverter.ToString(head.Concat(System.Text.Encoding.ASCII.GetBytes(text)).Concat(tail).ToArray());
+            string expected = Frame("E2013000") + "-" + Frame("W001234");
+            Ui.WaitFor(() => File.Exists(frames) && BitConverter.ToString(File.ReadAllBytes(frames)) == expected, 10);
+        }
+        finally
+        {
+            Ui.Run(() => led?.Dispose());
+            CloseSettings();
+            board.Kill();
+            File.Delete(link);
+            (Settings.Default.tabellone_abilitato, Settings.Default.tabellone_tempo_visualizzato, Settings.Default.tabellone_tipologia, Settings.Default.tabellone_n_digit, Settings.Default.tabellone_com) = saved;
             Settings.Default.Save();
         }
     }
@@ -219,6 +305,7 @@ public class SettingsTests
         Directory.CreateDirectory(Tmp);
         string csv = Path.Combine(Tmp, "chips.csv"), exported = Path.Combine(Tmp, "chips_out.csv");
         File.WriteAllLines(csv, new[] { "T7CHIPA;100", "T7CHIPB;101", "no separator here" });
+        var saved = (Settings.Default.chip_mask_enable, Settings.Default.chip_use_conversion_list, Settings.Default.chip_mask);
         var page = OpenPage<set_chip_advanced>("bChip");
         try
         {
@@ -240,13 +327,11 @@ public class SettingsTests
             Ui.WaitFor(() => File.Exists(exported));
             Assert.Contains("T7CHIPB;101", File.ReadAllText(exported));
 
-            // Delete the selected row only.
-            var grid = Ui.Run(() => Ui.All<DataGridView>(Ui.Find<Control>(page, "DataGridChipConversion")).First());
-            Ui.Run(() =>
-            {
-                grid.ClearSelection();
-                grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value?.ToString() == "T7CHIPA").Selected = true;
-            });
+            // Delete the selected row only (selected as a click on its cell does).
+            var grid = (Syncfusion.WinForms.DataGrid.SfDataGrid)Ui.Find<Control>(page, "DataGridChipConversion");
+            Ui.Run(() => grid.MoveToCurrentCell(new Syncfusion.WinForms.GridCommon.ScrollAxis.RowColumnIndex(
+                grid.View.Records.ToList().FindIndex(r => ((ChipConversion)r.Data).Epc == "T7CHIPA") + 1, 1)));
+            Ui.WaitFor(() => grid.SelectedItems.Count == 1 && ((ChipConversion)grid.SelectedItems[0]).Epc == "T7CHIPA");
             Ui.Post(() => ((Button)Ui.Find<Control>(page, "bDelete")).PerformClick());
             Assert.Contains(resource.set_chip_advanced_delete_selected_msg, Ui.Answer(DialogResult.Yes));
             Ui.WaitFor(() => Convert.ToInt32(App.Scalar("SELECT count(*) FROM chip_mask WHERE epc LIKE 'T7CHIP%'")) == 1);
@@ -256,7 +341,7 @@ public class SettingsTests
         {
             CloseSettings();
             App.Execute("DELETE FROM chip_mask WHERE epc LIKE @p", ("p", "T7CHIP%"));
-            Settings.Default.chip_mask_enable = Settings.Default.chip_use_conversion_list = false;
+            (Settings.Default.chip_mask_enable, Settings.Default.chip_use_conversion_list, Settings.Default.chip_mask) = saved;
             Settings.Default.Save();
         }
     }

@@ -223,7 +223,8 @@ namespace CyleRel.forms
             }
             else
             {
-                Close();
+                // Closed once the list's modal loop has ended: Mono ignores Close on a form that the open list disables.
+                BeginInvoke(new Action(Close));
             }
         }
 

@@ -32,6 +32,9 @@ for (int i = 0; i + 1 < args.Length; i++)
 foreach (var u in (Environment.GetEnvironmentVariable("CLOUD_USERS") ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries)) AddUser(u);
 if (users.Count == 0) users["demo"] = ("demo", "Demo team");
 
+// no file watching (config reload): it needs an inotify instance each, and many small servers run side by side
+Environment.SetEnvironmentVariable("DOTNET_hostBuilder__reloadConfigOnChange", "false");
+Environment.SetEnvironmentVariable("DOTNET_USE_POLLING_FILE_WATCHER", "true");
 var builder = WebApplication.CreateBuilder(args);
 builder.Logging.SetMinimumLevel(LogLevel.Warning);
 var urls = builder.Configuration["urls"];

@@ -3,6 +3,7 @@
 // ralmetec_box_api.cs).
 // Usage: dotnet run -- [--ip 127.0.0.1] [--cmd-port 20001] [--rx-port 20000] [--urls http://127.0.0.1:80]
 //          [--box-id 100001] [--fw 1.9.0] [--protocol 0|1] [--antennas 4] [--rf on] [--file detections.txt]
+//          [--web http://<ip>:80] (one more address for the HTTP status page, next to --urls)
 // Command port (and the detection port too), one CRLF-ended command a line, each answered with one CRLF-ended line:
 //   INFO, VERSION -> firmware (--fw; below 2.0.0 the program takes it for an old box, read over TCP; from 2.0.0 on a
 //   new box, whose status it reads over HTTP on port 80 of the box address)   BOXID -> the box id (digits)
@@ -23,7 +24,7 @@ using System.Text;
 
 var ip = IPAddress.Loopback;
 int cmdPort = 20001, rxPort = 20000, protocol = 0, antennas = 4;
-string boxId = "100001", fw = "1.9.0", file = null;
+string boxId = "100001", fw = "1.9.0", file = null, web = null;
 bool rf = false;
 for (int i = 0; i + 1 < args.Length; i++)
     switch (args[i])
@@ -37,13 +38,19 @@ for (int i = 0; i + 1 < args.Length; i++)
         case "--antennas": antennas = int.Parse(args[++i]); break;
         case "--rf": rf = args[++i] is "on" or "1" or "true"; break;
         case "--file": file = args[++i]; break;
+        case "--web": web = args[++i]; break;
     }
 if (!IPAddress.IsLoopback(ip)) { Console.Error.WriteLine($"timing-box: {ip} is not a loopback address."); return 2; }
 
+// no file watching (config reload): it needs an inotify instance each, and many small servers run side by side
+Environment.SetEnvironmentVariable("DOTNET_hostBuilder__reloadConfigOnChange", "false");
+Environment.SetEnvironmentVariable("DOTNET_USE_POLLING_FILE_WATCHER", "true");
 var builder = WebApplication.CreateBuilder(args);
 builder.Logging.SetMinimumLevel(LogLevel.Warning);
 var urls = builder.Configuration["urls"];
-if (string.IsNullOrEmpty(urls)) builder.WebHost.UseUrls(urls = $"http://{ip}:80");
+if (string.IsNullOrEmpty(urls)) urls = $"http://{ip}:80";
+if (web != null) urls += ";" + web;
+builder.WebHost.UseUrls(urls);
 foreach (var u in urls.Split(';', StringSplitOptions.RemoveEmptyEntries))
     if (!Uri.TryCreate(u, UriKind.Absolute, out var uri) || !(uri.Host is "localhost" || IPAddress.TryParse(uri.Host.Trim('[', ']'), out var a) && IPAddress.IsLoopback(a)))
     {
@@ -118,12 +125,13 @@ async Task Serve(TcpClient client, bool rx)
     finally { rxClients.TryRemove(client, out NetworkStream _); }
 }
 
-async Task Listen(int port, bool rx)
+// binds at once (a port in use ends the program with the error), then accepts in the background
+void Listen(int port, bool rx)
 {
     var l = new TcpListener(ip, port);
     l.Start();
     Console.WriteLine($"timing-box: {(rx ? "detection" : "command")} port {ip}:{port}");
-    while (true) _ = Serve(await l.AcceptTcpClientAsync(), rx);
+    _ = Task.Run(async () => { while (true) _ = Serve(await l.AcceptTcpClientAsync(), rx); });
 }
 
 // the reads: sent to every client of the detection port while RF is on
@@ -150,8 +158,8 @@ void Give(string line) { if (!string.IsNullOrWhiteSpace(line) && !line.TrimStart
 if (file != null) foreach (var line in File.ReadAllLines(file)) Give(line);
 _ = Task.Run(() => { string line; while ((line = Console.In.ReadLine()) != null) Give(line); });
 
-_ = Listen(cmdPort, rxPort == cmdPort);
-if (rxPort != cmdPort) _ = Listen(rxPort, true);
+Listen(cmdPort, rxPort == cmdPort);
+if (rxPort != cmdPort) Listen(rxPort, true);
 
 var app = builder.Build();
 app.MapGet("/api/box-settings/", () =>
