@@ -127,6 +127,7 @@ namespace Syncfusion.WinForms.DataGridConverter
             switch (value)
             {
                 case null: break;
+                case DateTime d when d.Year < 1900: break; // no Excel date before 1900: an unset date (MinValue) stays empty
                 case DateTime d:
                     cell.SetValue(d);
                     if (!string.IsNullOrEmpty(column.Format)) cell.Style.DateFormat.Format = column.Format;

@@ -284,7 +284,7 @@ namespace CyleRel.forms
                         string fieldData = "";
 
                         // write header
-                        foreach (var item in properties)
+                        foreach (var item in properties.Where(p => dic_columns_team_db.ContainsKey(p.Name)))
                         {
                             try
                             {
@@ -318,10 +318,10 @@ namespace CyleRel.forms
                                 Type type = data.GetType();
                                 PropertyInfo[] properties = type.GetProperties();
                                 String fieldData = "";
-                                foreach (var item in properties)
+                                foreach (var item in properties.Where(p => dic_columns_team_db.ContainsKey(p.Name)))
                                 {
                                     // get value from Team object
-                                    var value = item.GetValue(data!).ToString();
+                                    var value = item.GetValue(data!)?.ToString();
                                     // build delimited field
                                     fieldData = fieldData + value + Properties.Settings.Default.csv_separator;
                                 }
