@@ -32,13 +32,8 @@ public class RacesTests
     });
 
     /// <summary>Makes that row the current one (and so selected), as a click on it does.</summary>
-    internal static void Select(SfDataGrid g, int row, string column) => Ui.Run(() =>
-    {
-        var d = Ui.All<DataGridView>(g).First();
-        d.ClearSelection();
-        d.CurrentCell = d.Rows[row].Cells[column];
-        d.Rows[row].Selected = true;
-    });
+    internal static void Select(SfDataGrid g, int row, string column) =>
+        Ui.Run(() => g.MoveToCurrentCell(new Syncfusion.WinForms.GridCommon.ScrollAxis.RowColumnIndex(row + 1, Ui.All<DataGridView>(g).First().Columns[column].Index)));
 
     /// <summary>A left click on a cell (the DataGridView's own mouse-click path, raised by reflection: there is no mouse here).</summary>
     internal static void ClickCell(SfDataGrid g, int row, string column)
@@ -66,7 +61,7 @@ public class RacesTests
     internal static void AnswerFileDialog(string path)
     {
         Form dlg = null;
-        Ui.WaitFor(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("FileDialog"))) != null);
+        Ui.WaitFor(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("DialogForm"))) != null);
         Ui.Run(() =>
         {
             Ui.All<ComboBox>(dlg).First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = path;
@@ -114,197 +109,178 @@ public class RacesTests
     public void New_race_is_refused_without_a_name_then_made_with_two_routes_and_waves()
     {
         string name = "T8 new " + Guid.NewGuid().ToString("N").Substring(0, 8);
-        File.AppendAllText("/tmp/t8.log", "1\n"); // STEP
         main m = App.Main();
-        File.AppendAllText("/tmp/t8.log", "2\n"); // STEP
         Click(m, "bRace");
-        File.AppendAllText("/tmp/t8.log", "3\n"); // STEP
         var races = Child<form_races>(m);
-        File.AppendAllText("/tmp/t8.log", "4\n"); // STEP
         Click(races, "bCreate");
-        File.AppendAllText("/tmp/t8.log", "5\n"); // STEP
         var rn = Child<race_new>(races);
-        File.AppendAllText("/tmp/t8.log", "6\n"); // STEP
 
         // the harmless mistake: no name
         PostClick(rn, "bProceed");
-        File.AppendAllText("/tmp/t8.log", "7\n"); // STEP
         Ui.Answer(DialogResult.OK);
-        File.AppendAllText("/tmp/t8.log", "8\n"); // STEP
         Assert.Empty(Ui.Run(() => Application.OpenForms.OfType<race_percorsi_new>().ToList()));
-        File.AppendAllText("/tmp/t8.log", "9\n"); // STEP
 
         Ui.Run(() => Ui.Find<TextBox>(rn, "txtEventName").Text = name);
-        File.AppendAllText("/tmp/t8.log", "10\n"); // STEP
         PostClick(rn, "bProceed");
-        File.AppendAllText("/tmp/t8.log", "11\n"); // STEP
         var rp = Ui.OpenForm<race_percorsi_new>();
-        File.AppendAllText("/tmp/t8.log", "12\n"); // STEP
         Ui.WaitFor(() => Ui.Find<SfDataGrid>(rp, "dgPercorsi").RowCount > 1);
-        File.AppendAllText("/tmp/t8.log", "13\n"); // STEP
         Click(rp, "bAddPercorso");
-        File.AppendAllText("/tmp/t8.log", "14\n"); // STEP
         Click(rp, "bSalva");
-        File.AppendAllText("/tmp/t8.log", "15\n"); // STEP
         Ui.Answer(DialogResult.OK); // "race created"
         int id = Convert.ToInt32(App.Scalar("SELECT id FROM gare WHERE nome_gara=@n", ("n", name)));
-        File.AppendAllText("/tmp/t8.log", "16\n"); // STEP
         Assert.Equal(2, Count("SELECT count(*) FROM percorsi WHERE id_gara=@g", ("g", id)));
-        File.AppendAllText("/tmp/t8.log", "17\n"); // STEP
 
         // the list comes back: open the race's routes and add two waves to the first route
         race_list list = null;
-        File.AppendAllText("/tmp/t8.log", "18\n"); // STEP
         Ui.WaitFor(() => (list = Ui.All<race_list>(races).FirstOrDefault(x => !x.IsDisposed && x.Opacity > 0.5)) != null);
-        File.AppendAllText("/tmp/t8.log", "19\n"); // STEP
         var grid = Ui.Find<SfDataGrid>(list, "dgGare");
-        File.AppendAllText("/tmp/t8.log", "20\n"); // STEP
         Search(list, name);
-        File.AppendAllText("/tmp/t8.log", "21\n"); // STEP
         Ui.WaitFor(() => RowOf(grid, "nome_gara", name) >= 0);
-        File.AppendAllText("/tmp/t8.log", "22\n"); // STEP
         ClickCell(grid, RowOf(grid, "nome_gara", name), "DetailRace");
-        File.AppendAllText("/tmp/t8.log", "23\n"); // STEP
         var rp2 = Ui.OpenForm<race_percorsi_new>();
-        File.AppendAllText("/tmp/t8.log", "24\n"); // STEP
         var dgp = Ui.Find<SfDataGrid>(rp2, "dgPercorsi");
-        File.AppendAllText("/tmp/t8.log", "25\n"); // STEP
         Ui.WaitFor(() => Inner(dgp).RowCount == 2);
-        File.AppendAllText("/tmp/t8.log", "26\n"); // STEP
         Select(dgp, 0, "nome");
-        File.AppendAllText("/tmp/t8.log", "27\n"); // STEP
         PostClick(rp2, "bOndate");
-        File.AppendAllText("/tmp/t8.log", "28\n"); // STEP
         var ond = Ui.OpenForm<race_percorsi_ondate>();
-        File.AppendAllText("/tmp/t8.log", "29\n"); // STEP
         Click(ond, "bCreaOndata");
-        File.AppendAllText("/tmp/t8.log", "30\n"); // STEP
         Ui.WaitFor(() => Count("SELECT count(*) FROM ondate WHERE id_gara=@g", ("g", id)) == 1);
-        File.AppendAllText("/tmp/t8.log", "31\n"); // STEP
         Click(ond, "bCreaOndata");
-        File.AppendAllText("/tmp/t8.log", "32\n"); // STEP
         Ui.WaitFor(() => Count("SELECT count(*) FROM ondate WHERE id_gara=@g", ("g", id)) == 2);
-        File.AppendAllText("/tmp/t8.log", "33\n"); // STEP
         Assert.Equal(new[] { 1, 2 }, ((int[])App.Scalar("SELECT array_agg(num_ondata ORDER BY num_ondata) FROM ondate WHERE id_gara=@g", ("g", id))));
-        File.AppendAllText("/tmp/t8.log", "34\n"); // STEP
         Ui.Run(() => ond.Close());
-        File.AppendAllText("/tmp/t8.log", "35\n"); // STEP
         Ui.Run(() => rp2.Close());
-        File.AppendAllText("/tmp/t8.log", "36\n"); // STEP
     }
 
     [Fact]
     public void Race_list_filters_searches_edits_resets_timings_and_deletes()
     {
         string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-        File.AppendAllText("/tmp/t8.log", "37\n"); // STEP
         string a = "T8 list A " + tag, b = "T8 list B " + tag;
-        File.AppendAllText("/tmp/t8.log", "38\n"); // STEP
         int idA = NewRace(a), idB = NewRace(b);
-        File.AppendAllText("/tmp/t8.log", "39\n"); // STEP
         App.Execute("UPDATE gare SET data_gara=@d WHERE id=@g", ("d", DateTime.Today.AddDays(-30)), ("g", idB));
-        File.AppendAllText("/tmp/t8.log", "40\n"); // STEP
         App.Execute("INSERT INTO rilevazioni (id_gara, codice_chip, orario_rilevazione) VALUES (@g, 'C1', now())", ("g", idA));
-        File.AppendAllText("/tmp/t8.log", "41\n"); // STEP
 
         var (_, list, grid) = OpenRaceList();
-        File.AppendAllText("/tmp/t8.log", "42\n"); // STEP
         var filter = Ui.Find<ComboBox>(list, "cmbFiltroGare");
-        File.AppendAllText("/tmp/t8.log", "43\n"); // STEP
         // upcoming races only: the past race B is not listed, then every race
         Ui.Run(() => filter.SelectedIndex = 0);
-        File.AppendAllText("/tmp/t8.log", "44\n"); // STEP
-        Ui.WaitFor(() => RowOf(grid, "nome_gara", a) >= 0 || Inner(grid).RowCount >= 20);
-        File.AppendAllText("/tmp/t8.log", "45\n"); // STEP
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", a) >= 0);
         Ui.Run(() => filter.SelectedIndex = 1);
-        File.AppendAllText("/tmp/t8.log", "46\n"); // STEP
         Ui.WaitFor(() => RowOf(grid, "nome_gara", a) < 0);
-        File.AppendAllText("/tmp/t8.log", "47\n"); // STEP
         Ui.Run(() => filter.SelectedIndex = 2);
-        File.AppendAllText("/tmp/t8.log", "48\n"); // STEP
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", b) >= 0);
 
         Search(list, tag);
-        File.AppendAllText("/tmp/t8.log", "49\n"); // STEP
         Ui.WaitFor(() => Inner(grid).RowCount == 2);
-        File.AppendAllText("/tmp/t8.log", "50\n"); // STEP
         Assert.Equal("2", Ui.Run(() => Ui.Find<Label>(list, "lblCount").Text));
-        File.AppendAllText("/tmp/t8.log", "51\n"); // STEP
 
         // inline edit of the place
         EditCell(grid, RowOf(grid, "nome_gara", a), "luogo", "Trento");
-        File.AppendAllText("/tmp/t8.log", "52\n"); // STEP
         Ui.WaitFor(() => "Trento".Equals(App.Scalar("SELECT luogo FROM gare WHERE id=@g", ("g", idA))));
-        File.AppendAllText("/tmp/t8.log", "53\n"); // STEP
 
         // reset timings of race A
         Select(grid, RowOf(grid, "nome_gara", a), "nome_gara");
-        File.AppendAllText("/tmp/t8.log", "54\n"); // STEP
         PostClick(list, "bResetRace");
-        File.AppendAllText("/tmp/t8.log", "55\n"); // STEP
         Ui.Answer(DialogResult.Yes);
-        File.AppendAllText("/tmp/t8.log", "56\n"); // STEP
         Ui.Answer(DialogResult.OK);
-        File.AppendAllText("/tmp/t8.log", "57\n"); // STEP
         Assert.Equal(0, Count("SELECT count(*) FROM rilevazioni WHERE id_gara=@g", ("g", idA)));
-        File.AppendAllText("/tmp/t8.log", "58\n"); // STEP
 
         // delete race B
         Ui.WaitFor(() => Inner(grid).RowCount == 2);
-        File.AppendAllText("/tmp/t8.log", "59\n"); // STEP
         Select(grid, RowOf(grid, "nome_gara", b), "nome_gara");
-        File.AppendAllText("/tmp/t8.log", "60\n"); // STEP
         PostClick(list, "bDeleteData");
-        File.AppendAllText("/tmp/t8.log", "61\n"); // STEP
         Ui.Answer(DialogResult.Yes);
-        File.AppendAllText("/tmp/t8.log", "62\n"); // STEP
         Ui.WaitFor(() => Count("SELECT count(*) FROM gare WHERE id=@g", ("g", idB)) == 0);
-        File.AppendAllText("/tmp/t8.log", "63\n"); // STEP
         Assert.Equal(1, Count("SELECT count(*) FROM gare WHERE id=@g", ("g", idA)));
-        File.AppendAllText("/tmp/t8.log", "64\n"); // STEP
     }
 
     [Fact]
     public void Race_backup_exported_from_the_list_imports_back_as_a_new_race()
     {
         string name = "T8 backup " + Guid.NewGuid().ToString("N").Substring(0, 8);
-        File.AppendAllText("/tmp/t8.log", "65\n"); // STEP
         int id = NewRace(name, 2);
-        File.AppendAllText("/tmp/t8.log", "66\n"); // STEP
         App.Execute("INSERT INTO iscrizioni (id_gara, id_percorso, nome, cognome, pettorale) SELECT @g, min(id), 'Ada', 'Byron', '5' FROM percorsi WHERE id_gara=@g", ("g", id));
-        File.AppendAllText("/tmp/t8.log", "67\n"); // STEP
         string file = Path.Combine(Path.GetTempPath(), "t8_backup_" + id + ".json");
-        File.AppendAllText("/tmp/t8.log", "68\n"); // STEP
         File.Delete(file);
-        File.AppendAllText("/tmp/t8.log", "69\n"); // STEP
 
         var (_, list, grid) = OpenRaceList();
-        File.AppendAllText("/tmp/t8.log", "70\n"); // STEP
         Search(list, name);
-        File.AppendAllText("/tmp/t8.log", "71\n"); // STEP
         Ui.WaitFor(() => RowOf(grid, "nome_gara", name) >= 0);
-        File.AppendAllText("/tmp/t8.log", "72\n"); // STEP
         ClickCell(grid, RowOf(grid, "nome_gara", name), "BackupRace");
-        File.AppendAllText("/tmp/t8.log", "73\n"); // STEP
         AnswerFileDialog(file);
-        File.AppendAllText("/tmp/t8.log", "74\n"); // STEP
         Ui.Answer(DialogResult.OK);
-        File.AppendAllText("/tmp/t8.log", "75\n"); // STEP
         Assert.Contains(name, File.ReadAllText(file));
-        File.AppendAllText("/tmp/t8.log", "76\n"); // STEP
 
+        // importing it while the race is still there is refused (the backup keeps its ids)
         PostClick(list, "bImportFromFile");
-        File.AppendAllText("/tmp/t8.log", "77\n"); // STEP
         AnswerFileDialog(file);
-        File.AppendAllText("/tmp/t8.log", "78\n"); // STEP
+        Assert.Contains("gare_pkey", Ui.Answer(DialogResult.OK));
+        Assert.Equal(1, Count("SELECT count(*) FROM gare WHERE nome_gara=@n", ("n", name)));
+
+        // once the race is gone, the import brings it back with its routes and entries
+        App.Execute("DELETE FROM gare WHERE id=@g", ("g", id));
+        PostClick(list, "bImportFromFile");
+        AnswerFileDialog(file);
         Ui.Answer(DialogResult.OK);
-        File.AppendAllText("/tmp/t8.log", "79\n"); // STEP
-        Assert.Equal(2, Count("SELECT count(*) FROM gare WHERE nome_gara=@n", ("n", name)));
-        File.AppendAllText("/tmp/t8.log", "80\n"); // STEP
-        int copy = Convert.ToInt32(App.Scalar("SELECT max(id) FROM gare WHERE nome_gara=@n", ("n", name)));
-        File.AppendAllText("/tmp/t8.log", "81\n"); // STEP
-        Assert.Equal(2, Count("SELECT count(*) FROM percorsi WHERE id_gara=@g", ("g", copy)));
-        File.AppendAllText("/tmp/t8.log", "82\n"); // STEP
-        Assert.Equal(1, Count("SELECT count(*) FROM iscrizioni WHERE id_gara=@g AND cognome='Byron'", ("g", copy)));
-        File.AppendAllText("/tmp/t8.log", "83\n"); // STEP
+        Assert.Equal(2, Count("SELECT count(*) FROM percorsi WHERE id_gara=@g", ("g", id)));
+        Assert.Equal(1, Count("SELECT count(*) FROM iscrizioni WHERE id_gara=@g AND cognome='Byron'", ("g", id)));
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", name) >= 0);
+    }
+
+    [Fact]
+    public void Race_settings_extra_fields_category_condition_on_a_field_and_fees()
+    {
+        string name = "T8 set " + Guid.NewGuid().ToString("N").Substring(0, 8);
+        int id = NewRace(name);
+        int cat = Convert.ToInt32(App.Scalar("INSERT INTO categorie (id_gara, categoria) VALUES (@g, 'SEN') RETURNING id", ("g", id)));
+        App.Execute("INSERT INTO quote_iscrizione (id_gara, id_race_live, race_subscription_tax_description, race_subscription_tax_price) VALUES (@g, 0, @d, 15)", ("g", id), ("d", name + " fee"));
+        var (_, list, grid) = OpenRaceList();
+        Search(list, name);
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", name) >= 0);
+        ClickCell(grid, RowOf(grid, "nome_gara", name), "SettingsRace");
+        var rs = Ui.OpenForm<race_settings_main>();
+        try
+        {
+            // extra fields: an empty name is refused, then a list field with two values
+            Click(rs, "bCampiExtra");
+            var ef = Child<race_settings_extra_fields>(rs);
+            Ui.WaitFor(() => Ui.Find<ComboBox>(ef, "cmbPercorso").Items.Count > 0);
+            PostClick(ef, "bAggiungi");
+            Ui.Answer(DialogResult.OK);
+            Ui.Run(() => { Ui.Find<TextBox>(ef, "txtNomeCampo").Text = "Taglia"; Ui.Find<ComboBox>(ef, "cmbTipoCampo").SelectedValue = db_ralmetec.tipi_campi.array; });
+            Click(ef, "bAggiungi");
+            Ui.WaitFor(() => Count("SELECT count(*) FROM iscrizioni_gara_campi_extra_definizioni WHERE id_gara=@g AND tipo_campo='array'", ("g", id)) == 1);
+            var dgc = Ui.Find<SfDataGrid>(ef, "dgCampi");
+            Ui.WaitFor(() => RowOf(dgc, "nome_campo", "Taglia") >= 0);
+            Select(dgc, RowOf(dgc, "nome_campo", "Taglia"), "nome_campo");
+            Ui.WaitFor(() => Ui.Find<Panel>(ef, "pnlValori").Visible);
+            foreach (var v in new[] { "M", "L" })
+            {
+                Ui.Run(() => Ui.Find<TextBox>(ef, "txtValore").Text = v);
+                Click(ef, "bAggiungiValore");
+                Ui.WaitFor(() => Ui.Find<ListBox>(ef, "lstValori").Items.Contains(v));
+            }
+            int field = Convert.ToInt32(App.Scalar("SELECT id FROM iscrizioni_gara_campi_extra_definizioni WHERE id_gara=@g", ("g", id)));
+            Assert.Equal(2, Count("SELECT count(*) FROM campi_extra_valori WHERE id_campo_extra=@c", ("c", field)));
+
+            // race categories: a condition on the extra field
+            Click(rs, "bCategorie");
+            var tc = Child<tes_categorie>(rs);
+            var dgcat = Ui.Find<SfDataGrid>(tc, "DGCategorie");
+            Ui.WaitFor(() => RowOf(dgcat, "categoria", "SEN") >= 0);
+            ClickCell(dgcat, RowOf(dgcat, "categoria", "SEN"), "DetailCategory");
+            var cond = Ui.OpenForm<race_categorie_condizioni_extra>();
+            Ui.WaitFor(() => Ui.Find<ComboBox>(cond, "cmbCampoExtra").Items.Count == 1);
+            Click(cond, "bAddCampo");
+            Ui.WaitFor(() => Count("SELECT count(*) FROM categorie_condizioni WHERE id_categoria=@c AND id_campo_extra=@f", ("c", cat), ("f", field)) == 1);
+            Ui.Run(() => cond.Close());
+
+            // fees of the race
+            Click(rs, "bQuote");
+            var q = Child<race_settings_quote>(rs);
+            Ui.WaitFor(() => RowOf(Ui.Find<SfDataGrid>(q, "dgQuoteIscrizione"), "race_subscription_tax_description", name + " fee") >= 0);
+        }
+        finally { Ui.Run(() => rs.Dispose()); }
     }
 }
