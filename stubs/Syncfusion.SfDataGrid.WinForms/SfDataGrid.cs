@@ -172,6 +172,13 @@ namespace Syncfusion.WinForms.DataGrid
         public ObservableCollection<object> SelectedItems => selectedItems;
         public object SelectedItem => selectedItems.Count == 0 ? null : RecordAt((Inner.CurrentCell?.RowIndex ?? -1) + 1) is object cur && selectedItems.Contains(cur) ? cur : selectedItems[0];
         /// <summary>Rows including the header row.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            // Mono's DataGridView throws when a virtual-mode grid is disposed with a current cell.
+            if (disposing) try { Inner.CurrentCell = null; Inner.RowCount = 0; } catch { }
+            base.Dispose(disposing);
+        }
+
         public int RowCount => Inner.RowCount + 1;
 
         /// <summary>The details grid shown for the current record, if any.</summary>

@@ -21,6 +21,9 @@ public static class App
         lock (typeof(App))
         {
             if (started) return;
+            // The program keeps per-race files under the user's application data, named by race id;
+            // each run has a database of its own, so it gets a folder of its own too.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), DbName));
             Settings.Default.db_name = DbName;
             Settings.Default.privacy_accepted = true;
             string live = "http://127.0.0.1:" + StartServer("live-portal") + "/";

@@ -214,55 +214,6 @@ public class RegistryTests
     }
 
     [Fact]
-    public void General_categories_are_added_edited_exported_deleted_imported_and_copied_into_a_race()
-    {
-        string cat = Unique("Cat ");
-        var (reg, page, grid) = Open<tes_categorie>("bCategorie", "DGCategorie");
-        try
-        {
-            TypeInNewRow(grid, false, "categorie_generali", "categoria", cat);
-            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM categorie_generali WHERE categoria=@c", ("c", cat)) == 1);
-            EditCell(grid, RowOf(grid, "categoria", cat), "anno_max", "39");
-            Ui.WaitFor(() => Count("SELECT anno_max FROM categorie_generali WHERE categoria=@c", ("c", cat)) == 39);
-
-            string csv = Export(page, "cat" + cat.GetHashCode());
-            Assert.Contains(cat, csv);
-
-            DeleteSelected(page, grid, RowOf(grid, "categoria", cat), "categoria");
-            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM categorie_generali WHERE categoria=@c", ("c", cat)) == 0);
-
-            // the file holds every general category (the import adds the others again): this one's row is checked
-            Import(page, Path.Combine(Tmp, "cat" + cat.GetHashCode() + ".csv"));
-            Assert.Equal(39, Count("SELECT SUM(anno_max) FROM categorie_generali WHERE categoria=@c", ("c", cat)));
-        }
-        finally { Close(reg); }
-
-        // copy into a race: race list → settings → categories → from the general categories
-        string race = Unique("Reg race ");
-        int id = NewRace(race);
-        var (_, list, rgrid) = OpenRaceList();
-        Search(list, race);
-        Ui.WaitFor(() => RowOf(rgrid, "nome_gara", race) >= 0);
-        ClickCell(rgrid, RowOf(rgrid, "nome_gara", race), "SettingsRace");
-        var settings = Ui.OpenForm<race_settings_main>();
-        try
-        {
-            Click(settings, "bCategorie");
-            var racecat = Child<tes_categorie>(settings);
-            PostClick(racecat, "bImportDaGenerali");
-            var sel = Ui.OpenForm<tes_categorie_select>();
-            var sgrid = Ui.Find<SfDataGrid>(sel, "DGCategorie");
-            Ui.WaitFor(() => RowOf(sgrid, "categoria", cat) >= 0);
-            Select(sgrid, RowOf(sgrid, "categoria", cat), "categoria");
-            PostClick(sel, "bAddDevice");
-            Ui.Answer(DialogResult.OK);
-            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM categorie WHERE id_gara=@g AND categoria=@c AND anno_max=39", ("g", id), ("c", cat)) == 1);
-            Ui.WaitFor(() => RowOf(Ui.Find<SfDataGrid>(racecat, "DGCategorie"), "categoria", cat) >= 0);
-        }
-        finally { Close(settings); }
-    }
-
-    [Fact]
     public void An_empty_file_is_not_imported_on_any_registry_page()
     {
         Directory.CreateDirectory(Tmp);

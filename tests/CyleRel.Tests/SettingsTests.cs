@@ -272,6 +272,9 @@ public class SettingsTests
             });
             CloseSettings();
 
+            // The port is made once per run and a changed number is ignored until the next start
+            // (TabelloneChina.InitCom): start from no port, as a fresh start after the change does.
+            Ui.Run(() => { TabVelmeTra.TabelloneChina.CloseCom(); TabVelmeTra.TabelloneChina.UART = null; });
             // The race console's LED panel: a manual start time, then automatic runners' times.
             led = Ui.Run(() => { var f = new led_panel_form(); f.Show(); return f; });
             Ui.Run(() =>
