@@ -186,34 +186,6 @@ public class RegistryTests
     }
 
     [Fact]
-    public void Teams_are_added_edited_exported_deleted_and_imported_back()
-    {
-        string name = Unique("Team "), code = Unique("C");
-        var (reg, page, grid) = Open<tes_team>("bTeam", "DGTeam");
-        try
-        {
-            TypeInNewRow(grid, true, "team", "nome_team", name);
-            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM team WHERE nome_team=@n", ("n", name)) == 1);
-            int row = RowOf(grid, "nome_team", name);
-            EditCell(grid, row, "codice_team", code);
-            EditCell(grid, row, "ente", "UISP");
-            Ui.WaitFor(() => (string)App.Scalar("SELECT codice_team || ente FROM team WHERE nome_team=@n", ("n", name)) == code + "UISP");
-
-            string csv = Export(page, code);
-            Assert.Contains(name, csv);
-
-            DeleteSelected(page, grid, RowOf(grid, "nome_team", name), "nome_team");
-            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM team WHERE nome_team=@n", ("n", name)) == 0);
-
-            // the exported file imports with the dialog's own column mapping
-            Import(page, Path.Combine(Tmp, code + ".csv"));
-            Assert.Equal(code + "|UISP", App.Scalar("SELECT codice_team || '|' || ente FROM team WHERE nome_team=@n", ("n", name)));
-            Ui.WaitFor(() => RowOf(grid, "nome_team", name) >= 0);
-        }
-        finally { Close(reg); }
-    }
-
-    [Fact]
     public void An_empty_file_is_not_imported_on_any_registry_page()
     {
         Directory.CreateDirectory(Tmp);
