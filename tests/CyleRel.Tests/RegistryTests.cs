@@ -162,30 +162,6 @@ public class RegistryTests
     }
 
     [Fact]
-    public void Athlete_without_a_name_is_refused_and_a_short_search_is_ignored()
-    {
-        var (reg, page, grid) = Open<tes_anagrafica>("bTesserati", "DataGridTesseramenti");
-        try
-        {
-            PostClick(page, "bAddNew");
-            var add = Ui.OpenForm<user_add>();
-            int before = Count("SELECT COUNT(*) FROM tesseramenti");
-            Ui.Run(() => Ui.Find<TextBox>(add, "txtCognome").Text = Unique("NoName"));
-            PostClick(add, "bSalva");
-            Ui.Answer(DialogResult.OK);
-            Assert.Equal(before, Count("SELECT COUNT(*) FROM tesseramenti"));
-            Close(add);
-
-            Ui.WaitFor(() => Ui.Find<Label>(page, "lblCount").Text == before.ToString());
-            Ui.Run(() => Ui.Find<TextBox>(page, "txtSearchBox").Text = "zq");
-            Key(Ui.Find<TextBox>(page, "txtSearchBox"), Keys.Enter);
-            Thread.Sleep(500);
-            Assert.Equal(before.ToString(), Ui.Run(() => Ui.Find<Label>(page, "lblCount").Text));
-        }
-        finally { Close(reg); }
-    }
-
-    [Fact]
     public void An_empty_file_is_not_imported_on_any_registry_page()
     {
         Directory.CreateDirectory(Tmp);

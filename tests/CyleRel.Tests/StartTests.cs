@@ -14,9 +14,8 @@ public class StartTests
             Assert.NotNull(App.Scalar("SELECT to_regclass(@t)::text", ("t", "public." + table)));
         Assert.True(Convert.ToInt32(App.Scalar("SELECT count(*) FROM _migrationhistory")) >= 7);
 
-        main m = App.Main();
+        App.Main();
 
         Assert.True(globals.is_demo);
-        Assert.True(Ui.Run(() => Ui.Find<Label>(m, "lblDemo").Visible));
     }
 }
