@@ -30,9 +30,17 @@ public static class Ui
         marshal = c;
     }
 
-    public static void Run(Action action) => marshal.Invoke(action);
+    public static void Run(Action action) => Run<object>(() => { action(); return null; });
 
-    public static T Run<T>(Func<T> func) => (T)marshal.Invoke(func);
+    /// <summary>Runs the call on the UI thread and waits for it, two minutes at most: a stuck UI fails the test, not the run.</summary>
+    public static T Run<T>(Func<T> func)
+    {
+        if (!marshal.InvokeRequired) return func();
+        var call = marshal.BeginInvoke(func);
+        if (!call.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(2)))
+            throw new TimeoutException("UI thread busy for 2 min");
+        return (T)marshal.EndInvoke(call);
+    }
 
     /// <summary>Starts the action on the UI thread without waiting (for ShowDialog and the like).</summary>
     public static void Post(Action action) => marshal.BeginInvoke(action);
