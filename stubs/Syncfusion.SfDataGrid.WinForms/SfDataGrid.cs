@@ -1107,6 +1107,13 @@ namespace Syncfusion.WinForms.DataGrid
             private readonly SfDataGrid owner;
             internal InnerGrid(SfDataGrid o) { owner = o; DoubleBuffered = true; }
 
+            /// <summary>Mono's DataGridView can keep a removed row in its selection; its Dispose then throws ("The row has not
+            /// been added to a DataGridView control"), and a throw while a form closes ends Mono's message loop.</summary>
+            protected override void Dispose(bool disposing)
+            {
+                try { base.Dispose(disposing); } catch (InvalidOperationException) when (disposing) { }
+            }
+
             internal void InvalidateSelector()
             {
                 for (int i = 0; i < owner.Columns.Count && i < ColumnCount; i++)

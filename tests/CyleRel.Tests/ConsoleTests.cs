@@ -88,15 +88,9 @@ public class ConsoleTests
         if (console == null || console.IsDisposed) return;
         foreach (var f in Ui.Run(() => Application.OpenForms.Cast<Form>().Where(f => f.Owner == console || f is race_detections_list or race_best_lap or print_preview).ToList()))
             Ui.Run(() => f.Dispose());
-        // FAULT LEFT (see report): under Mono, disposing a results grid that has a current cell throws in
-        // DataGridView.Dispose ("The row has not been added to a DataGridView control") and ends the process;
-        // the grids' current cell is cleared first so the close can be tested at all
-        Ui.Run(() => { foreach (var d in Ui.All<DataGridView>(console)) try { d.CurrentCell = null; d.ClearSelection(); d.RowCount = 0; } catch { } });
         Ui.Post(() => console.Close());
         Ui.Answer(DialogResult.Yes);
-        // FAULT LEFT: the console does not go away after the Yes here (see report); it is disposed by force
-        try { Ui.WaitFor(() => console.IsDisposed || !console.Visible, 10); }
-        catch (TimeoutException) { try { Ui.Run(() => console.Dispose()); } catch { } }
+        Ui.WaitFor(() => console.IsDisposed);
     }
 
     static T Get<T>(Control root, string name) where T : Control => Ui.Find<T>(root, name);

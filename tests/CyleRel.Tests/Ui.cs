@@ -9,12 +9,13 @@ namespace CyleRel.Tests;
 public static class Ui
 {
     static readonly Control marshal;
+    static readonly Thread thread;
 
     static Ui()
     {
         var ready = new ManualResetEventSlim();
         Control c = null;
-        var thread = new Thread(() =>
+        thread = new Thread(() =>
         {
             c = new Control();
             c.CreateControl();
@@ -32,13 +33,16 @@ public static class Ui
 
     public static void Run(Action action) => Run<object>(() => { action(); return null; });
 
-    /// <summary>Runs the call on the UI thread and waits for it, two minutes at most: a stuck UI fails the test, not the run.</summary>
+    /// <summary>Runs the call on the UI thread and waits for it, two minutes at most: a stuck UI fails the test, not the
+    /// run (Mono ends the message loop when a form's closing throws).</summary>
     public static T Run<T>(Func<T> func)
     {
         if (!marshal.InvokeRequired) return func();
         var call = marshal.BeginInvoke(func);
-        if (!call.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(2)))
-            throw new TimeoutException("UI thread busy for 2 min");
+        var sw = Stopwatch.StartNew();
+        while (!call.AsyncWaitHandle.WaitOne(100))
+            if (!thread.IsAlive || sw.Elapsed.TotalMinutes > 2)
+                throw new TimeoutException(thread.IsAlive ? "UI thread busy for 2 min" : "UI message loop ended");
         return (T)marshal.EndInvoke(call);
     }
 
