@@ -153,6 +153,51 @@ public class RacesTests
     }
 
     [Fact]
+    public void Race_list_filters_searches_edits_resets_timings_and_deletes()
+    {
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+        string a = "T8 list A " + tag, b = "T8 list B " + tag;
+        int idA = NewRace(a), idB = NewRace(b);
+        // A first in the list (latest date), B among the few past races: both on the list's first page of 20
+        App.Execute("UPDATE gare SET data_gara=@d WHERE id=@g", ("d", DateTime.Today.AddDays(400)), ("g", idA));
+        App.Execute("UPDATE gare SET data_gara=@d WHERE id=@g", ("d", DateTime.Today.AddDays(-30)), ("g", idB));
+        App.Execute("INSERT INTO rilevazioni (id_gara, codice_chip, orario_rilevazione) VALUES (@g, 'C1', now())", ("g", idA));
+
+        var (_, list, grid) = OpenRaceList();
+        var filter = Ui.Find<ComboBox>(list, "cmbFiltroGare");
+        // upcoming races only: the past race B is not listed, then every race
+        Ui.Run(() => filter.SelectedIndex = 0);
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", a) >= 0 && RowOf(grid, "nome_gara", b) < 0);
+        Ui.Run(() => filter.SelectedIndex = 1);
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", a) < 0 && RowOf(grid, "nome_gara", b) >= 0);
+        Ui.Run(() => filter.SelectedIndex = 2);
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", a) >= 0);
+
+        Search(list, tag);
+        Ui.WaitFor(() => Inner(grid).RowCount == 2);
+        Assert.Equal("2", Ui.Run(() => Ui.Find<Label>(list, "lblCount").Text));
+
+        // inline edit of the place
+        EditCell(grid, RowOf(grid, "nome_gara", a), "luogo", "Trento");
+        Ui.WaitFor(() => "Trento".Equals(App.Scalar("SELECT luogo FROM gare WHERE id=@g", ("g", idA))));
+
+        // reset timings of race A
+        Select(grid, RowOf(grid, "nome_gara", a), "nome_gara");
+        PostClick(list, "bResetRace");
+        Ui.Answer(DialogResult.Yes);
+        Ui.Answer(DialogResult.OK);
+        Assert.Equal(0, Count("SELECT count(*) FROM rilevazioni WHERE id_gara=@g", ("g", idA)));
+
+        // delete race B
+        Ui.WaitFor(() => Inner(grid).RowCount == 2);
+        Select(grid, RowOf(grid, "nome_gara", b), "nome_gara");
+        PostClick(list, "bDeleteData");
+        Ui.Answer(DialogResult.Yes);
+        Ui.WaitFor(() => Count("SELECT count(*) FROM gare WHERE id=@g", ("g", idB)) == 0);
+        Assert.Equal(1, Count("SELECT count(*) FROM gare WHERE id=@g", ("g", idA)));
+    }
+
+    [Fact]
     public void Race_backup_exported_from_the_list_imports_back_as_a_new_race()
     {
         string name = "T8 backup " + Guid.NewGuid().ToString("N").Substring(0, 8);

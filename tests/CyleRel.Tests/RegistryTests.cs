@@ -162,6 +162,107 @@ public class RegistryTests
     }
 
     [Fact]
+    public void Teams_are_added_edited_exported_deleted_and_imported_back()
+    {
+        string name = Unique("Team "), code = Unique("C");
+        var (reg, page, grid) = Open<tes_team>("bTeam", "DGTeam");
+        try
+        {
+            TypeInNewRow(grid, true, "team", "nome_team", name);
+            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM team WHERE nome_team=@n", ("n", name)) == 1);
+            int row = RowOf(grid, "nome_team", name);
+            EditCell(grid, row, "codice_team", code);
+            EditCell(grid, row, "ente", "UISP");
+            Ui.WaitFor(() => (string)App.Scalar("SELECT codice_team || ente FROM team WHERE nome_team=@n", ("n", name)) == code + "UISP");
+
+            string csv = Export(page, code);
+            Assert.Contains(name, csv);
+
+            DeleteSelected(page, grid, RowOf(grid, "nome_team", name), "nome_team");
+            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM team WHERE nome_team=@n", ("n", name)) == 0);
+
+            // the exported file imports with the dialog's own column mapping
+            Import(page, Path.Combine(Tmp, code + ".csv"));
+            Assert.Equal(code + "|UISP", App.Scalar("SELECT codice_team || '|' || ente FROM team WHERE nome_team=@n", ("n", name)));
+            Ui.WaitFor(() => RowOf(grid, "nome_team", name) >= 0);
+        }
+        finally { Close(reg); }
+    }
+
+    [Fact]
+    public void General_categories_are_added_edited_exported_deleted_imported_and_copied_into_a_race()
+    {
+        string cat = Unique("Cat ");
+        var (reg, page, grid) = Open<tes_categorie>("bCategorie", "DGCategorie");
+        try
+        {
+            TypeInNewRow(grid, false, "categorie_generali", "categoria", cat);
+            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM categorie_generali WHERE categoria=@c", ("c", cat)) == 1);
+            EditCell(grid, RowOf(grid, "categoria", cat), "anno_max", "39");
+            Ui.WaitFor(() => Count("SELECT anno_max FROM categorie_generali WHERE categoria=@c", ("c", cat)) == 39);
+
+            string csv = Export(page, "cat" + cat.GetHashCode());
+            Assert.Contains(cat, csv);
+
+            DeleteSelected(page, grid, RowOf(grid, "categoria", cat), "categoria");
+            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM categorie_generali WHERE categoria=@c", ("c", cat)) == 0);
+
+            // the file holds every general category (the import adds the others again): this one's row is checked
+            Import(page, Path.Combine(Tmp, "cat" + cat.GetHashCode() + ".csv"));
+            Assert.Equal(39, Count("SELECT SUM(anno_max) FROM categorie_generali WHERE categoria=@c", ("c", cat)));
+        }
+        finally { Close(reg); }
+
+        // copy into a race: race list → settings → categories → from the general categories
+        string race = Unique("Reg race ");
+        int id = NewRace(race);
+        var (_, list, rgrid) = OpenRaceList();
+        Search(list, race);
+        Ui.WaitFor(() => RowOf(rgrid, "nome_gara", race) >= 0);
+        ClickCell(rgrid, RowOf(rgrid, "nome_gara", race), "SettingsRace");
+        var settings = Ui.OpenForm<race_settings_main>();
+        try
+        {
+            Click(settings, "bCategorie");
+            var racecat = Child<tes_categorie>(settings);
+            PostClick(racecat, "bImportDaGenerali");
+            var sel = Ui.OpenForm<tes_categorie_select>();
+            var sgrid = Ui.Find<SfDataGrid>(sel, "DGCategorie");
+            Ui.WaitFor(() => RowOf(sgrid, "categoria", cat) >= 0);
+            Select(sgrid, RowOf(sgrid, "categoria", cat), "categoria");
+            PostClick(sel, "bAddDevice");
+            Ui.Answer(DialogResult.OK);
+            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM categorie WHERE id_gara=@g AND categoria=@c AND anno_max=39", ("g", id), ("c", cat)) == 1);
+            Ui.WaitFor(() => RowOf(Ui.Find<SfDataGrid>(racecat, "DGCategorie"), "categoria", cat) >= 0);
+        }
+        finally { Close(settings); }
+    }
+
+    [Fact]
+    public void Athlete_without_a_name_is_refused_and_a_short_search_is_ignored()
+    {
+        var (reg, page, grid) = Open<tes_anagrafica>("bTesserati", "DataGridTesseramenti");
+        try
+        {
+            PostClick(page, "bAddNew");
+            var add = Ui.OpenForm<user_add>();
+            int before = Count("SELECT COUNT(*) FROM tesseramenti");
+            Ui.Run(() => Ui.Find<TextBox>(add, "txtCognome").Text = Unique("NoName"));
+            PostClick(add, "bSalva");
+            Ui.Answer(DialogResult.OK);
+            Assert.Equal(before, Count("SELECT COUNT(*) FROM tesseramenti"));
+            Close(add);
+
+            Ui.WaitFor(() => Ui.Find<Label>(page, "lblCount").Text == before.ToString());
+            Ui.Run(() => Ui.Find<TextBox>(page, "txtSearchBox").Text = "zq");
+            Key(Ui.Find<TextBox>(page, "txtSearchBox"), Keys.Enter);
+            Thread.Sleep(500);
+            Assert.Equal(before.ToString(), Ui.Run(() => Ui.Find<Label>(page, "lblCount").Text));
+        }
+        finally { Close(reg); }
+    }
+
+    [Fact]
     public void An_empty_file_is_not_imported_on_any_registry_page()
     {
         Directory.CreateDirectory(Tmp);

@@ -79,7 +79,7 @@ namespace CyleRel.forms
         /// </summary>
         private async Task LoadFilteredRaces(int filterType)
         {
-            bGare = new BindingList<gare>();
+            BindingList<gare> bGare = new BindingList<gare>(); // each call fills its own list: calls that overlap don't mix rows
 
             // costruzione query
             string query = "SELECT * FROM public.gare";
@@ -158,6 +158,7 @@ namespace CyleRel.forms
                 }
 
                 // riassegna il DataSource della pager e della DataGrid
+                this.bGare = bGare;
                 dataPager.DataSource = bGare; // assegna i nuovi dati al pager
                 dataPager.PageSize = 20;
                 dgGare.DataSource = dataPager.PagedSource;
