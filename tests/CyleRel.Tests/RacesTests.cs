@@ -93,6 +93,8 @@ public class RacesTests
         var grid = Ui.Find<SfDataGrid>(list, "dgGare");
         // every race, not just the upcoming ones
         Ui.Run(() => Ui.Find<ComboBox>(list, "cmbFiltroGare").SelectedIndex = 2);
+        // the list's own loads are done once it counts every race (a row found before may move when they end)
+        Ui.WaitFor(() => Ui.Find<Label>(list, "lblCount").Text == App.Scalar("SELECT count(*) FROM gare").ToString());
         return (races, list, grid);
     }
 
@@ -135,7 +137,7 @@ public class RacesTests
         Ui.WaitFor(() => (list = Ui.All<race_list>(races).FirstOrDefault(x => !x.IsDisposed && x.Opacity > 0.5)) != null);
         var grid = Ui.Find<SfDataGrid>(list, "dgGare");
         Search(list, name);
-        Ui.WaitFor(() => RowOf(grid, "nome_gara", name) >= 0);
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", name) == 0 && Inner(grid).RowCount == 1);
         ClickCell(grid, RowOf(grid, "nome_gara", name), "DetailRace");
         var rp2 = Ui.OpenForm<race_percorsi_new>();
         var dgp = Ui.Find<SfDataGrid>(rp2, "dgPercorsi");
@@ -208,7 +210,7 @@ public class RacesTests
 
         var (_, list, grid) = OpenRaceList();
         Search(list, name);
-        Ui.WaitFor(() => RowOf(grid, "nome_gara", name) >= 0);
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", name) == 0 && Inner(grid).RowCount == 1);
         ClickCell(grid, RowOf(grid, "nome_gara", name), "BackupRace");
         AnswerFileDialog(file);
         Ui.Answer(DialogResult.OK);
@@ -239,7 +241,7 @@ public class RacesTests
         App.Execute("INSERT INTO quote_iscrizione (id_gara, id_race_live, race_subscription_tax_description, race_subscription_tax_price) VALUES (@g, 0, @d, 15)", ("g", id), ("d", name + " fee"));
         var (_, list, grid) = OpenRaceList();
         Search(list, name);
-        Ui.WaitFor(() => RowOf(grid, "nome_gara", name) >= 0);
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", name) == 0 && Inner(grid).RowCount == 1);
         ClickCell(grid, RowOf(grid, "nome_gara", name), "SettingsRace");
         var rs = Ui.OpenForm<race_settings_main>();
         try
