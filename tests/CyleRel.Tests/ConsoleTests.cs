@@ -117,12 +117,74 @@ public class ConsoleTests
     static void AnswerFileDialog(string path)
     {
         Form dlg = null;
-        Ui.WaitFor(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("Dialog") && f.Text is "Open" or "Save" or "Save As")) != null);
+        try { Ui.WaitFor(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("DialogForm"))) != null); }
+        catch (TimeoutException) { throw new TimeoutException("no file dialog; open: " + string.Join(", ", Ui.Run(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "' " + string.Join("/", Ui.All<Label>(f).Select(l => l.Text))).ToList()))); }
         Ui.Run(() =>
         {
             Ui.All<ComboBox>(dlg).First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = path;
             Ui.All<Button>(dlg).First(b => b.Text.Replace("&", "") is "Open" or "Save").PerformClick();
         });
+    }
+
+    /// <summary>Every route and entrant started at gun, and detections (bib, seconds after gun) stored as the console stores
+    /// a box's reads (a chip nobody has gets id_atleta 0). Returns the detections' ids in the given order.</summary>
+    static List<int> Detections(Race race, DateTime gun, params (string bib, double sec)[] reads)
+    {
+        App.Execute("UPDATE percorsi SET gun_start=@t WHERE id_gara=@g", ("t", gun), ("g", race.Id));
+        App.Execute("UPDATE iscrizioni SET gun_start=@t WHERE id_gara=@g", ("t", gun), ("g", race.Id));
+        return reads.Select(r =>
+        {
+            race.Entrant.TryGetValue(r.bib, out int who);
+            int route = r.bib.StartsWith("2") ? race.R2 : race.R1;
+            return Convert.ToInt32(App.Scalar("INSERT INTO rilevazioni (id_gara, id_percorso, id_atleta, id_dispositivo, antenna, orario_rilevazione, codice_chip) VALUES (@g, @p, @a, 'BOX1', '1', @t, @c) RETURNING id",
+                ("g", race.Id), ("p", who == 0 ? 0 : route), ("a", who), ("t", gun.AddSeconds(r.sec)), ("c", Chip(r.bib))));
+        }).ToList();
+    }
+
+    /// <summary>A menu item of a grid's record menu (the right-click menu the grid opens on a row).</summary>
+    static void PostMenu(SfDataGrid grid, string name)
+    {
+        var item = Ui.Run(() => (ToolStripMenuItem)grid.RecordContextMenu.Items.Find(name, true).Single());
+        Ui.Post(() => item.PerformClick());
+    }
+
+    /// <summary>Makes the row whose column shows text the current (selected) one, as a click does.</summary>
+    static void SelectRow(SfDataGrid grid, string column, object text)
+    {
+        int row = -1;
+        Ui.WaitFor(() => (row = RacesTests.RowOf(grid, column, Convert.ToString(text))) >= 0);
+        RacesTests.Select(grid, row, column);
+        Ui.WaitFor(() => Ui.Run(() => grid.SelectedItems.Count == 1 && Convert.ToString(grid.View.GetPropertyAccessProvider().GetValue(grid.SelectedItems[0], column)) == Convert.ToString(text)));
+    }
+
+    /// <summary>A new file name (the database, and so the race ids, start afresh each run; a file dialog asks before overwriting).</summary>
+    static string TempFile(string ext) => Path.Combine(Path.GetTempPath(), $"t9_{Guid.NewGuid():N}.{ext}");
+
+    static object Col(string column, int id) => App.Scalar($"SELECT {column} FROM iscrizioni WHERE id=@i", ("i", id));
+
+    /// <summary>The console's "export" button, then one item of the menu it shows, then the save dialog answered with path.</summary>
+    static void Export(race_run c, string item, string path)
+    {
+        Click(c, "bExportFile");
+        var menu = (ContextMenuStrip)typeof(race_run).GetField("contextEsportaFile", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
+        var it = Ui.Run(() => menu.Items.Find(item, true).Single());
+        Ui.Post(() => { it.PerformClick(); menu.Close(); });
+        AnswerFileDialog(path);
+    }
+
+    /// <summary>The records of a dBASE III file, field name to trimmed text, read from its header and field descriptors.</summary>
+    static List<Dictionary<string, string>> ReadDbf(string path)
+    {
+        var b = File.ReadAllBytes(path);
+        Assert.Equal(0x03, b[0]);
+        int count = BitConverter.ToInt32(b, 4), header = BitConverter.ToInt16(b, 8), size = BitConverter.ToInt16(b, 10);
+        var fields = new List<(string name, int len)>();
+        for (int o = 32; b[o] != 0x0D; o += 32) fields.Add((System.Text.Encoding.ASCII.GetString(b, o, 11).TrimEnd('\0'), b[o + 16]));
+        return Enumerable.Range(0, count).Select(r =>
+        {
+            int at = header + r * size + 1; // after the deletion flag
+            return fields.ToDictionary(f => f.name, f => { var v = System.Text.Encoding.ASCII.GetString(b, at, f.len).Trim(); at += f.len; return v; });
+        }).ToList();
     }
 
     static string Elapsed(DateTime from, DateTime to)
@@ -208,7 +270,9 @@ public class ConsoleTests
             Assert.All(row.Values, i => Assert.True(double.Parse(i.media, System.Globalization.CultureInfo.InvariantCulture) > 0, i.media));
             Assert.Equal(Elapsed(gun2, c201), App.Scalar("SELECT tempo_totale FROM iscrizioni WHERE id=@i", ("i", race.Entrant["201"])));
 
-            // (left out: ranking with bSortCalcolaClassifica hangs the UI thread here, see the report)
+            // the ranking button sorts the results (more laps first, then total time) and numbers the positions
+            Click(console, "bSortCalcolaClassifica");
+            Assert.Equal(new[] { ("101", 1), ("202", 2), ("201", 3), ("102", 4) }, Results(console).Select(i => (i.pettorale, i.posizione)));
 
             // stop the race: the clock stops
             PickRoute(console, 0);
@@ -225,5 +289,218 @@ public class ConsoleTests
             if (devices != null) try { Ui.Run(() => devices.Close()); } catch when (!done) { }
             CloseConsole(console, done);
         }
+    }
+
+    [Fact]
+    public void J17_recalculation_detection_list_delete_and_export_unknown_chip_handicap_dsq_dnf_dns_and_points()
+    {
+        var race = NewRace("J17");
+        DateTime gun = DateTime.Today.AddHours(10);
+        var ids = Detections(race, gun, ("101", 60), ("101", 120), ("102", 90), ("201", 70), ("202", 80), ("103", 100));
+        var console = OpenConsole(race);
+        var results = Get<SfDataGrid>(console, "dgRisultati");
+        race_detections_list list = null;
+        bool done = false;
+        try
+        {
+            // recalculation of every entrant from the detections (asked first)
+            PostClick(console, "bRicalcolaTempi");
+            Ui.Answer(DialogResult.Yes);
+            Ui.WaitFor(() => Count("SELECT count(*) FROM iscrizioni WHERE id_gara=@g AND n_giri > 0", ("g", race.Id)) == 4);
+            Assert.Equal((2, "00:02:00.000", "1"), ((int)Col("n_giri", race.Entrant["101"]), (string)Col("tempo_totale", race.Entrant["101"]), (string)Col("stato_gara", race.Entrant["101"])));
+            Assert.Equal((1, "00:01:30.000", "0"), ((int)Col("n_giri", race.Entrant["102"]), (string)Col("tempo_totale", race.Entrant["102"]), (string)Col("stato_gara", race.Entrant["102"])));
+
+            // the detections list: 101's second detection deleted (asked first), then the list exported as CSV
+            Click(console, "bRilevazioniDettagli");
+            list = Ui.OpenForm<race_detections_list>();
+            var dets = Get<SfDataGrid>(list, "dgRilevazioni");
+            SelectRow(dets, "id", ids[1]);
+            PostMenu(dets, "cancellaToolStripMenuItem");
+            Ui.Answer(DialogResult.Yes);
+            Ui.WaitFor(() => Count("SELECT count(*) FROM rilevazioni WHERE id_gara=@g", ("g", race.Id)) == 5);
+            Assert.Equal(0, Count("SELECT count(*) FROM rilevazioni WHERE id=@i", ("i", ids[1])));
+            string csv = TempFile("csv");
+            PostClick(list, "bDownloadCsv");
+            AnswerFileDialog(csv);
+            Ui.Answer(DialogResult.OK);
+            string sep = Settings.Default.csv_separator;
+            var lines = File.ReadAllLines(csv).Where(l => l.Length > 0).ToList();
+            Assert.Equal(5, lines.Count); // the header and the four entrants with detections
+            Assert.EndsWith(sep + "00:01:00.000" + sep, lines.Single(l => l.StartsWith("101" + sep)));
+            Assert.EndsWith(sep + "00:01:30.000" + sep, lines.Single(l => l.StartsWith("102" + sep)));
+            Ui.Run(() => list.Close());
+
+            // 101 recalculated alone (its row's menu): one lap left
+            SelectRow(results, "pettorale", "101");
+            PostMenu(results, "ricalcolo_tot");
+            Ui.WaitFor(() => (int)Col("n_giri", race.Entrant["101"]) == 1);
+            Assert.Equal(("00:01:00.000", "0"), ((string)Col("tempo_totale", race.Entrant["101"]), (string)Col("stato_gara", race.Entrant["101"])));
+
+            // the unknown chip's detection is given to a new entrant (bib 103, route A), who gets its lap
+            SelectRow(Get<SfDataGrid>(console, "dgDetections"), "codice_chip", Chip("103"));
+            PostMenu(Get<SfDataGrid>(console, "dgDetections"), "assegnaNuovoToolStripMenuItem");
+            var add = Ui.OpenForm<user_add>();
+            Ui.WaitFor(() => Get<ComboBox>(add, "cmbPercorso").Items.Count == 2);
+            Ui.Run(() =>
+            {
+                Assert.Equal(Chip("103"), Get<Control>(add, "txtChip").Text);
+                Get<Control>(add, "txtNome").Text = "Name";
+                Get<Control>(add, "txtCognome").Text = "Surname103";
+                Get<Control>(add, "txtPettorale").Text = "103";
+                Get<ComboBox>(add, "cmbPercorso").SelectedValue = race.R1;
+            });
+            Click(add, "bSalva");
+            Ui.WaitFor(() => add.update_on_close);
+            Ui.Run(() => add.Close());
+            int e103 = Convert.ToInt32(App.Scalar("SELECT id FROM iscrizioni WHERE id_gara=@g AND pettorale='103'", ("g", race.Id)));
+            Ui.WaitFor(() => (int)Col("n_giri", e103) == 1);
+            Assert.Equal(e103, Count("SELECT id_atleta FROM rilevazioni WHERE id=@i", ("i", ids[5])));
+            Assert.Equal("00:01:40.000", Col("tempo_totale", e103));
+
+            // a 25 s handicap for 102 (90 s → 65 s): it moves up to second
+            SelectRow(results, "pettorale", "102");
+            PostMenu(results, "assegnaHandicapToolStripMenuItem");
+            var handicap = Ui.OpenForm<race_handicap>();
+            Ui.Run(() => Get<NumericUpDown>(handicap, "numHandicap").Value = 25);
+            Click(handicap, "bConfirm");
+            Ui.WaitFor(() => Results(console).Single(i => i.pettorale == "102").tempo_real_time == "00:01:05.000");
+            Assert.Equal(("00:01:05.000", 25), Results(console).Where(i => i.pettorale == "102").Select(i => (i.tempo_totale, i.penalita)).Single());
+            Assert.Equal(("00:01:05.000", 25), ((string)Col("tempo_totale", race.Entrant["102"]), Convert.ToInt32(Col("penalita", race.Entrant["102"]))));
+            Click(console, "bSortCalcolaClassifica");
+            Assert.Equal(new[] { ("101", 1), ("102", 2), ("201", 3), ("202", 4), ("103", 5) }, Results(console).Select(i => (i.pettorale, i.posizione)));
+
+            // DSQ, DNF, DNS: out of the ranking (position 0, after the others)
+            foreach (var (bib, item, state) in new[] { ("201", "dsq", "2"), ("202", "dnf", "3"), ("103", "dns", "4") })
+            {
+                int who = bib == "103" ? e103 : race.Entrant[bib];
+                SelectRow(results, "pettorale", bib);
+                PostMenu(results, item);
+                Ui.WaitFor(() => (string)Col("stato_gara", who) == state);
+            }
+            Click(console, "bSortCalcolaClassifica");
+            var ranked = Results(console);
+            Assert.Equal(new[] { ("101", 1), ("102", 2) }, ranked.Take(2).Select(i => (i.pettorale, i.posizione)));
+            Assert.All(ranked.Skip(2), i => Assert.Equal(0, i.posizione));
+
+            // points by position from the points table
+            App.Execute("DELETE FROM punteggi WHERE posizione IN (1, 2)");
+            App.Execute("INSERT INTO punteggi (posizione, punti) VALUES (1, 25), (2, 18)");
+            Settings.Default.report_punteggi = 0;
+            Click(console, "bCalcolaPunteggi");
+            Ui.WaitFor(() => Convert.ToInt32(Col("punti", race.Entrant["102"])) == 18);
+            Assert.Equal(25, Convert.ToInt32(Col("punti", race.Entrant["101"])));
+            Assert.Equal(new[] { 25, 18, 0, 0, 0 }, Results(console).Select(i => i.punti));
+            done = true;
+        }
+        finally
+        {
+            if (list != null && !list.IsDisposed) try { Ui.Run(() => list.Dispose()); } catch when (!done) { }
+            CloseConsole(console, done);
+        }
+    }
+
+    [Fact]
+    public void J18_results_exported_as_csv_dbf_json_html_and_excel_best_lap_and_print_preview_behind_the_demo_check()
+    {
+        var race = NewRace("J18");
+        DateTime gun = DateTime.Today.AddHours(9);
+        Detections(race, gun, ("101", 60), ("101", 115), ("102", 90), ("201", 70), ("202", 80));
+        foreach (var (bib, laps, time) in new[] { ("101", 2, "00:01:55.000"), ("102", 1, "00:01:30.000"), ("201", 1, "00:01:10.000"), ("202", 1, "00:01:20.000") })
+            App.Execute("UPDATE iscrizioni SET n_giri=@n, tempo_totale=@t, tempo_real_time=@t, media='30.0', stato_gara=@s WHERE id=@i",
+                ("n", laps), ("t", time), ("s", laps == 2 ? "1" : "0"), ("i", race.Entrant[bib]));
+        var console = OpenConsole(race);
+        bool done = false;
+        try
+        {
+            // ranked at opening: 101 (two laps), then 201, 202, 102 by time
+            Assert.Equal(new[] { ("101", 1), ("201", 2), ("202", 3), ("102", 4) }, Results(console).Select(i => (i.pettorale, i.posizione)));
+            string sep = Settings.Default.csv_separator;
+
+            string csv = TempFile("csv");
+            Export(console, "fileCSVToolStripMenuItem", csv);
+            Ui.Answer(DialogResult.OK);
+            var rows = File.ReadAllLines(csv).Where(l => l.Length > 0).ToList();
+            Assert.Equal(5, rows.Count);
+            Assert.StartsWith($"1{sep}{race.Entrant["101"]}{sep}{race.R1}{sep}101{sep}{Chip("101")}{sep}Name{sep}Surname101{sep}", rows[1]);
+            Assert.EndsWith($"{sep}2{sep}{sep}00:01:55.000{sep}", rows[1]);
+            Assert.StartsWith($"4{sep}{race.Entrant["102"]}{sep}", rows[4]);
+
+            string dbf = TempFile("dbf");
+            Export(console, "dBFToolStripMenuItem", dbf);
+            Ui.Answer(DialogResult.OK);
+            var recs = ReadDbf(dbf);
+            Assert.Equal(new[] { ("Surname101 Name", "1", "01:55"), ("Surname201 Name", "2", "01:10"), ("Surname202 Name", "3", "01:20"), ("Surname102 Name", "4", "01:30") },
+                recs.Select(r => (r["TESTO"], r["PIAZ"], r["RIS_CAR"])));
+            Assert.Equal("Loc", recs[0]["LUOGO"]);
+
+            string json = TempFile("json");
+            Export(console, "jsonToolStripMenuItem", json);
+            Ui.Answer(DialogResult.OK);
+            var results = (Newtonsoft.Json.Linq.JArray)Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(json))["results"];
+            Assert.Equal(new[] { ("101", 1, "00:01:55.000", 2000), ("201", 2, "00:01:10.000", 1000), ("202", 3, "00:01:20.000", 1000), ("102", 4, "00:01:30.000", 1000) },
+                results.Select(r => ((string)r["pettorale"], (int)r["posizione"], (string)r["tempo_totale"], (int)r["distanza"])));
+
+            string html = TempFile("html");
+            Export(console, "hTMLToolStripMenuItem", html);
+            Ui.Answer(DialogResult.OK);
+            string page = File.ReadAllText(html);
+            Assert.Contains(System.Net.WebUtility.HtmlEncode(race.Name), page);
+            Assert.True(page.IndexOf("Surname101") < page.IndexOf("Surname201") && page.IndexOf("Surname201") < page.IndexOf("Surname102"), "rows in ranking order");
+            Assert.Contains("00:01:55.000", page);
+
+            string xlsx = TempFile("xlsx");
+            Export(console, "excelToolStripMenuItem", xlsx);
+            ClosedXML.Excel.XLWorkbook Open() { try { return new ClosedXML.Excel.XLWorkbook(xlsx); } catch (Exception) { return null; } }
+            ClosedXML.Excel.XLWorkbook workbook = null;
+            Ui.WaitFor(() => File.Exists(xlsx) && (workbook = Open()) != null);
+            using (var wb = workbook)
+            {
+                var ws = wb.Worksheets.First();
+                var cell = ws.CellsUsed().Single(c => c.GetString() == "Surname101");
+                Assert.Contains(ws.Row(cell.Address.RowNumber).CellsUsed(), c => c.GetString() == "00:01:55.000");
+                Assert.Equal(4, ws.CellsUsed().Count(c => c.GetString().StartsWith("Surname")));
+            }
+
+            // best lap: 101's second lap (55 s) over all routes; on route B, 201's first lap
+            Click(console, "bBestLap");
+            var best = Ui.OpenForm<race_best_lap>();
+            Assert.Equal(("101 - Name Surname101", "2"), Ui.Run(() => (Get<Label>(best, "lblAtleta").Text, Get<Label>(best, "lblLap").Text)));
+            Assert.Contains("55", Ui.Run(() => Get<Label>(best, "lblTempo").Text));
+            Ui.Run(() => Get<ComboBox>(best, "cmbSelezionaPercorso").SelectedValue = race.R2);
+            Assert.Equal(("201 - Name Surname201", "1"), Ui.Run(() => (Get<Label>(best, "lblAtleta").Text, Get<Label>(best, "lblLap").Text)));
+            Ui.Run(() => best.Close());
+
+            // print: the demo check refuses it here...
+            PostClick(console, "bStampa");
+            Assert.Contains(resource.msg_vietato_demo, Ui.Answer(DialogResult.OK));
+            Assert.Empty(Ui.Run(() => Application.OpenForms.OfType<race_print_settings>().ToList()));
+            // ...so the test begins behind it, doing what bStampa_Click does after the check (its private steps by reflection):
+            // rank, then the print settings window with the console's entrants and routes, its closing handled by the console
+            Ui.Run(() =>
+            {
+                var t = typeof(race_run);
+                const BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+                t.GetMethod("SortBindingListClassifica", f).Invoke(console, null);
+                t.GetMethod("CalculatePositions", f).Invoke(console, null);
+                var entrants = (SortableBindingList<iscrizioni>)t.GetField("bIscrizioni", f).GetValue(console);
+                globals.CalcolaTuttiDistacchi(entrants, Get<SfComboBox>(console, "cmbOrdinamentoClassifica").SelectedIndex, (GaraConfig)t.GetField("config", f).GetValue(console));
+                var settings = new race_print_settings((gare)t.GetField("GARA", f).GetValue(console), entrants, (System.ComponentModel.BindingList<percorsi>)t.GetField("bPercorsi", f).GetValue(console));
+                t.GetField("form_print_set", f).SetValue(console, settings);
+                settings.FormClosing += (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), console, t.GetMethod("Form_print_set_FormClosing", f));
+                settings.Show(console);
+                t.GetField("ReportFormIsOpen", f).SetValue(console, true);
+            });
+            var print = Ui.OpenForm<race_print_settings>();
+            Click(print, "bStampa");
+            var preview = Ui.OpenForm<print_preview>();
+            DataGridView table = null;
+            Ui.WaitFor(() => (table = Ui.All<DataGridView>(preview).FirstOrDefault(g => g.Rows.Cast<DataGridViewRow>().Any(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == "Surname101")))) != null);
+            var shown = Ui.Run(() => table.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToList());
+            Assert.Equal(4, shown.Count);
+            Assert.Contains(shown, r => r.Contains("Surname101") && r.Contains("00:01:55"));
+            Ui.Run(() => preview.Close());
+            done = true;
+        }
+        finally { CloseConsole(console, done); }
     }
 }

@@ -424,6 +424,7 @@ public partial class race_run : Form
                             // value rather than adding to it. It is written again if both times
                             // are present.
                             await UpdateRecordAsync("public.iscrizioni", isc.id, "penalita", handicap, "Numeric");
+                            isc.tempo_totale = tempo_tot_new; isc.penalita = handicap; // the grid's row too (FillDataset(false) does not reload)
                         }
 
                         // aggiorno il tempo real time
@@ -434,6 +435,7 @@ public partial class race_run : Form
                             tempo_rt_new = tsModificato.ToString(@"hh\:mm\:ss\.fff");
                             await UpdateRecordAsync("public.iscrizioni", isc.id, "tempo_real_time", tempo_rt_new, "TextBox");
                             await UpdateRecordAsync("public.iscrizioni", isc.id, "penalita", handicap, "Numeric");
+                            isc.tempo_real_time = tempo_rt_new; isc.penalita = handicap;
                         }
                     }
 
