@@ -102,6 +102,13 @@ namespace CyleRel.classes
                     pdfButton.Click += (s, e) => SaveToPdf(pd);
                     toolStrip.Items.Add(pdfButton);
                 }
+                // Mono's preview has a ToolBar (index 0) instead of the ToolStrip: the PDF button goes there.
+                else if (previewDialog.Controls[0] is ToolBar toolBar)
+                {
+                    var pdfButton = new ToolBarButton(resource.salva_pdf);
+                    toolBar.Buttons.Add(pdfButton);
+                    toolBar.ButtonClick += (s, e) => { if (e.Button == pdfButton) SaveToPdf(pd); };
+                }
 
                 previewDialog.ShowDialog();
             }
