@@ -146,8 +146,22 @@ public class RegistrationsTests
             Ui.Answer(DialogResult.Yes);
             Ui.WaitFor(() => Count("SELECT count(*) FROM iscrizioni WHERE id_gara=@g", ("g", id)) == 2);
             Assert.Equal(0, Count("SELECT count(*) FROM iscrizioni WHERE id_gara=@g AND cognome='Rossi'", ("g", id)));
+
+            // columns: "nome" picked in the column chooser is hidden, picked again shown; the grid follows and the race's saved choice (as the screen reloads it) too
+            var cmb = Ui.Find<Syncfusion.WinForms.ListView.SfComboBox>(fi, "cmbShowColumns");
+            foreach (bool shown in new[] { false, true })
+            {
+                Ui.Run(() =>
+                {
+                    cmb.SelectedIndex = cmb.Items.Cast<KeyValuePair<string, string>>().ToList().FindIndex(p => p.Key == "nome");
+                    // a click on an item of the open list commits the pick; ComboBox has no public way to raise it
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cmb, new object[] { EventArgs.Empty });
+                });
+                Assert.Equal(shown, Ui.Run(() => Inner(grid).Columns["nome"].Visible));
+                Assert.Equal(shown, IscrizioniConfig.CaricaConfigurazioneIscrizioni(id.ToString()).nome);
+            }
         }
-        finally { CloseAll(fi); }
+        finally { CloseAll(fi); IscrizioniConfig.EliminaConfigurazioneIscrizioni(id.ToString()); }
     }
 
     // ---- J14 ----
