@@ -491,6 +491,53 @@ public class ConsoleTests
                 t.GetField("ReportFormIsOpen", f).SetValue(console, true);
             });
             var print = Ui.OpenForm<race_print_settings>();
+
+            // its points page: another ranking for the points and one value typed in the table, both saved
+            App.Execute("DELETE FROM punteggi WHERE posizione IN (1, 2)");
+            App.Execute("INSERT INTO punteggi (posizione, punti) VALUES (1, 25), (2, 18)");
+            Click(print, "bPunteggi");
+            race_print_set_punteggi points = null;
+            Ui.WaitFor(() => (points = Ui.All<race_print_set_punteggi>(print).FirstOrDefault()) != null);
+            var pointsGrid = Get<Syncfusion.Windows.Forms.Grid.GridControl>(points, "gridPunteggi");
+            int second = 0, ranking = Settings.Default.report_punteggi == 1 ? 2 : 1;
+            Ui.WaitFor(() => (second = Enumerable.Range(1, pointsGrid.RowCount).FirstOrDefault(r => pointsGrid[r, 1].Text == "2" && pointsGrid[r, 2].Text == "18")) > 0);
+            Ui.Run(() =>
+            {
+                Get<ComboBox>(points, "cmbTipo").SelectedValue = ranking;
+                var cells = Ui.All<DataGridView>(pointsGrid).First();
+                cells.CurrentCell = cells.Rows[second].Cells[1];
+                cells.BeginEdit(true);
+                cells.EditingControl.Text = "20";
+                cells.EndEdit();
+            });
+            PostClick(points, "bSalva");
+            Assert.Contains(resource.msg_salvataggio_dati_ok, Ui.Answer(DialogResult.OK));
+            Assert.Equal((ranking, 25, 20), (Settings.Default.report_punteggi, Count("SELECT punti FROM punteggi WHERE posizione=1"), Count("SELECT punti FROM punteggi WHERE posizione=2")));
+            Settings.Default.report_punteggi = 0;
+
+            // its HTML report page: the laps column added and the team column taken away in the fields dialog, then the report written
+            // (the first commit's designer hides its button, Visible = false: shown here, then clicked)
+            Ui.Run(() => { var b = Get<Button>(print, "bHtmlReport"); b.Visible = true; b.PerformClick(); });
+            race_html_report report = null;
+            Ui.WaitFor(() => (report = Ui.All<race_html_report>(print).FirstOrDefault()) != null);
+            Ui.Run(() => Get<ComboBox>(report, "cmbTemplate").SelectedItem = "absolute_classification");
+            PostClick(report, "bConfiguraCampi");
+            var fields = Ui.OpenForm<TemplateFieldsSelector>();
+            Ui.Run(() =>
+            {
+                var list = Get<CheckedListBox>(fields, "lstFields");
+                list.SetItemChecked(list.Items.IndexOf(resource.n_giri), true);
+                list.SetItemChecked(list.Items.IndexOf(resource.anagrafica_nome_team), false);
+            });
+            Click(fields, "btnSave");
+            Ui.WaitFor(() => fields.IsDisposed);
+            Click(report, "bGenera");
+            string reportPage = File.ReadAllText(Ui.Run(() => Get<Label>(report, "lblEsito").Text));
+            var reportRows = Regex.Matches(reportPage, "<tr><td>.*?</tr>").Cast<Match>().Select(m => m.Value).ToList();
+            Assert.Equal(new[] { "101", "201", "202", "102" }, reportRows.Select(r => Regex.Match(r, "<td>Surname(\\d+) Name</td>").Groups[1].Value));
+            Assert.Contains("<td>00:01:55.000</td><td>2</td></tr>", reportRows[0]);
+            Assert.DoesNotContain("<td>Team</td>", reportPage);
+
             Click(print, "bStampa");
             var preview = Ui.OpenForm<print_preview>();
             DataGridView table = null;
