@@ -39,8 +39,10 @@ public class ConsoleTests
         return new Race { Id = id, Name = name, R1 = r1, R2 = r2, Entrant = entrant };
     }
 
+    static race_run OpenConsole(Race race) => OpenConsole(race.Id, race.Name);
+
     /// <summary>main → Eventi → the race list → the race's "Apri gara" button: the console, once loaded.</summary>
-    static race_run OpenConsole(Race race)
+    internal static race_run OpenConsole(int raceId, string raceName)
     {
         main m = App.Main();
         Ui.Run(() => Ui.Find<IconButton>(m, "bRace").PerformClick());
@@ -50,7 +52,7 @@ public class ConsoleTests
         var grid = Ui.Find<SfDataGrid>(list, "dgGare");
         Ui.Run(() => Ui.Find<ComboBox>(list, "cmbFiltroGare").SelectedIndex = 2);
         var box = Ui.Find<TextBox>(list, "txtSearchBox");
-        Ui.Run(() => box.Text = race.Name);
+        Ui.Run(() => box.Text = raceName);
         Ui.Run(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) }));
         race_run console = null;
         // a left click on the row's "Apri gara" cell (the DataGridView's own mouse-click path, raised by reflection);
@@ -58,14 +60,14 @@ public class ConsoleTests
         for (int attempt = 0; console == null; attempt++)
         {
             int row = -1;
-            Ui.WaitFor(() => (row = grid.View.Records.ToList().FindIndex(r => ((gare)r.Data).id == race.Id)) >= 0);
+            Ui.WaitFor(() => (row = grid.View.Records.ToList().FindIndex(r => ((gare)r.Data).id == raceId)) >= 0);
             Ui.Post(() =>
             {
                 var inner = Ui.All<DataGridView>(grid).First();
                 typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(inner, new object[] { new DataGridViewCellMouseEventArgs(inner.Columns["OpenRace"].Index, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
             });
-            try { Ui.WaitFor(() => (console = Application.OpenForms.OfType<race_run>().FirstOrDefault(f => !f.IsDisposed && Ui.Find<Label>(f, "lblNomeGara").Text.EndsWith(race.Name))) != null, 10); }
+            try { Ui.WaitFor(() => (console = Application.OpenForms.OfType<race_run>().FirstOrDefault(f => !f.IsDisposed && Ui.Find<Label>(f, "lblNomeGara").Text.EndsWith(raceName))) != null, 10); }
             catch (TimeoutException) when (attempt < 3) { }
         }
         Ui.WaitFor(() => console.Opacity >= 1, 60);
@@ -83,7 +85,7 @@ public class ConsoleTests
         }
     }
 
-    static void CloseConsole(race_run console)
+    internal static void CloseConsole(race_run console)
     {
         if (console == null || console.IsDisposed) return;
         foreach (var f in Ui.Run(() => Application.OpenForms.Cast<Form>().Where(f => f.Owner == console || f is race_detections_list or race_best_lap or print_preview).ToList()))
@@ -112,19 +114,6 @@ public class ConsoleTests
 
     /// <summary>The results grid's rows, in the order shown.</summary>
     static List<iscrizioni> Results(race_run c) => Ui.Run(() => Get<SfDataGrid>(c, "dgRisultati").View.Records.Select(r => (iscrizioni)r.Data).ToList());
-
-    /// <summary>Answers the open file dialog (Mono's own dialog form): types the path in its name box and presses Open/Save.</summary>
-    static void AnswerFileDialog(string path)
-    {
-        Form dlg = null;
-        try { Ui.WaitFor(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("DialogForm"))) != null); }
-        catch (TimeoutException) { throw new TimeoutException("no file dialog; open: " + string.Join(", ", Ui.Run(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "' " + string.Join("/", Ui.All<Label>(f).Select(l => l.Text))).ToList()))); }
-        Ui.Run(() =>
-        {
-            Ui.All<ComboBox>(dlg).First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = path;
-            Ui.All<Button>(dlg).First(b => b.Text.Replace("&", "") is "Open" or "Save").PerformClick();
-        });
-    }
 
     /// <summary>Every route and entrant started at gun, and detections (bib, seconds after gun) stored as the console stores
     /// a box's reads (a chip nobody has gets id_atleta 0). Returns the detections' ids in the given order.</summary>
@@ -169,7 +158,7 @@ public class ConsoleTests
         var menu = (ContextMenuStrip)typeof(race_run).GetField("contextEsportaFile", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
         var it = Ui.Run(() => menu.Items.Find(item, true).Single());
         Ui.Post(() => { it.PerformClick(); menu.Close(); });
-        AnswerFileDialog(path);
+        RacesTests.AnswerFileDialog(path);
     }
 
     /// <summary>The records of a dBASE III file, field name to trimmed text, read from its header and field descriptors.</summary>
@@ -187,7 +176,7 @@ public class ConsoleTests
         }).ToList();
     }
 
-    static string Elapsed(DateTime from, DateTime to)
+    internal static string Elapsed(DateTime from, DateTime to)
     {
         var t = to - from;
         return $"{(int)t.TotalHours:D2}:{t.Minutes:D2}:{t.Seconds:D2}.{t.Milliseconds:D3}";
@@ -253,7 +242,7 @@ public class ConsoleTests
             File.WriteAllLines(csv, new[] { (Chip("102"), c102), (Chip("201"), c201), (Chip("202"), c202) }
                 .Select(d => $"{d.Item1};{d.Item2:HH:mm:ss.fff};1;99;{d.Item2:yyyyMMdd};-50"));
             PostClick(console, "bImportCsv");
-            AnswerFileDialog(csv);
+            RacesTests.AnswerFileDialog(csv);
             var import = Ui.OpenForm<import_csv_detections>();
             Ui.WaitFor(() => Get<DataGridView>(import, "dgRilevazioni").RowCount == 3);
             Ui.Run(() => Get<CheckBox>(import, "chkManuale").Checked = true);
@@ -321,7 +310,7 @@ public class ConsoleTests
             Assert.Equal(0, Count("SELECT count(*) FROM rilevazioni WHERE id=@i", ("i", ids[1])));
             string csv = TempFile("csv");
             PostClick(list, "bDownloadCsv");
-            AnswerFileDialog(csv);
+            RacesTests.AnswerFileDialog(csv);
             Ui.Answer(DialogResult.OK);
             string sep = Settings.Default.csv_separator;
             var lines = File.ReadAllLines(csv).Where(l => l.Length > 0).ToList();

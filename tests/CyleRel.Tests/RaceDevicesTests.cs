@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Reflection;
 using CyleRel.classes;
 using CyleRel.controls;
 using CyleRel.forms;
@@ -36,54 +35,6 @@ public class RaceDevicesTests
         if (json == null) return w.DownloadString(url);
         w.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
         return w.UploadString(url, json);
-    }
-
-    /// <summary>main → Eventi → the race list → the race's "Apri gara" button: the console, once loaded (as ConsoleTests).</summary>
-    static race_run OpenConsole(int raceId, string raceName)
-    {
-        main m = App.Main();
-        Ui.Run(() => Ui.Find<IconButton>(m, "bRace").PerformClick());
-        var races = Ui.OpenForm<form_races>();
-        race_list list = null;
-        Wait("race list", () => (list = Ui.All<race_list>(races).FirstOrDefault(x => !x.IsDisposed && x.Opacity > 0.5)) != null);
-        var grid = Get<SfDataGrid>(list, "dgGare");
-        Ui.Run(() => Get<ComboBox>(list, "cmbFiltroGare").SelectedIndex = 2);
-        var box = Get<TextBox>(list, "txtSearchBox");
-        Ui.Run(() => box.Text = raceName);
-        Ui.Run(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) }));
-        race_run console = null;
-        // a left click on the row's "Apri gara" cell (the DataGridView's own mouse-click path, raised by reflection: no
-        // mouse here), repeated while the list may still be reloading after the search
-        for (int attempt = 0; console == null; attempt++)
-        {
-            int row = -1;
-            Wait("race found", () => (row = grid.View.Records.ToList().FindIndex(r => ((gare)r.Data).id == raceId)) >= 0);
-            Ui.Post(() =>
-            {
-                var inner = Ui.All<DataGridView>(grid).First();
-                typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(inner, new object[] { new DataGridViewCellMouseEventArgs(inner.Columns["OpenRace"].Index, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
-            });
-            try { Ui.WaitFor(() => (console = Application.OpenForms.OfType<race_run>().FirstOrDefault(f => !f.IsDisposed && Get<Label>(f, "lblNomeGara").Text.EndsWith(raceName))) != null, 10); }
-            catch (TimeoutException) when (attempt < 3) { }
-        }
-        Wait("console loaded", () => console.Opacity >= 1, 60);
-        return console;
-    }
-
-    /// <summary>Closes the console as the user does (its question answered Yes).</summary>
-    static void CloseConsole(race_run console)
-    {
-        if (console == null || console.IsDisposed) return;
-        Ui.Post(() => console.Close());
-        Ui.Answer(DialogResult.Yes);
-        Wait("console closed", () => console.IsDisposed);
-    }
-
-    static string Elapsed(DateTime from, DateTime to)
-    {
-        var t = to - from;
-        return $"{(int)t.TotalHours:D2}:{t.Minutes:D2}:{t.Seconds:D2}.{t.Milliseconds:D3}";
     }
 
     [Fact]
@@ -138,7 +89,7 @@ public class RaceDevicesTests
                     ("i", id), ("t", type), ("a", ip), ("r", Settings.Default.tcp_client_rx));
 
             // the console joins them: the box's detection port, the cloud's websocket, the reader
-            console = OpenConsole(race, name);
+            console = ConsoleTests.OpenConsole(race, name);
             Wait("box connected", () => simple_tcp_client_local.list_clients.Keys.Any(k => k.Id == boxId));
             Wait("cloud websocket open", () => Http(cloud + "setup/state").Contains("\"" + cloudId + "\""));
             Wait("reader connected", () => Get<Panel>(console, "pnlDev").Controls[readerId] is dev_race_status t && t.StatusIconColor == globals.color_ok);
@@ -158,13 +109,13 @@ public class RaceDevicesTests
                     ("g", race), ("a", a), ("c", chip), ("d", device), ("p", route))) == 1);
                 DateTime at = (DateTime)App.Scalar("SELECT orario_rilevazione FROM rilevazioni WHERE id_atleta=@a", ("a", a));
                 Wait(source + " result", () => Get<SfDataGrid>(console, "dgRisultati").View.Records.Select(r => (iscrizioni)r.Data)
-                    .Any(i => i.id == a && i.n_giri == 1 && i.tempo_totale == Elapsed(gun, at)));
-                Assert.Equal((1, Elapsed(gun, at)), (Convert.ToInt32(App.Scalar("SELECT n_giri FROM iscrizioni WHERE id=@a", ("a", a))), (string)App.Scalar("SELECT tempo_totale FROM iscrizioni WHERE id=@a", ("a", a))));
+                    .Any(i => i.id == a && i.n_giri == 1 && i.tempo_totale == ConsoleTests.Elapsed(gun, at)));
+                Assert.Equal((1, ConsoleTests.Elapsed(gun, at)), (Convert.ToInt32(App.Scalar("SELECT n_giri FROM iscrizioni WHERE id=@a", ("a", a))), (string)App.Scalar("SELECT tempo_totale FROM iscrizioni WHERE id=@a", ("a", a))));
             }
         }
         finally
         {
-            CloseConsole(console);
+            ConsoleTests.CloseConsole(console);
             try { sim?.Kill(); sim?.WaitForExit(5000); } catch { }
             foreach (var p in Process.GetProcessesByName("dotnet"))   // the box and the cloud (App.StartServer keeps them to the end of the run)
                 try { string c = File.ReadAllText("/proc/" + p.Id + "/cmdline"); if (c.Contains("box_" + Tag) || c.Contains("rd" + Tag + ":")) { p.Kill(); p.WaitForExit(5000); } } catch { }

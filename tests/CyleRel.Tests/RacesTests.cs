@@ -61,7 +61,8 @@ public class RacesTests
     internal static void AnswerFileDialog(string path)
     {
         Form dlg = null;
-        Ui.WaitFor(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("DialogForm"))) != null);
+        try { Ui.WaitFor(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("DialogForm"))) != null); }
+        catch (TimeoutException) { throw new TimeoutException("no file dialog; open: " + string.Join(", ", Ui.Run(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "' " + string.Join("/", Ui.All<Label>(f).Select(l => l.Text))).ToList()))); }
         Ui.Run(() =>
         {
             Ui.All<ComboBox>(dlg).First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = path;
