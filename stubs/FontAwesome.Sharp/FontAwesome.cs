@@ -1,5 +1,7 @@
 // Stand-in for the FontAwesome.Sharp package (icon buttons and picture boxes drawn from the Font Awesome font).
-// The glyph is a blank placeholder image of IconSize pixels; text, colours, layout and clicks are the real WinForms ones.
+// The glyph is a placeholder image of IconSize pixels drawn in IconColor: a thin frame holding the initials of the
+// icon's name (Square "S", SquareCheck "SC"), so each button can be found and two icons told apart; text, colours,
+// layout and clicks are the real WinForms ones.
 namespace FontAwesome.Sharp;
 
 /// <summary>The icons the program names (glyph art is not reproduced).</summary>
@@ -23,17 +25,39 @@ public enum IconFont { Auto, Solid, Regular, Brands }
 
 internal static class IconImage
 {
-    /// <summary>A transparent square of the icon size, so the text keeps the place the glyph would take.</summary>
-    public static Image Blank(IconChar icon, int size) => icon == IconChar.None || size <= 0 ? null : new Bitmap(size, size);
+    /// <summary>A square of the icon size with a thin frame and the initials of the icon's name, in the icon colour.</summary>
+    public static Image Draw(IconChar icon, int size, Color color)
+    {
+        if (icon == IconChar.None || size <= 0) return null;
+        var image = new Bitmap(size, size);
+        string initials = new(icon.ToString().Where(c => char.IsUpper(c) || char.IsDigit(c)).Take(3).ToArray());
+        using var g = Graphics.FromImage(image);
+        using var pen = new Pen(color);
+        using var brush = new SolidBrush(color);
+        int px = Math.Max(1, size * 11 / (10 * (initials.Length + 1)));
+        Font font;
+        lock (Fonts)
+            if (!Fonts.TryGetValue(px, out font)) Fonts[px] = font = new Font(FontFamily.GenericSansSerif, px, FontStyle.Bold, GraphicsUnit.Pixel);
+        g.DrawRectangle(pen, 0, 0, size - 1, size - 1);
+        g.DrawString(initials, font, brush, new RectangleF(0, 0, size, size), Centred);
+        return image;
+    }
+
+    // One font a size, kept for the run: no GDI+ object of the icons is left to the finalizer thread.
+    static readonly Dictionary<int, Font> Fonts = new();
+    static readonly StringFormat Centred = new() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 }
 
 public class IconButton : Button
 {
     private IconChar iconChar;
     private int iconSize = 48;
-    public IconChar IconChar { get => iconChar; set { iconChar = value; Image = IconImage.Blank(iconChar, iconSize); } }
-    public int IconSize { get => iconSize; set { iconSize = value; Image = IconImage.Blank(iconChar, iconSize); } }
-    public Color IconColor { get; set; } = SystemColors.ControlText;
+    private Color iconColor = SystemColors.ControlText;
+    public IconChar IconChar { get => iconChar; set { iconChar = value; Redraw(); } }
+    public int IconSize { get => iconSize; set { iconSize = value; Redraw(); } }
+    public Color IconColor { get => iconColor; set { iconColor = value; Redraw(); } }
+    private Image drawn;
+    private void Redraw() { var old = drawn; Image = drawn = IconImage.Draw(iconChar, iconSize, iconColor); old?.Dispose(); }
     public IconFont IconFont { get; set; } = IconFont.Auto;
 }
 
@@ -41,8 +65,11 @@ public class IconPictureBox : PictureBox
 {
     private IconChar iconChar;
     private int iconSize = 32;
-    public IconChar IconChar { get => iconChar; set { iconChar = value; Image = IconImage.Blank(iconChar, iconSize); } }
-    public int IconSize { get => iconSize; set { iconSize = value; Image = IconImage.Blank(iconChar, iconSize); } }
-    public Color IconColor { get; set; } = SystemColors.ControlText;
+    private Color iconColor = SystemColors.ControlText;
+    public IconChar IconChar { get => iconChar; set { iconChar = value; Redraw(); } }
+    public int IconSize { get => iconSize; set { iconSize = value; Redraw(); } }
+    public Color IconColor { get => iconColor; set { iconColor = value; Redraw(); } }
+    private Image drawn;
+    private void Redraw() { var old = drawn; Image = drawn = IconImage.Draw(iconChar, iconSize, iconColor); old?.Dispose(); }
     public IconFont IconFont { get; set; } = IconFont.Auto;
 }
