@@ -176,6 +176,9 @@ namespace Syncfusion.WinForms.DataGrid
         {
             // Mono's DataGridView throws when a virtual-mode grid is disposed with a current cell.
             if (disposing) try { Inner.CurrentCell = null; Inner.RowCount = 0; } catch { }
+            // A disposed grid no longer follows its list (a list shared with a newer grid would reach it first and throw).
+            if (disposing && boundList is IBindingList ob) ob.ListChanged -= OnListChanged;
+            if (disposing && boundList is INotifyCollectionChanged oc) oc.CollectionChanged -= OnCollectionChanged;
             base.Dispose(disposing);
         }
 

@@ -1129,7 +1129,7 @@ namespace CyleRel.forms
                 r.antenna = antenna;
                 r.id_dispositivo = box_tag;
                 r.orario_rilevazione = dt;
-         
+                r.rssi = rssi;
 
                 // aggiungo dati alla lista
                 classes.globals._detections = (BindingList<db_ralmetec.rilevazioni>)DataGridDetections.DataSource;

@@ -338,12 +338,12 @@ namespace CyleRel.forms
 
         public void WriteTextSafe(Control c, string text)
         {
-            // When called off the UI thread, the method re-enters itself through Invoke and then
-            // sets the value on the UI thread.
-            if (c.InvokeRequired)
+            // When called off the UI thread, the method re-enters itself through the form's Invoke
+            // and then sets the value on the UI thread (a hidden control may have no handle to ask).
+            if (InvokeRequired)
             {
                 Action safeWrite = delegate { WriteTextSafe(c, text); };
-                c.Invoke(safeWrite);
+                Invoke(safeWrite);
             }
             else
                 c.Text = text;
@@ -351,10 +351,10 @@ namespace CyleRel.forms
 
         public void SetVisibleSafe(Control c, bool val)
         {
-            if (c.InvokeRequired)
+            if (InvokeRequired)
             {
                 Action safeWrite = delegate { SetVisibleSafe(c, val); };
-                c.Invoke(safeWrite);
+                Invoke(safeWrite);
             }
             else
                 c.Visible = val;
