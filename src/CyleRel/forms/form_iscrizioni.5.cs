@@ -67,13 +67,13 @@ namespace CyleRel.forms
         }
         /// <summary>
         /// Grid columns whose mapping name is not in the column dictionary never match a checked
-        /// item, so they end up hidden.
+        /// item, so they end up hidden; only the extra-fields button column always shows.
         /// </summary>
         private void UpdateDataGridColumnsVisibility()
         {
             foreach (GridColumn column in dgIscrizioni.Columns)
             {
-                if (cmbShowColumns.CheckedItems.Contains(globals.dic_columns_iscrizioni_db.Where(p =>p.Key == column.MappingName).SingleOrDefault()))
+                if (column.MappingName == "DetailFields" || cmbShowColumns.CheckedItems.Contains(globals.dic_columns_iscrizioni_db.Where(p =>p.Key == column.MappingName).SingleOrDefault()))
                 {
                     column.Visible = true;
                 }

@@ -67,7 +67,7 @@ namespace CyleRel.forms
                     }
                     editor.Width = 220;
                     editor.Name = "campo_" + campo.id;
-                    tblCampi.Controls.Add(new Label { Text = campo.nome_campo, ForeColor = Color.White, AutoSize = true, Anchor = AnchorStyles.Left });
+                    tblCampi.Controls.Add(new Label { Text = campo.nome_campo, ForeColor = Color.White, AutoSize = true, Anchor = AnchorStyles.Top | AnchorStyles.Left });
                     tblCampi.Controls.Add(editor);
                     editors[campo.id] = editor;
                 }
