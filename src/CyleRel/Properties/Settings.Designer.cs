@@ -39,7 +39,7 @@ namespace CyleRel.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool flag_abilita_log_iscrizioni {
             get {
                 return ((bool)(this["flag_abilita_log_iscrizioni"]));
@@ -267,7 +267,7 @@ namespace CyleRel.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("ralmetec_sgn_all")]
         public string db {
             get {
                 return ((string)(this["db"]));
