@@ -364,6 +364,9 @@ namespace CyleRel.forms
 
                         dgRisultati.Invoke(new Action(() =>
                         {
+                            // The panel shows the reloaded list, where new reads are added from now on.
+                            dgDetections.DataSource = bRilevazioni;
+                            bRilevazioni.ListChanged += BRilevazioni_ListChanged;
                             FillDatasetRilevazioni();
                         }));
                     }
