@@ -48,28 +48,31 @@ internal static class IconImage
     static readonly StringFormat Centred = new() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 }
 
+/// <summary>An icon's name, size and colour, and the placeholder drawn from them (the one drawn before is disposed).</summary>
+internal sealed class IconState
+{
+    public IconChar Char;
+    public int Size;
+    public Color Color = SystemColors.ControlText;
+    private Image drawn;
+    public IconState(int size) { Size = size; }
+    public void Redraw(Action<Image> show) { var old = drawn; show(drawn = IconImage.Draw(Char, Size, Color)); old?.Dispose(); }
+}
+
 public class IconButton : Button
 {
-    private IconChar iconChar;
-    private int iconSize = 48;
-    private Color iconColor = SystemColors.ControlText;
-    public IconChar IconChar { get => iconChar; set { iconChar = value; Redraw(); } }
-    public int IconSize { get => iconSize; set { iconSize = value; Redraw(); } }
-    public Color IconColor { get => iconColor; set { iconColor = value; Redraw(); } }
-    private Image drawn;
-    private void Redraw() { var old = drawn; Image = drawn = IconImage.Draw(iconChar, iconSize, iconColor); old?.Dispose(); }
+    private readonly IconState icon = new(48);
+    public IconChar IconChar { get => icon.Char; set { icon.Char = value; icon.Redraw(i => Image = i); } }
+    public int IconSize { get => icon.Size; set { icon.Size = value; icon.Redraw(i => Image = i); } }
+    public Color IconColor { get => icon.Color; set { icon.Color = value; icon.Redraw(i => Image = i); } }
     public IconFont IconFont { get; set; } = IconFont.Auto;
 }
 
 public class IconPictureBox : PictureBox
 {
-    private IconChar iconChar;
-    private int iconSize = 32;
-    private Color iconColor = SystemColors.ControlText;
-    public IconChar IconChar { get => iconChar; set { iconChar = value; Redraw(); } }
-    public int IconSize { get => iconSize; set { iconSize = value; Redraw(); } }
-    public Color IconColor { get => iconColor; set { iconColor = value; Redraw(); } }
-    private Image drawn;
-    private void Redraw() { var old = drawn; Image = drawn = IconImage.Draw(iconChar, iconSize, iconColor); old?.Dispose(); }
+    private readonly IconState icon = new(32);
+    public IconChar IconChar { get => icon.Char; set { icon.Char = value; icon.Redraw(i => Image = i); } }
+    public int IconSize { get => icon.Size; set { icon.Size = value; icon.Redraw(i => Image = i); } }
+    public Color IconColor { get => icon.Color; set { icon.Color = value; icon.Redraw(i => Image = i); } }
     public IconFont IconFont { get; set; } = IconFont.Auto;
 }
