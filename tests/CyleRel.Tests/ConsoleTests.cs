@@ -318,6 +318,9 @@ public class ConsoleTests
             Assert.EndsWith(sep + "00:01:00.000" + sep, lines.Single(l => l.StartsWith("101" + sep)));
             Assert.EndsWith(sep + "00:01:30.000" + sep, lines.Single(l => l.StartsWith("102" + sep)));
             Ui.Run(() => list.Close());
+            // the console's detections panel takes the reloaded list: the deleted detection is gone from it
+            var panel = Get<SfDataGrid>(console, "dgDetections");
+            Ui.WaitFor(() => panel.View.Records.Count == 5 && panel.View.Records.All(r => ((rilevazioni)r.Data).id != ids[1]));
 
             // 101 recalculated alone (its row's menu): one lap left
             SelectRow(results, "pettorale", "101");

@@ -146,6 +146,9 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
 
     static T Get<T>(Control root, string name) where T : Control => Ui.Find<T>(root, name);
 
+    /// <summary>Shown with its window made on the UI thread, so a user can see and click it.</summary>
+    static bool Clickable(Control c) => Ui.Run(() => c.Visible && c.IsHandleCreated && !c.InvokeRequired);
+
     /// <summary>Opens the add-device window from the devices screen (its ShowDialog stays running until it closes).</summary>
     static local_device_add OpenAdd(form_devices f)
     {
@@ -174,7 +177,7 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
         Settings.Default.tcp_protocol_type = 0;
         Settings.Default.tcp_client_cmd = 20001;
         Settings.Default.tcp_client_rx = rx;
-        App.StartServer("timing-box", $"--ip {BoxIp} --cmd-port 20001 --rx-port {rx} --box-id {boxId} --fw 1.9.0 --file {Dir}reads_{Tag}.txt");
+        int web = App.StartServer("timing-box", $"--ip {BoxIp} --cmd-port 20001 --rx-port {rx} --box-id {boxId} --fw 1.9.0 --file {Dir}reads_{Tag}.txt");
 
         var f = OpenDevices();
         try
@@ -189,7 +192,7 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
             // the box: its id comes over TCP, it is saved as an old box (firmware below 2.0.0)
             Ui.Run(() => Get<TextBox>(add, "txtIpAddress").Text = BoxIp);
             Ui.Run(() => Get<IconButton>(add, "bOpenWeb").PerformClick());
-            Wait("box id over TCP", () => Get<Label>(add, "lblID").Text == boxId && Get<Control>(add, "bAddDevice").Visible, 15);
+            Wait("box id over TCP", () => Get<Label>(add, "lblID").Text == boxId && Clickable(Get<Control>(add, "bAddDevice")), 15);
             Ui.Run(() => Get<Control>(add, "txtLabel").Text = "box " + Tag);
             Ui.Run(() => Get<IconButton>(add, "bAddDevice").PerformClick());
             Wait("box saved", () => add.IsDisposed || !add.Visible);
@@ -204,6 +207,18 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
             Ui.Run(() => Get<IconButton>(tile, "bStartStopRF").PerformClick());
             Wait("rf on", () => tile.RfStatus == IconChar.Stop);
             Wait("read in the grid", () => Reads(f).Any(r => r.codice_chip == chip && r.id_dispositivo == boxId && r.antenna == "2"));
+
+            // another screen, then back: once connected again the box's next read reaches the new screen's grid
+            Ui.Run(() => Ui.Find<IconButton>(App.Main(), "bRace").PerformClick());
+            Wait("devices screen left", () => f.IsDisposed);
+            f = OpenDevices();
+            tile = Tile(f, boxId);
+            Wait("box online again", () => tile.StatusIconColor == globals.color_ok && tile.EnableDisabletoggleConnect);
+            Ui.Run(() => tile.toggleConnectDisconnect = ToggleButtonState.Active);
+            Wait("connected again", () => simple_tcp_client_local.list_clients.Keys.Any(k => k.Id == boxId));
+            Post($"http://127.0.0.1:{web}/detections", chip + " 3 -44");
+            Wait("new read in the new grid", () => Reads(f).Any(r => r.codice_chip == chip && r.antenna == "3") && Get<Label>(f, "lblCountDetections").Text == Reads(f).Count.ToString());
+            Wait("rf still on, its button enabled", () => tile.RfStatus == IconChar.Stop && tile.EnableDisableRfToggle);
             Ui.Run(() => Get<IconButton>(tile, "bStartStopRF").PerformClick());
             Wait("rf off", () => tile.RfStatus == IconChar.Play);
 
@@ -270,8 +285,8 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
             Wait("reader started", () => tile.RfStatus == IconChar.Stop);
             Assert.Contains("\"reader_status\":true", GetText(cloud + "setup/state"));
 
-            Post(cloud + "setup/detections", $"{{\"box_id\":\"{boxId}\",\"epc\":\"{chip}\",\"antenna\":\"2\"}}");
-            Wait("read in the grid", () => Reads(f).Any(r => r.codice_chip == chip && r.id_dispositivo == boxId && r.antenna == "2"));
+            Post(cloud + "setup/detections", $"{{\"box_id\":\"{boxId}\",\"epc\":\"{chip}\",\"antenna\":\"2\",\"rssi\":\"-61\"}}");
+            Wait("read in the grid with its RSSI", () => Reads(f).Any(r => r.codice_chip == chip && r.id_dispositivo == boxId && r.antenna == "2" && r.rssi == "-61"));
         }
         finally
         {
@@ -288,8 +303,6 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
         Post(cloud + "setup/athletes?db=fidal", $"{{\"tessera\":\"FA{Tag}\",\"nome\":\"Mario\",\"cognome\":\"Rossi{Tag}\",\"scadenza\":\"{DateTime.Today.AddYears(1):yyyy-MM-dd}\",\"societa\":\"ASD {Tag}\"}}");
         Post(cloud + "setup/athletes?db=runcard", $"{{\"tessera\":\"RC{Tag}\",\"nome\":\"Luisa\",\"cognome\":\"Bianchi{Tag}\",\"scadenza\":\"{DateTime.Today.AddYears(-1):yyyy-MM-dd}\"}}");
         var race = NewRace(("Mario", "Rossi" + Tag, "FA" + Tag), ("Luisa", "Bianchi" + Tag, "RC" + Tag), ("Ugo", "Nessuno" + Tag, "X1"));
-        string db = Settings.Default.db;
-        Settings.Default.db = "ralmetec_sgn_all";
         globals.fidal_username = "fidal" + Tag;   // the FIDAL credentials the account settings keep
         globals.fidal_password = "pw";
         form_iscrizioni isc = null;
@@ -320,7 +333,6 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
         }
         finally
         {
-            Settings.Default.db = db;
             globals.fidal_username = globals.fidal_password = "";
             if (isc != null) Close(isc);
         }
@@ -392,7 +404,7 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
             Ui.Run(() => Get<ComboBox>(add, "cmbDeviceType").SelectedIndex = 2);
             Ui.Run(() => Get<TextBox>(add, "txtIpAddress").Text = readerIp);
             Ui.Run(() => Get<IconButton>(add, "bOpenWeb").PerformClick());
-            Wait("reader found", () => Get<Label>(add, "lblID").Text != "" && Get<Control>(add, "bAddDevice").Visible);
+            Wait("reader found", () => Get<Label>(add, "lblID").Text != "" && Clickable(Get<Control>(add, "bAddDevice")));
             string id = Ui.Run(() => Get<Label>(add, "lblID").Text);
             Ui.Run(() => Get<Control>(add, "txtLabel").Text = "reader " + Tag);
             Ui.Run(() => Get<IconButton>(add, "bAddDevice").PerformClick());

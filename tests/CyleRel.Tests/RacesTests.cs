@@ -35,10 +35,11 @@ public class RacesTests
     internal static void Select(SfDataGrid g, int row, string column) =>
         Ui.Run(() => g.MoveToCurrentCell(new Syncfusion.WinForms.GridCommon.ScrollAxis.RowColumnIndex(row + 1, Ui.All<DataGridView>(g).First().Columns[column].Index)));
 
-    /// <summary>A left click on a cell (the DataGridView's own mouse-click path, raised by reflection: there is no mouse here).</summary>
+    /// <summary>A left click on a shown cell (the DataGridView's own mouse-click path, raised by reflection: there is no mouse here).</summary>
     internal static void ClickCell(SfDataGrid g, int row, string column)
     {
         var d = Inner(g);
+        Assert.True(Ui.Run(() => d.Columns[column].Visible), column + " is not shown");
         Ui.Post(() => typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
             .Invoke(d, new object[] { new DataGridViewCellMouseEventArgs(d.Columns[column].Index, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) }));
     }

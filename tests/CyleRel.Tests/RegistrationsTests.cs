@@ -262,8 +262,6 @@ public class RegistrationsTests
         int b = AddEntrant(id, "5", "eva", "rossi", "none", DateTime.Today.AddYears(-55));
         string Of(int e, string col) => Convert.ToString(App.Scalar($"SELECT {col} FROM iscrizioni WHERE id=@i", ("i", e)));
         var (fi, grid) = OpenRegistrations(race, 2);
-        // the change log is kept when the setting turns its trigger on (off by default; main sets it at start)
-        Ui.Await(() => db_ralmetec.AbilitaDisabilitaTriggerLog(true));
         try
         {
             void Utility(string button, int changed)
@@ -325,7 +323,6 @@ public class RegistrationsTests
         }
         finally
         {
-            Ui.Await(() => db_ralmetec.AbilitaDisabilitaTriggerLog(Settings.Default.flag_abilita_log_iscrizioni));
             App.Execute("DELETE FROM team WHERE codice_team=@c", ("c", "TT" + tag)); // the registry's team page is left as found
             CloseAll(fi);
         }
