@@ -29,21 +29,24 @@ internal static class IconImage
     public static Image Draw(IconChar icon, int size, Color color)
     {
         if (icon == IconChar.None || size <= 0) return null;
-        var image = new Bitmap(size, size);
         string initials = new(icon.ToString().Where(c => char.IsUpper(c) || char.IsDigit(c)).Take(3).ToArray());
-        using var g = Graphics.FromImage(image);
-        using var pen = new Pen(color);
-        using var brush = new SolidBrush(color);
         int px = Math.Max(1, size * 11 / (10 * (initials.Length + 1)));
-        Font font;
+        // Controls are made on more than one thread; GDI+ under Mono draws text safely on one at a time.
         lock (Fonts)
-            if (!Fonts.TryGetValue(px, out font)) Fonts[px] = font = new Font(FontFamily.GenericSansSerif, px, FontStyle.Bold, GraphicsUnit.Pixel);
-        g.DrawRectangle(pen, 0, 0, size - 1, size - 1);
-        g.DrawString(initials, font, brush, new RectangleF(0, 0, size, size), Centred);
-        return image;
+        {
+            var image = new Bitmap(size, size);
+            using var g = Graphics.FromImage(image);
+            using var pen = new Pen(color);
+            using var brush = new SolidBrush(color);
+            if (!Fonts.TryGetValue(px, out var font)) Fonts[px] = font = new Font(Family, px, FontStyle.Bold, GraphicsUnit.Pixel);
+            g.DrawRectangle(pen, 0, 0, size - 1, size - 1);
+            g.DrawString(initials, font, brush, new RectangleF(0, 0, size, size), Centred);
+            return image;
+        }
     }
 
-    // One font a size, kept for the run: no GDI+ object of the icons is left to the finalizer thread.
+    // One family and one font a size, kept for the run: no GDI+ object of the icons is left to the finalizer thread.
+    static readonly FontFamily Family = FontFamily.GenericSansSerif;
     static readonly Dictionary<int, Font> Fonts = new();
     static readonly StringFormat Centred = new() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 }
@@ -56,23 +59,34 @@ internal sealed class IconState
     public Color Color = SystemColors.ControlText;
     private Image drawn;
     public IconState(int size) { Size = size; }
-    public void Redraw(Action<Image> show) { var old = drawn; show(drawn = IconImage.Draw(Char, Size, Color)); old?.Dispose(); }
+    public void Redraw(Control owner, Action<Image> show)
+    {
+        // Set from another thread (a device's status): drawn on the control's own thread, as GDI+ under Mono needs.
+        if (owner.IsHandleCreated && owner.InvokeRequired)
+        {
+            try { owner.BeginInvoke(new Action(() => Redraw(owner, show))); } catch (InvalidOperationException) { }
+            return;
+        }
+        var old = drawn;
+        show(drawn = IconImage.Draw(Char, Size, Color));
+        old?.Dispose();
+    }
 }
 
 public class IconButton : Button
 {
     private readonly IconState icon = new(48);
-    public IconChar IconChar { get => icon.Char; set { icon.Char = value; icon.Redraw(i => Image = i); } }
-    public int IconSize { get => icon.Size; set { icon.Size = value; icon.Redraw(i => Image = i); } }
-    public Color IconColor { get => icon.Color; set { icon.Color = value; icon.Redraw(i => Image = i); } }
+    public IconChar IconChar { get => icon.Char; set { icon.Char = value; icon.Redraw(this, i => Image = i); } }
+    public int IconSize { get => icon.Size; set { icon.Size = value; icon.Redraw(this, i => Image = i); } }
+    public Color IconColor { get => icon.Color; set { icon.Color = value; icon.Redraw(this, i => Image = i); } }
     public IconFont IconFont { get; set; } = IconFont.Auto;
 }
 
 public class IconPictureBox : PictureBox
 {
     private readonly IconState icon = new(32);
-    public IconChar IconChar { get => icon.Char; set { icon.Char = value; icon.Redraw(i => Image = i); } }
-    public int IconSize { get => icon.Size; set { icon.Size = value; icon.Redraw(i => Image = i); } }
-    public Color IconColor { get => icon.Color; set { icon.Color = value; icon.Redraw(i => Image = i); } }
+    public IconChar IconChar { get => icon.Char; set { icon.Char = value; icon.Redraw(this, i => Image = i); } }
+    public int IconSize { get => icon.Size; set { icon.Size = value; icon.Redraw(this, i => Image = i); } }
+    public Color IconColor { get => icon.Color; set { icon.Color = value; icon.Redraw(this, i => Image = i); } }
     public IconFont IconFont { get; set; } = IconFont.Auto;
 }

@@ -218,8 +218,9 @@ public class RegistryTests
         int id = NewRace(race);
         var (_, list, rgrid) = OpenRaceList();
         Search(list, race);
-        Ui.WaitFor(() => RowOf(rgrid, "nome_gara", race) >= 0);
-        ClickCell(rgrid, RowOf(rgrid, "nome_gara", race), "SettingsRace");
+        // the search's result, not the race's row in the list shown before it (the click would miss it)
+        Ui.WaitFor(() => rgrid.View.Records.Count == 1 && RowOf(rgrid, "nome_gara", race) == 0);
+        ClickCell(rgrid, 0, "SettingsRace");
         var settings = Ui.OpenForm<race_settings_main>();
         try
         {

@@ -117,7 +117,7 @@ namespace CyleRel.forms
         private classes.ImpinjReaderManager _impinjManager;
 
         private DalreDor.forms.wait_form waitForm;
-        private SoundPlayer player = new SoundPlayer();
+        private classes.BeepPlayer player = new classes.BeepPlayer();
         private DateTime previousDtPickerValue;        
         private object previousValue = null;
         private Dictionary<int, int> posizioniPerPercorso = new Dictionary<int, int>();
