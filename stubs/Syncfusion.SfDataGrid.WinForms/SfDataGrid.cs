@@ -102,8 +102,7 @@ namespace Syncfusion.WinForms.DataGrid
             get => dataSource;
             set
             {
-                if (boundList is IBindingList ob) ob.ListChanged -= OnListChanged;
-                if (boundList is INotifyCollectionChanged oc) oc.CollectionChanged -= OnCollectionChanged;
+                Unbind();
                 dataSource = value;
                 var list = boundList = ListBindingHelper.GetList(value);
                 if (list is IBindingList nb) nb.ListChanged += OnListChanged;
@@ -177,9 +176,15 @@ namespace Syncfusion.WinForms.DataGrid
             // Mono's DataGridView throws when a virtual-mode grid is disposed with a current cell.
             if (disposing) try { Inner.CurrentCell = null; Inner.RowCount = 0; } catch { }
             // A disposed grid no longer follows its list (a list shared with a newer grid would reach it first and throw).
-            if (disposing && boundList is IBindingList ob) ob.ListChanged -= OnListChanged;
-            if (disposing && boundList is INotifyCollectionChanged oc) oc.CollectionChanged -= OnCollectionChanged;
+            if (disposing) Unbind();
             base.Dispose(disposing);
+        }
+
+        /// <summary>Stops following the list shown.</summary>
+        private void Unbind()
+        {
+            if (boundList is IBindingList ob) ob.ListChanged -= OnListChanged;
+            if (boundList is INotifyCollectionChanged oc) oc.CollectionChanged -= OnCollectionChanged;
         }
 
         public int RowCount => Inner.RowCount + 1;

@@ -199,10 +199,15 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
             Assert.Equal("ralmetec_box_old", App.Scalar("SELECT tipologia FROM dispositivi WHERE id_dispositivo=@i", ("i", boxId)));
 
             // online (ping + STATUS), connect to the detection port, RF start: the box's read reaches the grid
-            var tile = Tile(f, boxId);
-            Wait("box online", () => tile.StatusIconColor == globals.color_ok && tile.EnableDisabletoggleConnect);
-            Ui.Run(() => tile.toggleConnectDisconnect = ToggleButtonState.Active);
-            Wait("connected to the detection port", () => simple_tcp_client_local.list_clients.Keys.Any(k => k.Id == boxId));
+            dev_detail_local Connect(form_devices screen)
+            {
+                var t = Tile(screen, boxId);
+                Wait("box online", () => t.StatusIconColor == globals.color_ok && t.EnableDisabletoggleConnect);
+                Ui.Run(() => t.toggleConnectDisconnect = ToggleButtonState.Active);
+                Wait("connected to the detection port", () => simple_tcp_client_local.list_clients.Keys.Any(k => k.Id == boxId));
+                return t;
+            }
+            var tile = Connect(f);
             Wait("rf button enabled once connected", () => tile.EnableDisableRfToggle);
             Ui.Run(() => Get<IconButton>(tile, "bStartStopRF").PerformClick());
             Wait("rf on", () => tile.RfStatus == IconChar.Stop);
@@ -212,10 +217,7 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
             Ui.Run(() => Ui.Find<IconButton>(App.Main(), "bRace").PerformClick());
             Wait("devices screen left", () => f.IsDisposed);
             f = OpenDevices();
-            tile = Tile(f, boxId);
-            Wait("box online again", () => tile.StatusIconColor == globals.color_ok && tile.EnableDisabletoggleConnect);
-            Ui.Run(() => tile.toggleConnectDisconnect = ToggleButtonState.Active);
-            Wait("connected again", () => simple_tcp_client_local.list_clients.Keys.Any(k => k.Id == boxId));
+            tile = Connect(f);
             Post($"http://127.0.0.1:{web}/detections", chip + " 3 -44");
             Wait("new read in the new grid", () => Reads(f).Any(r => r.codice_chip == chip && r.antenna == "3") && Get<Label>(f, "lblCountDetections").Text == Reads(f).Count.ToString());
             Wait("rf still on, its button enabled", () => tile.RfStatus == IconChar.Stop && tile.EnableDisableRfToggle);
