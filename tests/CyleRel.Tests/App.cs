@@ -74,6 +74,18 @@ public static class App
         throw new Exception(name + " did not start");
     }
 
+    /// <summary>
+    /// Puts the report files beside the program as its build does: the previews read them beside
+    /// Application.ExecutablePath, which under the test host is the host's folder.
+    /// </summary>
+    public static void CopyReports()
+    {
+        string reports = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "report");
+        Directory.CreateDirectory(reports);
+        foreach (var rdl in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "report"), "*.rdl"))
+            File.Copy(rdl, Path.Combine(reports, Path.GetFileName(rdl)), true);
+    }
+
     static main mainWindow;
 
     /// <summary>The program's main window, opened once for the run as Program.Main opens it.</summary>

@@ -331,12 +331,7 @@ public class ChampionshipTests
                 WaitForFile(Path.Combine(dir, file), words);
             }
 
-            // the preview reads its report files beside the program (Application.ExecutablePath); under the test
-            // host that is the host's folder, so they are put there as the program's build puts them beside it
-            string reports = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "report");
-            Directory.CreateDirectory(reports);
-            foreach (var rdl in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "report"), "*.rdl"))
-                File.Copy(rdl, Path.Combine(reports, Path.GetFileName(rdl)), true);
+            App.CopyReports();
 
             // the reports: every PDF type holds the standings; type 2 is the team points preview
             foreach (int type in new[] { 0, 1, 3, 4, 5, 6, 7, 2 })

@@ -530,6 +530,7 @@ public class ConsoleTests
             Assert.Contains("<td>00:01:55.000</td><td>2</td></tr>", reportRows[0]);
             Assert.DoesNotContain("<td>Team</td>", reportPage);
 
+            App.CopyReports();
             Click(print, "bStampa");
             var preview = Ui.OpenForm<print_preview>();
             DataGridView table = null;
