@@ -508,20 +508,14 @@ namespace Syncfusion.WinForms.DataGrid
                     BeginInvoke(new Action(BuildRows));
                     return;
                 }
+                for (int i = 0; i < View.Rows.Count && current != null; i++)
+                    if (View.Rows[i] is RecordEntry cr && ReferenceEquals(cr.Data, current) && curCol >= 0 && curCol < Inner.ColumnCount && Inner.Columns[curCol].Visible)
+                        try { Inner.CurrentCell = Inner[curCol, i]; } catch (InvalidOperationException) { }
+                // Mono's DataGridView selects the current cell's row alone when it is set: the kept rows are selected after it
                 Inner.ClearSelection();
                 var selected = new ObservableCollection<object>();
                 for (int i = 0; i < View.Rows.Count; i++)
-                {
-                    if (View.Rows[i] is not RecordEntry re) continue;
-                    if (keep.Contains(re.Data)) { Inner.Rows[i].Selected = true; selected.Add(re.Data); }
-                    if (current != null && ReferenceEquals(re.Data, current) && curCol >= 0 && curCol < Inner.ColumnCount && Inner.Columns[curCol].Visible)
-                    {
-                        try { Inner.CurrentCell = Inner[curCol, i]; } catch (InvalidOperationException) { }
-                        if (!keep.Contains(re.Data)) Inner.Rows[i].Selected = false;
-                    }
-                }
-                if (Inner.CurrentCell != null && !keep.Contains(RowObj(Inner.CurrentCell.RowIndex) is RecordEntry e2 ? e2.Data : new object()))
-                    Inner.Rows[Inner.CurrentCell.RowIndex].Selected = false;
+                    if (View.Rows[i] is RecordEntry re && keep.Contains(re.Data)) { Inner.Rows[i].Selected = true; selected.Add(re.Data); }
                 selectedItems = selected;
                 if (first >= 0 && first < Inner.RowCount) try { Inner.FirstDisplayedScrollingRowIndex = first; } catch (InvalidOperationException) { }
             }
@@ -1133,9 +1127,20 @@ namespace Syncfusion.WinForms.DataGrid
                 var hit = HitTest(e.X, e.Y);
                 bool toggle = e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.Cell && (ModifierKeys & (Keys.Shift | Keys.Control)) == 0
                     && (owner.SelectionMode == GridSelectionMode.Multiple || owner.ColumnAt(hit.ColumnIndex) is GridCheckBoxSelectorColumn);
-                var before = toggle ? SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList() : null;
+                // a right click on a selected row keeps the selection, as WinForms' DataGridView does (Mono's makes it the only one)
+                bool keep = e.Button == MouseButtons.Right && hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex >= 0 && hit.RowIndex < RowCount && Rows[hit.RowIndex].Selected;
+                var before = toggle || keep ? SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList() : null;
                 owner.lastInput = DateTime.Now;
-                base.OnMouseDown(e);
+                if (keep) owner.suppressSelection++;
+                try { base.OnMouseDown(e); }
+                finally
+                {
+                    if (keep)
+                    {
+                        foreach (var i in before) if (i < RowCount) Rows[i].Selected = true;
+                        owner.suppressSelection--;
+                    }
+                }
                 if (!toggle || hit.RowIndex < 0 || hit.RowIndex >= RowCount) return;
                 bool was = before.Contains(hit.RowIndex);
                 owner.suppressSelection++;

@@ -49,6 +49,16 @@ public class RegistrationsTests
         Ui.WaitFor(() => g.SelectedItems.Count == rows.Length);
     }
 
+    /// <summary>A right click on a cell of that row as it reaches the grid inside (press, release: the row menu opens).</summary>
+    static void RightClick(SfDataGrid g, int row) => Ui.Run(() =>
+    {
+        var inner = Inner(g);
+        var at = inner.GetCellDisplayRectangle(inner.Columns["cognome"].Index, row, false);
+        var e = new MouseEventArgs(MouseButtons.Right, 1, at.X + at.Width / 2, at.Y + at.Height / 2, 0);
+        foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(inner, new object[] { e });
+    });
+
     /// <summary>Does the step, then waits until the screen has reloaded its list from the database (FillDataset).</summary>
     static void Reloading(SfDataGrid g, Action step)
     {
@@ -129,9 +139,12 @@ public class RegistrationsTests
             Reloading(grid, () => Ui.Run(() => Ui.All<Button>(fi).First(b => b.Text == resource.assegna_pettorali).PerformClick()));
             Ui.WaitFor(() => Count("SELECT count(*) FROM iscrizioni WHERE id_gara=@g AND cognome='Neri' AND pettorale='20' AND codice_chip<>''", ("g", id)) == 1);
 
-            // bulk edit: the two selected entries move to route 2 from the row menu
+            // bulk edit: the two selected entries move to route 2 from the row menu, opened by a right click on one of them
             SelectRows(grid, RowOf(grid, "cognome", "Rossi"), RowOf(grid, "cognome", "Verdini"));
+            RightClick(grid, RowOf(grid, "cognome", "Verdini"));
+            Assert.Equal(2, Ui.Run(() => grid.SelectedItems.Count));
             Reloading(grid, () => Ui.Run(() => ((ToolStripComboBox)MenuItem(grid.RecordContextMenu.Items, "toolStripCmbPercorso")).SelectedItem = "Route 2"));
+            Ui.Run(() => grid.RecordContextMenu.Close());
             Ui.WaitFor(() => Count("SELECT count(*) FROM iscrizioni i JOIN percorsi p ON p.id=i.id_percorso WHERE i.id_gara=@g AND p.nome='Route 2'", ("g", id)) == 2);
 
             // search

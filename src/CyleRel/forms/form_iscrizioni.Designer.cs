@@ -1139,7 +1139,6 @@ namespace CyleRel.forms
             dgIscrizioni.FilterChanged += dgIscrizioni_FilterChanged;
             dgIscrizioni.SelectionChanged += dgIscrizioni_SelectionChanged;
             dgIscrizioni.QueryCellStyle += dgIscrizioni_QueryCellStyle;
-            dgIscrizioni.MouseDown += iscrizioni_MouseDown;
             // 
             // label1
             // 
@@ -1365,6 +1364,7 @@ namespace CyleRel.forms
             Text = "Iscrizioni";
             FormClosing += form_iscrizioni_FormClosing;
             Load += iscrizioni_Load;
+            MouseDown += iscrizioni_MouseDown;
             panel1.ResumeLayout(false);
             panel1.PerformLayout();
             menuStripChangePercorso.ResumeLayout(false);
