@@ -55,6 +55,7 @@ public class ChampionshipTests
     /// <summary>A championship grouping by name and surname, linked to these races' routes (as the link window stores them).</summary>
     static int NewChampionship(string name, params int[] races)
     {
+        App.Start();
         int id = Convert.ToInt32(App.Scalar("INSERT INTO campionati (nome, descrizione, disciplina, associa_nome, associa_cognome, data_creazione, data_inizio, live_link_edit, live_link_public, live_link_risultati) " +
             "VALUES (@n, '', '1', true, true, now(), @d, '', '', '') RETURNING id", ("n", name), ("d", new DateTime(2026, 3, 1, 9, 0, 0))));
         foreach (int r in races)

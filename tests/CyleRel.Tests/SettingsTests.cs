@@ -47,6 +47,7 @@ public class SettingsTests
     [Fact]
     public void Database_page_saves_tests_creates_a_database_with_its_tables_and_backs_it_up()
     {
+        App.Main(); // the start and the main window set the official-timer flag (off without a cloud login): set below after them
         string db = ("cylerel_t7_" + System.Diagnostics.Process.GetCurrentProcess().Id).ToUpper();
         string savedConn = globals.StringaConnessione, savedName = Settings.Default.db_name;
         Directory.CreateDirectory(Tmp);
@@ -192,6 +193,7 @@ public class SettingsTests
     [Fact]
     public void Support_page_reads_the_system_information_and_shares_the_log_as_a_zip()
     {
+        App.Start();
         globals.log.Error("settings test: a line for the shared log");
         var page = OpenPage<set_support>("bSupport");
         try
