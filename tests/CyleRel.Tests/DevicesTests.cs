@@ -111,9 +111,7 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
     {
         var grid = Ui.All<DataGridView>(g).First();
         var rows = grid.Rows.Cast<DataGridViewRow>().Where(which).ToList();
-        var at = grid.GetCellDisplayRectangle(0, rows[0].Index, false);
-        typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-            .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X + at.Width / 2, at.Y + at.Height / 2, 0) });
+        RacesTests.Press(grid, rows[0].Index, 0, MouseButtons.Left, "OnMouseDown");
         foreach (var r in rows) r.Selected = true;
     });
 

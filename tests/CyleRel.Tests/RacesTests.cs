@@ -44,6 +44,15 @@ public class RacesTests
             .Invoke(d, new object[] { new DataGridViewCellMouseEventArgs(d.Columns[column].Index, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) }));
     }
 
+    /// <summary>Mouse events (OnMouseDown, OnMouseUp) on the middle of a shown cell, as they reach the DataGridView; on the UI thread.</summary>
+    internal static void Press(DataGridView d, int row, int column, MouseButtons button, params string[] events)
+    {
+        var at = d.GetCellDisplayRectangle(column, row, false);
+        var e = new MouseEventArgs(button, 1, at.X + at.Width / 2, at.Y + at.Height / 2, 0);
+        foreach (var m in events)
+            typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(d, new object[] { e });
+    }
+
     /// <summary>Types a value into a cell and leaves it.</summary>
     internal static void EditCell(SfDataGrid g, int row, string column, string text) => Ui.Run(() =>
     {

@@ -53,10 +53,7 @@ public class RegistrationsTests
     static void RightClick(SfDataGrid g, int row) => Ui.Run(() =>
     {
         var inner = Inner(g);
-        var at = inner.GetCellDisplayRectangle(inner.Columns["cognome"].Index, row, false);
-        var e = new MouseEventArgs(MouseButtons.Right, 1, at.X + at.Width / 2, at.Y + at.Height / 2, 0);
-        foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
-            typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(inner, new object[] { e });
+        Press(inner, row, inner.Columns["cognome"].Index, MouseButtons.Right, "OnMouseDown", "OnMouseUp");
     });
 
     /// <summary>Does the step, then waits until the screen has reloaded its list from the database (FillDataset).</summary>
