@@ -83,11 +83,14 @@ public partial class DbTorvaTiaContext : DbContext
     public virtual DbSet<Tesseramenti> Tesseramentis { get; set; }
 
     /// <summary>
-    /// This runs for every instance, including those built with the options constructor, and sets
-    /// the provider to Npgsql with this connection string.
+    /// This runs for every instance, including those built with the options constructor. When the
+    /// options are not already configured, it sets the provider to Npgsql with this connection string.
     /// </summary>
     protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
-        => optionsBuilder.UseNpgsql("Host=localhost;Database=db_torvatia;Username=postgres;Password=YOUR_DB_PASSWORD");
+    {
+        if (!optionsBuilder.IsConfigured)
+            optionsBuilder.UseNpgsql("Host=localhost;Database=db_torvatia;Username=postgres;Password=YOUR_DB_PASSWORD");
+    }
 
     /// <summary>
     /// Everything registered here must agree with the existing schema: the table, column, key and
