@@ -227,19 +227,14 @@ public class RacesTests
         Ui.Answer(DialogResult.OK);
         Assert.Contains(name, File.ReadAllText(file));
 
-        // importing it while the race is still there is refused (the backup keeps its ids)
-        PostClick(list, "bImportFromFile");
-        AnswerFileDialog(file);
-        Assert.Contains("gare_pkey", Ui.Answer(DialogResult.OK));
-        Assert.Equal(1, Count("SELECT count(*) FROM gare WHERE nome_gara=@n", ("n", name)));
-
-        // once the race is gone, the import brings it back with its routes and entries
-        App.Execute("DELETE FROM gare WHERE id=@g", ("g", id));
+        // importing it while the race is still there adds it as a new race, its routes and entries under new ids
         PostClick(list, "bImportFromFile");
         AnswerFileDialog(file);
         Ui.Answer(DialogResult.OK);
-        Assert.Equal(2, Count("SELECT count(*) FROM percorsi WHERE id_gara=@g", ("g", id)));
-        Assert.Equal(1, Count("SELECT count(*) FROM iscrizioni WHERE id_gara=@g AND cognome='Byron'", ("g", id)));
+        int copy = Convert.ToInt32(App.Scalar("SELECT max(id) FROM gare WHERE nome_gara=@n", ("n", name)));
+        Assert.NotEqual(id, copy);
+        Assert.Equal(2, Count("SELECT count(*) FROM percorsi WHERE id_gara=@g", ("g", copy)));
+        Assert.Equal(1, Count("SELECT count(*) FROM iscrizioni i JOIN percorsi p ON p.id=i.id_percorso AND p.id_gara=@g WHERE i.id_gara=@g AND i.cognome='Byron'", ("g", copy)));
         Ui.WaitFor(() => RowOf(grid, "nome_gara", name) >= 0);
     }
 

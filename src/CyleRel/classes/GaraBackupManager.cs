@@ -287,7 +287,7 @@ public class GaraBackupManager
     }
 
     /// <summary>
-    /// Inserts each row with its original primary key and reads back the key the database returns;
+    /// Inserts each row without its original primary key and reads back the key the database assigns;
     /// the mapping for this table replaces any earlier one.
     /// </summary>
     private void InserisciDatiTabella(NpgsqlConnection conn, string tableName, List<Dictionary<string, object>> dati)
@@ -300,7 +300,7 @@ public class GaraBackupManager
             AggiornaForeignKeys(tableName, record);
 
             // Filtra i campi del backup per includere solo quelli presenti nella tabella
-            var validFields = record.Keys.Where(k => tableColumns.Contains(k)).ToList();
+            var validFields = record.Keys.Where(k => tableColumns.Contains(k) && k != _tablePrimaryKeys[tableName]).ToList();
 
             // Genera i campi e i valori per l'INSERT dinamicamente
             string columns = string.Join(", ", validFields);
