@@ -53,6 +53,11 @@ namespace CyleRel.classes
                 "NomeApplicazione"
             );
 
+            if (!Directory.Exists(basePath))
+            {
+                return null;
+            }
+
             // Recupera tutti i file user.config nelle sottodirectory che potrebbero rappresentare versioni precedenti
             var directories = Directory.GetFiles(basePath, "user.config", SearchOption.AllDirectories);
 
