@@ -849,11 +849,11 @@ public class globals
 
     /// <summary>
     /// Image.FromStream needs its stream kept open for the image's whole life; here the stream is
-    /// disposed as soon as the method returns.
+    /// not disposed, so it stays available to the returned image.
     /// </summary>
     public static Image ConvertByteArrayToImage(byte[] byteArray)
     {
-        using (MemoryStream ms = new MemoryStream(byteArray))
+        MemoryStream ms = new MemoryStream(byteArray);
         {
             return Image.FromStream(ms);
         }
@@ -1577,8 +1577,9 @@ public class globals
         hours = hours % 24;
 
         int minutes = int.Parse(parts[1]);
-        int seconds = int.Parse(parts[2].Substring(0, 2));
-        int milliseconds = int.Parse(parts[2].Substring(3));
+        string[] secParts = parts[2].Split('.');
+        int seconds = int.Parse(secParts[0]);
+        int milliseconds = secParts.Length > 1 ? int.Parse(secParts[1].PadRight(3, '0').Substring(0, 3)) : 0;
 
         return new TimeSpan(days, hours, minutes, seconds, milliseconds);
     }
@@ -1644,7 +1645,8 @@ public class globals
     }
 
     /// <summary>
-    /// Returns an empty string on success or the exception message. The database connection is
+    /// Returns an empty string on success, otherwise the exception message or pg_dump's error
+    /// output. The database connection is
     /// opened only to confirm that the server can be reached before running pg_dump; the password
     /// reaches pg_dump through PGPASSWORD.
     /// </summary>
@@ -1677,16 +1679,25 @@ public class globals
             startInfo.Arguments += $" \"{outputFile ?? ""}\"";
             startInfo.UseShellExecute = false;
             startInfo.RedirectStandardOutput = true;
+            startInfo.RedirectStandardError = true;
             startInfo.EnvironmentVariables["PGPASSWORD"] = password; // pg_dump cannot ask for it
 
             // Esegui il comando
             Process process = new Process();
             process.StartInfo = startInfo;
             process.Start();
+            Task<string> errTask = process.StandardError.ReadToEndAsync();
 
             // Leggi l'output
             string output = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
+            string errOutput = errTask.Result;
+
+            if (process.ExitCode != 0)
+            {
+                error = string.IsNullOrWhiteSpace(errOutput) ? "pg_dump exit code " + process.ExitCode : errOutput.Trim();
+                log.Error("Dump database: " + error);
+            }
 
             // Chiudi la connessione al database
             conn.Close();
