@@ -569,8 +569,8 @@ namespace CyleRel.classes
             <th>{{FIELD_LABEL:athlete}}</th>
             <th>{{FIELD_LABEL:team}}</th>
             <th>{{FIELD_LABEL:category}}</th>
-            <th>{{FIELD_LABEL:time}}</th>
             <th>{{FIELD_LABEL:gap}}</th>
+            <th>{{FIELD_LABEL:time}}</th>
         </tr>
     </thead>
     <tbody>
@@ -595,8 +595,9 @@ namespace CyleRel.classes
                 <th>{{FIELD_LABEL:bib}}</th>
                 <th>{{FIELD_LABEL:athlete}}</th>
                 <th>{{FIELD_LABEL:team}}</th>
-                <th>{{FIELD_LABEL:time}}</th>
+                <th>{{FIELD_LABEL:category}}</th>
                 <th>{{FIELD_LABEL:gap}}</th>
+                <th>{{FIELD_LABEL:time}}</th>
             </tr>
         </thead>
         <tbody>
@@ -621,8 +622,9 @@ namespace CyleRel.classes
             <th>{{FIELD_LABEL:athlete}}</th>
             <th>{{FIELD_LABEL:team}}</th>
             <th>{{FIELD_LABEL:category}}</th>
-            {{INTERMEDIATE_HEADERS}}
+            <th>{{FIELD_LABEL:gap}}</th>
             <th>{{FIELD_LABEL:time}}</th>
+            {{INTERMEDIATE_HEADERS}}
         </tr>
     </thead>
     <tbody>
