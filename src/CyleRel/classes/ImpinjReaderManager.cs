@@ -454,6 +454,8 @@ namespace CyleRel.classes
                 DateTime now = DateTime.Now;
 
                 // --- LOGICA FILTRO ---
+                lock (_lastTagReadTime)
+                {
                 if (_lastTagReadTime.ContainsKey(validCodeResult))
                 {
                     // A repeat is dropped only if it comes strictly inside the window. The
@@ -467,6 +469,7 @@ namespace CyleRel.classes
                 }
                 // Aggiorna il timestamp
                 _lastTagReadTime[validCodeResult] = now;
+                }
 
                 // Get reader info
                 if (readerInfoMap.TryGetValue(reader, out ReaderInfo info))
