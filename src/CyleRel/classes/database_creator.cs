@@ -90,9 +90,8 @@ namespace CyleRel.classes
         }
 
         /// <summary>
-        /// Unlike CreateDatabaseTables, exceptions propagate to the caller, and the existence check
-        /// is case sensitive while the created name is lowercased. A mixed-case name is therefore
-        /// never found and creation is retried each time.
+        /// Unlike CreateDatabaseTables, exceptions propagate to the caller. The existence check
+        /// uses the same lowercased name that is created, so an existing database is found.
         /// </summary>
         public static async Task CreateDatabaseAndTables(string databaseName)
         {
@@ -114,7 +113,7 @@ namespace CyleRel.classes
                 await connection.OpenAsync();
                 string checkDatabaseSql = "SELECT 1 FROM pg_database WHERE datname=@name;";
                 var command = new NpgsqlCommand(checkDatabaseSql, connection);
-                command.Parameters.AddWithValue("name", databaseName ?? "");
+                command.Parameters.AddWithValue("name", (databaseName ?? "").ToLower());
                 bool databaseExists = await command.ExecuteScalarAsync() != null;
 
                 if (!databaseExists)
@@ -127,7 +126,9 @@ namespace CyleRel.classes
             }
 
             // Create tables
-            using (var connection = new NpgsqlConnection(globals.StringaConnessione))
+            var tablesBuilder = new NpgsqlConnectionStringBuilder(globals.StringaConnessione);
+            tablesBuilder.Database = (databaseName ?? "").ToLower();
+            using (var connection = new NpgsqlConnection(tablesBuilder.ConnectionString))
             {
                 await connection.OpenAsync();
                 var command = new NpgsqlCommand(createTableSql, connection);
