@@ -294,7 +294,7 @@ namespace CyleRel.classes
                                 sesso = row[9].ToString() ?? "",
                                 anno_nascita_min = row[10] != DBNull.Value ? (int)row[10] : 0,
                                 anno_nascita_max = row[11] != DBNull.Value ? (int)row[11] : 0,
-                                per_eta = Convert.ToBoolean(row[12])
+                                per_eta = row[12] != DBNull.Value && Convert.ToBoolean(row[12])
                             };
 
                             people.Add(p);
@@ -360,7 +360,7 @@ namespace CyleRel.classes
                                 sesso = row[8].ToString() ?? "",
                                 anno_nascita_min = row[9] != DBNull.Value ? (int)row[9] : 0,
                                 anno_nascita_max = row[10] != DBNull.Value ? (int)row[10] : 0,
-                                per_eta = Convert.ToBoolean(row[11])
+                                per_eta = row[11] != DBNull.Value && Convert.ToBoolean(row[11])
                             };
 
                             people.Add(p);
@@ -499,8 +499,8 @@ namespace CyleRel.classes
 
         /// <summary>
         /// Returns two lists of category names for one race, filtered by age range, sex and body.
-        /// The first list holds categories whose every condition pair contains each passed extra
-        /// field. The second holds categories with no conditions at all. Database errors are not
+        /// The first list holds categories whose every condition pair is among the passed extra
+        /// fields. The second holds categories with no conditions at all. Database errors are not
         /// caught here and reach the caller.
         /// </summary>
         public static async Task<(List<string> CategorieConCondizioni, List<string> CategorieSenzaCondizioni)> GetCategorieAsync(int id_gara, int anno, string sesso, string ente, List<(int idCampoExtra, string valore)> extraFields = null)
@@ -588,11 +588,11 @@ namespace CyleRel.classes
             {
                 foreach (var pair in categorieConCondizioni)
                 {
-                    // A category is kept only if every supplied extra field appears among its
-                    // conditions. With no extra fields passed, the list stays empty even when
-                    // conditions exist. With an empty list, All is true, so every category that
-                    // has conditions is kept.
-                    if (extraFields.All(ef => pair.Value.Contains(ef)))
+                    // A category is kept only if every one of its conditions appears among the
+                    // supplied extra fields. With no extra fields passed, the list stays empty even
+                    // when conditions exist. With an empty list, no category that has conditions
+                    // is kept.
+                    if (pair.Value.All(cond => extraFields.Contains(cond)))
                     {
                         finalCategorieConCondizioni.Add(pair.Key);
                     }
