@@ -558,9 +558,10 @@ namespace CyleRel.classes
                 }
                 catch (Exception ex)
                 {
-                    // The exception is not rethrown. After a rollback the method still returns the
-                    // counter built up before the failure.
+                    // The exception is not rethrown. After a rollback no row is kept, so the method
+                    // returns 0.
                     await transaction.RollbackAsync();
+                    insertedRecords = 0;
                     Console.WriteLine("Errore durante l'inserimento dei dati: " + ex.Message);
                 }
             }
