@@ -688,7 +688,7 @@ namespace CyleRel.classes
                         // Costruisci dinamicamente la query di inserimento
                         Type type = typeof(T);
                         string insertQuery = $"INSERT INTO {tableName} (";
-                        string valuesQuery = "VALUES (";
+                        string valuesQuery = "SELECT ";
                         string returningQuery = "RETURNING id";
 
                         foreach (var property in type.GetProperties())
@@ -712,7 +712,7 @@ namespace CyleRel.classes
 
 
                         insertQuery = insertQuery.TrimEnd(',', ' ') + ")";
-                        valuesQuery = valuesQuery.TrimEnd(',', ' ') + ")";
+                        valuesQuery = valuesQuery.TrimEnd(',', ' ');
 
 
                         // Costruisci la query completa
