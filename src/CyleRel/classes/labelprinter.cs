@@ -175,7 +175,9 @@ namespace CyleRel.classes
                 currentPage++;
                 // Example with 85 records: page 0 gives 0 + 40 < 85, so true; page 2 starts at 80
                 // and gives 120 < 85, so false.
-                e.HasMorePages = (startRecord + LABELS_PER_PAGE < dataSource.Count);
+                e.HasMorePages = (startRecord + LABELS_PER_PAGE < dataSource.Count) &&
+                    !(e.PageSettings.PrinterSettings.PrintRange == PrintRange.SomePages &&
+                      currentPage >= e.PageSettings.PrinterSettings.ToPage);
             }
             catch (Exception ex)
             {
@@ -597,9 +599,10 @@ namespace CyleRel.classes
                                     if (dialog.ShowDialog() == DialogResult.OK)
                                     {
                                         // The preview has already moved the shared counter
-                                        // forward, so it must be reset here or printing would
-                                        // begin past the end.
-                                        currentPage = 0;
+                                        // forward, so it must be set here to the first chosen
+                                        // page or printing would begin past the end.
+                                        currentPage = dialog.PrinterSettings.PrintRange == PrintRange.SomePages
+                                            ? Math.Max(0, dialog.PrinterSettings.FromPage - 1) : 0;
                                         printDocument.Print();
                                     }
                                 }
