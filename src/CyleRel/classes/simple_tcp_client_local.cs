@@ -16,6 +16,9 @@ namespace CyleRel.classes
         /// </summary>
         public static Dictionary<ClientInfo, SuperSimpleTcp.SimpleTcpClient> list_clients = new Dictionary<ClientInfo, SuperSimpleTcp.SimpleTcpClient>();
 
+        // Incomplete trailing line received from each connection, keyed by IpPort.
+        private static readonly Dictionary<string, string> pending_data = new Dictionary<string, string>();
+
         public static bool ConnectClient(ClientInfo info)
         {
             bool connected = false;
@@ -98,7 +101,15 @@ namespace CyleRel.classes
             try
             {
                 // convert payload from bytes to string
-                string receivedMessage = System.Text.Encoding.UTF8.GetString(e.Data.Array, 0, e.Data.Count);
+                string receivedMessage;
+                lock (pending_data)
+                {
+                    pending_data.TryGetValue(e.IpPort, out var pending);
+                    receivedMessage = pending + System.Text.Encoding.UTF8.GetString(e.Data.Array, 0, e.Data.Count);
+                    int lastBreak = receivedMessage.LastIndexOf("\r\n", StringComparison.Ordinal);
+                    pending_data[e.IpPort] = lastBreak >= 0 ? receivedMessage.Substring(lastBreak + 2) : receivedMessage;
+                    receivedMessage = lastBreak >= 0 ? receivedMessage.Substring(0, lastBreak) : "";
+                }
 
                 foreach (var message in receivedMessage.Split(new[] { "\r\n" }, StringSplitOptions.None))
                 {
@@ -187,6 +198,10 @@ namespace CyleRel.classes
 
         private static void Events_Disconnected(object sender, SuperSimpleTcp.ConnectionEventArgs e)
         {
+            lock (pending_data)
+            {
+                pending_data.Remove(e.IpPort);
+            }
 
         }
 
