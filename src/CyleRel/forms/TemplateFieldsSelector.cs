@@ -19,12 +19,14 @@ namespace CyleRel.forms
 
         private List<FieldConfig> _fieldsConfig;
         public List<FieldConfig> FieldsConfig => _fieldsConfig;
+        private readonly List<Tuple<FieldConfig, int, bool>> _originalState;
 
         public TemplateFieldsSelector(List<FieldConfig> initialConfig)
         {
-            // The list is copied, but the FieldConfig items are shared, so Order and IsVisible
-            // changes reach the caller's objects even on Cancel.
+            // The list is copied, but the FieldConfig items are shared, so their original Order and
+            // IsVisible are kept and restored when the dialog closes without OK.
             _fieldsConfig = initialConfig.ToList();
+            _originalState = _fieldsConfig.Select(f => Tuple.Create(f, f.Order, f.IsVisible)).ToList();
 
 
             InitializeComponent();
@@ -266,6 +268,19 @@ namespace CyleRel.forms
                     orderedConfig[i].IsVisible = lstFields.GetItemChecked(i);
                 }
             }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (DialogResult != DialogResult.OK)
+            {
+                foreach (var s in _originalState)
+                {
+                    s.Item1.Order = s.Item2;
+                    s.Item1.IsVisible = s.Item3;
+                }
+            }
+            base.OnFormClosed(e);
         }
 
 
