@@ -30,7 +30,7 @@ namespace CyleRel.forms
         string errorMsgCells = string.Empty;
         bool IsCellsValid = true;
         private BindingList<CyleRel.classes.db_ralmetec.percorsi> bPercorsi;
-        private List<int> idPercorsiList;
+        private List<int> idPercorsiList = new List<int>();
         wait_form waitForm;
         /// <summary>
         /// lst_tessere rows are enumerated as key/value pairs (each value is read through .Value),
@@ -264,7 +264,7 @@ namespace CyleRel.forms
             // was found.
             if (i == 1 && j == 1 && !grid_csv.Selections.Ranges.ActiveRange.IsEmpty)
             {
-                grid_csv.ChangeCells(grid_csv.Selections.Ranges.ActiveRange, strLines[0]);
+                grid_csv.ChangeCells(grid_csv.Selections.Ranges.ActiveRange, strLines[0].TrimEnd('\r'));
                 e.Handled = true;
                 e.Result = true;
             }
@@ -970,6 +970,7 @@ namespace CyleRel.forms
             }
             catch (Exception ec)
             {
+                dataTable.Rows.Clear();
                 MessageBoxAdv.MessageBoxStyle = Syncfusion.Windows.Forms.MessageBoxAdv.Style.Windows10;
 
                 MessageBoxAdv.Show(ec.Message, "Error import", MessageBoxButtons.OK, MessageBoxIcon.Error);
