@@ -51,7 +51,7 @@ namespace CyleRel.forms
             CreateDatagrid();
 
             // Handlers are attached to listeners already in the global list, but Load clears that
-            // list afterwards, so these listeners are no longer tracked by the form.
+            // list afterwards, so Load detaches and closes these listeners before clearing it.
             foreach ( KeyValuePair<string, classes.websocket_listener> p in classes.globals.ws_enabled_dev_list)
             {
                 p.Value.dataReceivedEvent += Ws_dataReceivedEvent;
@@ -153,6 +153,16 @@ namespace CyleRel.forms
 
         private async void form_devices_Load(object sender, EventArgs e)
         {
+            foreach (KeyValuePair<string, classes.websocket_listener> ws in classes.globals.ws_enabled_dev_list)
+            {
+                ws.Value.dataReceivedEvent -= Ws_dataReceivedEvent;
+                try
+                {
+                    await ws.Value.websocket.CloseAsync(WebSocketCloseStatus.NormalClosure, "none", CancellationToken.None);
+                }
+                catch { }
+            }
+
             // svuoto ws ids server
             classes.globals.ws_enabled_dev_list.Clear();
 
@@ -1180,8 +1190,11 @@ namespace CyleRel.forms
                             {
 
                                 // aggiungo dati alla lista
-                                classes.globals._detections = (BindingList<db_ralmetec.rilevazioni>)DataGridDetections.DataSource;
-                                classes.globals._detections.Add(det);
+                                DataGridDetections.Invoke(new Action(() =>
+                                {
+                                    classes.globals._detections = (BindingList<db_ralmetec.rilevazioni>)DataGridDetections.DataSource;
+                                    classes.globals._detections.Add(det);
+                                }));
 
                                 // se c'è un evento aggiorno la griglia nel thread corretto
                                 DataGridDetections.Invoke(new Action(() =>
