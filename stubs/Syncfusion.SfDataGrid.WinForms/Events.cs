@@ -54,6 +54,7 @@ namespace Syncfusion.WinForms.DataGrid.Events
         public object RowData { get; internal set; }
         public GridColumn Column { get; internal set; }
         public object NewValue { get; internal set; }
+        public object OldValue { get; internal set; }
     }
 
     public class CellButtonClickEventArgs : EventArgs

@@ -790,7 +790,7 @@ namespace Syncfusion.WinForms.DataGrid
             if (cellPushed && RowObj(row) is RecordEntry re)
             {
                 cellPushed = false;
-                CurrentCellValidated?.Invoke(this, new CurrentCellValidatedEventArgs { RowData = re.Data, Column = col, NewValue = View.Access.GetValue(re.Data, col.MappingName) });
+                CurrentCellValidated?.Invoke(this, new CurrentCellValidatedEventArgs { RowData = re.Data, Column = col, NewValue = View.Access.GetValue(re.Data, col.MappingName), OldValue = oldValue });
             }
             CurrentCellEndEdit?.Invoke(this, new CurrentCellEndEditEventArgs { DataRow = DataRowOf(row), DataColumn = DataColumnOf(column) });
         }

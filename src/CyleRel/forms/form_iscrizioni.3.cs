@@ -51,10 +51,10 @@ namespace CyleRel.forms
                 bOndate.OrderBy(o => o.num_ondata).ToList());
                 comboBoxColumn.DataSource = ordinata;
                 // Changing the route resets the start wave to 0, because waves are looked up by
-                // race and route and the old wave would not belong to the new route. On the first
-                // validation previousValue is still null, so nothing is reset; after that it holds
-                // the last route chosen in this form.
-                if (previousValue != null && !selectedValue.Equals(previousValue))
+                // race and route and the old wave would not belong to the new route. The new route
+                // is compared with the cell's own old value, so each row is checked against its
+                // own previous route.
+                if (!Equals(selectedValue, e.OldValue))
                 {
                     iscrizioni myRecord = recordEntry as iscrizioni;
                     if (myRecord != null)
