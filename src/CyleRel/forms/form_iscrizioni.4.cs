@@ -484,7 +484,7 @@ namespace CyleRel.forms
             {
 
                 progressBar1.Minimum = 0;
-                progressBar1.Maximum = dgIscrizioni.View.Records.Count();
+                progressBar1.Maximum = bIscrizioni.Count;
                 progressBar1.Step = 1;
                 progressBar1.Value = 0;
                 progressBar1.Visible = true;
@@ -492,8 +492,8 @@ namespace CyleRel.forms
                 int count = 0;
                 try
                 {
-                    // This walks the bound list, not the filtered view, while the bar maximum is
-                    // the number of view records, so the two can differ when a filter is active.
+                    // This walks the bound list, not the filtered view, so the bar maximum is
+                    // the number of bound entries.
                     foreach(var iscrizione in bIscrizioni)
                     {
                         if (iscrizione != null && GARA != null)
@@ -530,7 +530,7 @@ namespace CyleRel.forms
             {
 
                 progressBar1.Minimum = 0;
-                progressBar1.Maximum = dgIscrizioni.View.Records.Count();
+                progressBar1.Maximum = bIscrizioni.Count(d => d.data_nascita != null);
                 progressBar1.Step = 1;
                 progressBar1.Value = 0;
                 progressBar1.Visible = true;
