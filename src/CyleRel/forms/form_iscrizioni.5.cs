@@ -351,6 +351,8 @@ namespace CyleRel.forms
                                 creati++;
                             }
                         }
+                        else
+                            non_sincronizzati_crea += lst_crea.Count;
                     }
 
                     List<LiveRALMETEC.SubscriptionsLiveUpdate> lst_aggiorna = new List<LiveRALMETEC.SubscriptionsLiveUpdate>();
@@ -452,6 +454,8 @@ namespace CyleRel.forms
                             // matches the log table.
                             ListIdRecordLiveUpdate = await GetUpdateRecordsLog(GARA.id);
                         }
+                        else
+                            non_sincronizzati_aggiorna += lst_aggiorna.Count;
                     }
 
                     bDeselectAll.Visible = false;
@@ -469,7 +473,8 @@ namespace CyleRel.forms
                     progressBar1.Visible = false;
 
                 // This message is shown even when a request returned a status other than OK; in
-                // that case creati or aggiornati simply stays 0.
+                // that case creati or aggiornati stays 0 and that request's entries are counted
+                // as not synced in the message below.
                 Syncfusion.Windows.Forms.MessageBoxAdv.Show(string.Format(resource.msg_sincronizza_upload_iscritti_ok, creati.ToString(), aggiornati.ToString()), resource.successo, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     if (non_sincronizzati_aggiorna > 0 || non_sincronizzati_crea > 0)
                     {
