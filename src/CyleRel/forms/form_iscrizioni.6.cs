@@ -149,10 +149,9 @@ public partial class form_iscrizioni : Form
                                 dic_update["ente"] = s.team_group == null ? "" : s.team_group;
                                 iscr.categoria = s.detached_race_category_description == null ? "" : s.detached_race_category_description;
                                 dic_update["categoria"] = s.detached_race_category_description == null ? "" : s.detached_race_category_description;
-                                // A null gender makes ToUpper throw, which ends the whole sync in
-                                // the catch block. Entrants processed before it stay written.
-                                iscr.sesso = s.gender.ToUpper();
-                                dic_update["sesso"] = s.gender.ToUpper();
+                                // A null gender is stored as an empty string.
+                                iscr.sesso = (s.gender ?? "").ToUpper();
+                                dic_update["sesso"] = (s.gender ?? "").ToUpper();
                                 iscr.codice_tessera = s.sports_card_number == null ? "" : s.sports_card_number;
                                 dic_update["codice_tessera"] = s.sports_card_number == null ? "" : s.sports_card_number;
                                 iscr.stato_tessera = s.sports_card_validation_status ?? 0;
@@ -251,7 +250,7 @@ public partial class form_iscrizioni : Form
                                 iscr_new.nome_team = s.team_name == null ? "" : s.team_name;
                                 iscr_new.ente = s.team_group == null ? "" : s.team_group;
                                 iscr_new.categoria = s.detached_race_category_description == null ? "" : s.detached_race_category_description;
-                                iscr_new.sesso = s.gender.ToUpper();
+                                iscr_new.sesso = (s.gender ?? "").ToUpper();
                                 iscr_new.codice_tessera = s.sports_card_number == null ? "" : s.sports_card_number;
                                 iscr_new.stato_tessera = s.sports_card_validation_status ?? 0;
                                 iscr_new.codice_fiscale = s.fiscal_code == null ? "" : s.fiscal_code;
@@ -517,7 +516,7 @@ public partial class form_iscrizioni : Form
         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
         {
             progressBar1.Minimum = 0;
-            progressBar1.Maximum = dgIscrizioni.View.Records.Count();
+            progressBar1.Maximum = bIscrizioni.Count();
             progressBar1.Step = 1;
             progressBar1.Value = 0;
             progressBar1.Visible = true;
