@@ -67,6 +67,11 @@ namespace CyleRel.forms
             // verifico se gli item selezionati appartengono al percorso
             // se non corrispondoni non mostro il menu ondata
             // recupero l'id_percorso del primo elemento selezionato
+            if (dgIscrizioni.SelectedItems.Count == 0)
+            {
+                modificaOndataToolStripMenu.Visible = false;
+                return;
+            }
             dynamic firstItem = dgIscrizioni.SelectedItems[0];
             var propName = "id_percorso";
             var value = firstItem.GetType().GetProperty(propName).GetValue(firstItem, null);
@@ -334,6 +339,7 @@ namespace CyleRel.forms
             catch (Exception ex)
             {
                 classes.globals.log.Error("cancellaChipToolStripMenuItem_Click: " + ex.Message);
+                ProgressBarManager(false, 0);
             }
         }
 
@@ -361,6 +367,7 @@ namespace CyleRel.forms
             catch (Exception ex)
             {
                 classes.globals.log.Error("cancellaPettoraleToolStripMenuItem_Click: " + ex.Message);
+                ProgressBarManager(false, 0);
             }
 
         }
