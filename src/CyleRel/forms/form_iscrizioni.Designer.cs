@@ -248,8 +248,8 @@ namespace CyleRel.forms
                 }
                 
                 // Imposta valori di default per il range
-                numPettoraleFrom.Value = maxPettorale + 1;
-                numPettoraleTo.Value = maxPettorale + 100;
+                numPettoraleFrom.Value = Math.Min(maxPettorale + 1, numPettoraleFrom.Maximum);
+                numPettoraleTo.Value = Math.Min(maxPettorale + 100, numPettoraleTo.Maximum);
                 
                 lblAssignStatus.Text = "";
                 
