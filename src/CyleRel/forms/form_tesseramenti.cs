@@ -112,12 +112,12 @@ namespace CyleRel.forms
                         btn.ImageAlign = ContentAlignment.MiddleLeft;
 
                         // Ripristina il testo dell'icona
-                        if (btn.IconChar == FontAwesome.Sharp.IconChar.CalendarDays)
-                            btn.Text = resource.race_list_titolo;
-                        else if (btn.IconChar == FontAwesome.Sharp.IconChar.FlagCheckered)
-                            btn.Text = resource.race_new_new_event;
-                        else if (btn.IconChar == FontAwesome.Sharp.IconChar.Trophy)
-                            btn.Text = resource.campionati;
+                        if (btn.IconChar == FontAwesome.Sharp.IconChar.AddressBook)
+                            btn.Text = resource.db_tesserati;
+                        else if (btn.IconChar == FontAwesome.Sharp.IconChar.PeopleGroup)
+                            btn.Text = "Team";
+                        else if (btn.IconChar == FontAwesome.Sharp.IconChar.UsersLine)
+                            btn.Text = resource.categorie;
                     }
                     else
                     {
