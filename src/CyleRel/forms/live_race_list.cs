@@ -205,9 +205,10 @@ namespace CyleRel.forms
                                 {
                                     Dictionary<string, object> dic_exclusion_categorie = new Dictionary<string, object>();
                                     // For a new race, an existing category is looked up by
-                                    // description only. A category with the same name under any
-                                    // other race counts as present and takes the update path.
+                                    // description and the new local race id, so categories of
+                                    // other races are not matched.
                                     dic_exclusion_categorie["categoria"] = categoria_live.race_category_description;
+                                    dic_exclusion_categorie["id_gara"] = id;
                                     string gender = categoria_live.race_category_gender;
                                     // Gender comparison is case-sensitive. "m" becomes "M" and "f"
                                     // becomes "F". Anything else, including null, "M" or "F",
@@ -249,7 +250,7 @@ namespace CyleRel.forms
                                         dic_update_categorie["anno_nascita_min"] = categoria_live.race_category_min_birth_year;
                                         dic_update_categorie["anno_nascita_max"] = categoria_live.race_category_max_birth_year;
                                         dic_update_categorie["per_eta"] = per_eta;
-                                        await db_ralmetec.UpdateRecordsAsync("public.categorie", categoria_live.id_race, "id_gara", dic_update_categorie);
+                                        await db_ralmetec.UpdateRecordsAsync("public.categorie", categoria_live.id_race_category, "id_categoria_live", dic_update_categorie);
                                     }
                                 }
                             }
@@ -396,10 +397,8 @@ namespace CyleRel.forms
                                     dic_update_categorie["anno_nascita_min"] = categoria_live.race_category_min_birth_year;
                                     dic_update_categorie["anno_nascita_max"] = categoria_live.race_category_max_birth_year;
                                     dic_update_categorie["per_eta"] = per_eta;
-                                    // Updates every category row of this local race with the same
-                                    // values. A race with several categories ends with all rows
-                                    // set to the last category processed.
-                                    await db_ralmetec.UpdateRecordsAsync("public.categorie", extracted_gara_local.id, "id_gara", dic_update_categorie);
+                                    // Updates only the category row with this live category id.
+                                    await db_ralmetec.UpdateRecordsAsync("public.categorie", categoria_live.id_race_category, "id_categoria_live", dic_update_categorie);
                                 }
                             }
                         }
@@ -595,9 +594,8 @@ namespace CyleRel.forms
         {
             GARE_LOCAL = await db_ralmetec.SelectDatasetGare(null);
             RestResponse res = await LiveVelmetra.get_races_list(globals.live_token, "", "", "");
-            // Only a zero status is treated as no connection. An error response with content is
-            // still deserialized.
-            if (res != null && res.StatusCode != 0)
+            // Only a 200 response is deserialized. Any other status is treated as no connection.
+            if (res != null && res.StatusCode == HttpStatusCode.OK)
             {
                 string content = res.Content;
                 RacesResponse list_gare = JsonConvert.DeserializeObject<RacesResponse>(content);
@@ -605,7 +603,7 @@ namespace CyleRel.forms
             }
             else
             {
-                // Without a response the list stays empty. The grid is still built below, so the
+                // Without a successful response the list stays empty. The grid is still built below, so the
                 // window opens with no rows.
                 MessageBoxAdv.MessageBoxStyle = MessageBoxAdv.Style.Metro;
                 MessageBoxAdv.Show(resource.msg_nessuna_connessione_internet, resource.int_nessuna_connessione_internet, MessageBoxButtons.OK, MessageBoxIcon.Warning);
