@@ -68,7 +68,15 @@ namespace CyleRel.forms
         {
             // This runs from the constructor without being awaited, so the form can appear before
             // the data and columns are set.
-            bCampionati = await db_ralmetec.SelectAllRecordsAsync<classes.db_ralmetec.campionati>("public.campionati");
+            try
+            {
+                bCampionati = await db_ralmetec.SelectAllRecordsAsync<classes.db_ralmetec.campionati>("public.campionati");
+            }
+            catch (Exception ex)
+            {
+                bCampionati = new BindingList<classes.db_ralmetec.campionati>();
+                MessageBoxAdv.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             lblCount.Text = bCampionati.Count.ToString();
 
             dgCampionati.Style.ButtonStyle.BackColor = globals.ralmetec_blue;
