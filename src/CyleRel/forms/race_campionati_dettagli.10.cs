@@ -98,6 +98,7 @@ public partial class race_campionati_dettagli : Form
                                 // A table header in QuestPDF is repeated on every page the table
                                 // spans, so a long category keeps its column titles.
                                 header.Cell().Element(c => CreateTableCell(c, "#", true));
+                                header.Cell().Element(c => CreateTableCell(c, resource.user_add_pettorale, true));
                                 header.Cell().Element(c => CreateTableCell(c, resource.atleta, true));
                                 header.Cell().Element(c => CreateTableCell(c, resource.tes_anagrafica_nome_team, true));
                                 header.Cell().Element(c => CreateTableCell(c, useRealTime ? "Real Time" : resource.tempo_totale, true));
