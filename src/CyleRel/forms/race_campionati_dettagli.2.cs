@@ -101,8 +101,8 @@ public partial class race_campionati_dettagli : Form
                 
                 // Summed fields: tempo_totale and tempo_real_time add ticks, and any string that
                 // fails TimeSpan.TryParse counts as zero. For example 00:41:10.500 plus
-                // 00:39:05.250 gives 01:20:15.750. The hh format shows only the hours part below a
-                // day, so a sum of 25 hours prints as 01:00:00.000. punti is summed directly,
+                // 00:39:05.250 gives 01:20:15.750. A sum of a day or more keeps counting hours,
+                // so 25 hours prints as 25:00:00.000. punti is summed directly,
                 // while n_gare counts the merged entries.
                 return new iscrizioni_campionato()
                 {
@@ -136,10 +136,10 @@ public partial class race_campionati_dettagli : Form
                     posizione = first.posizione,
                     posizione_categoria = first.posizione_categoria,
                     posizione_sesso = first.posizione_sesso,
-                    tempo_totale = new TimeSpan(g.Sum(x => TimeSpan.TryParse(x.tempo_totale, out var ts) ? ts.Ticks : 0)).ToString(@"hh\:mm\:ss\.fff"),
+                    tempo_totale = FormatSommaTempi(g.Sum(x => TimeSpan.TryParse(x.tempo_totale, out var ts) ? ts.Ticks : 0)),
                     media = lst_media.Count > 0 ? globals.CalcolaMediaDelleVelocita(lst_media, IsMinuteMedie) : "0",
                     n_giri = first.n_giri,
-                    tempo_real_time = new TimeSpan(g.Sum(x => TimeSpan.TryParse(x.tempo_real_time, out var ts) ? ts.Ticks : 0)).ToString(@"hh\:mm\:ss\.fff"),
+                    tempo_real_time = FormatSommaTempi(g.Sum(x => TimeSpan.TryParse(x.tempo_real_time, out var ts) ? ts.Ticks : 0)),
                     distacco = first.distacco,
                     email = first.email,
                     numero_ordine = first.numero_ordine,
@@ -420,6 +420,12 @@ public partial class race_campionati_dettagli : Form
 
         // The count covers merged athletes, not single race entries.
         lblCount.Text = (bIscrizioniCampionato.Count()).ToString();
+    }
+
+    private static string FormatSommaTempi(long ticks)
+    {
+        TimeSpan t = new TimeSpan(ticks);
+        return $"{(int)t.TotalHours:D2}:{t.Minutes:D2}:{t.Seconds:D2}.{t.Milliseconds:D3}";
     }
 
     #endregion
