@@ -131,7 +131,7 @@ namespace CyleRel.forms
             contextEsportaFile.Show(bExportFile, new Point(0, bExportFile.Height));
         }
 
-        private void fileCSVToolStripMenuItem_Click(object sender, EventArgs e)
+        private async void fileCSVToolStripMenuItem_Click(object sender, EventArgs e)
         {
             using (SaveFileDialog saveFileDialog = new SaveFileDialog())
             {
@@ -150,7 +150,7 @@ namespace CyleRel.forms
 
                         try
                         {
-                            ExportToCSV(saveFileDialog.FileName);
+                            await ExportToCSV(saveFileDialog.FileName);
                             MessageBox.Show(Properties.resource.tes_anagrafica_msg_export, "Ok", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         finally
@@ -167,7 +167,7 @@ namespace CyleRel.forms
         /// data_gara. Each race cell holds the athlete's tempo_totale for that race, or is empty if
         /// none.
         /// </summary>
-        private async void ExportToCSV(string filePath)
+        private async Task ExportToCSV(string filePath)
         {
             try
             {
