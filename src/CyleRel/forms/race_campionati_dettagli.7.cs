@@ -226,7 +226,7 @@ namespace CyleRel.forms
                         <head>
                             <meta charset='UTF-8'>
                             <meta name='viewport' content='width=device-width, initial-scale=1.0'>
-                            <title>Classifica {CAMPIONATO.nome}</title>
+                            <title>Classifica {System.Net.WebUtility.HtmlEncode(CAMPIONATO.nome)}</title>
                             <style>
                                 body {{
                                     font-family: 'Segoe UI', Tahoma, Geneva, Verdana, sans-serif;
@@ -295,7 +295,7 @@ namespace CyleRel.forms
                         </head>
                         <body>
                             <div class='container'>
-                                <h1>{CAMPIONATO.nome}</h1>
+                                <h1>{System.Net.WebUtility.HtmlEncode(CAMPIONATO.nome)}</h1>
                                 <div class='info'>
                                     
                                 </div>
@@ -313,12 +313,12 @@ namespace CyleRel.forms
 					// Aggiungiamo i risultati
 					foreach (var team in classifica)
 					{
-						// Team names and the championship name go into the markup just as they
-						// are, with no HTML encoding.
+						// Team names and the championship name are HTML encoded before they go
+						// into the markup.
 						html += $@"
                         <tr>
                             <td class='position'>{team.Pos}</td>
-                            <td class='team'>{team.Team}</td>
+                            <td class='team'>{System.Net.WebUtility.HtmlEncode(team.Team)}</td>
                             <td class='points'>{team.Points}</td>
                         </tr>";
 					}
