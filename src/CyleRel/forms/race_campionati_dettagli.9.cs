@@ -225,13 +225,14 @@ namespace CyleRel.forms
                             // aggiungiamo i record per questa categoria
                             column.Item().Table(categoryTable =>
                             {
-                                // Six relative widths are defined here, but each row and the
-                                // header add seven cells, so cells wrap onto the next row.
+                                // Seven relative widths are defined here, one for each cell that
+                                // the header and every row add.
                                 categoryTable.ColumnsDefinition(columns =>
                                 {
                                     columns.RelativeColumn(1);
                                     columns.RelativeColumn(8);
                                     columns.RelativeColumn(8);
+                                    columns.RelativeColumn(6);
                                     columns.RelativeColumn(6);
                                     columns.RelativeColumn(6);
                                     columns.RelativeColumn(4);
