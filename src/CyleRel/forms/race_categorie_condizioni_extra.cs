@@ -305,8 +305,8 @@ namespace CyleRel.forms
             GridCurrentCell cell = grid_extra_field.CurrentCell;
             try
             {
-                // Rows without an id, such as the header, are never written back.
-                if (grid_extra_field[cell.RowIndex, 1].CellValue != "" && grid_extra_field[cell.RowIndex, 1].CellValue != null)
+                // The header row and rows without an id are never written back.
+                if (cell.RowIndex > 0 && grid_extra_field[cell.RowIndex, 1].CellValue != "" && grid_extra_field[cell.RowIndex, 1].CellValue != null)
                 {
                     if (cell.ColIndex == 4)
                     {
@@ -332,9 +332,10 @@ namespace CyleRel.forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                globals.log.Error($"grid_extra_field_CurrentCellChanged race_categorie_condizioni_extra: {ex.Message}");
+                MessageBox.Show(ex.Message);
             }
         }
     }
