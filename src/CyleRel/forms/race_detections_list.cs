@@ -207,7 +207,7 @@ namespace CyleRel.forms
             dgRilevazioni.View.AutoExpandGroups = true;
             dgRilevazioni.ExpandAllGroup(); // Expand all needs to be after add column (id_atleta).
 
-            lblCount.Text = bRilevazioni.Count.ToString();
+            lblCount.Text = (TipoRilevazioni == 1 ? bRilevazioniIntermedi.Count : TipoRilevazioni == 2 ? bRilevazioniControlli.Count : bRilevazioni.Count).ToString();
 
 
             // Assign context menu strip to the Grid
@@ -542,6 +542,8 @@ namespace CyleRel.forms
 
                         if (currentIndex == 0)
                         {
+                            // Without a gun start the cell is left as the grid shows it.
+                            if (atleta.gun_start == null) return;
                             diff = (rilevazione.orario_rilevazione - atleta.gun_start).Value;
                         }
                         else
@@ -1023,12 +1025,12 @@ namespace CyleRel.forms
                     if (this.TipoRilevazioni == 1)
                     {
                         await db_ralmetec.DeleteRecords("public.rilevazioni_intermedi", "id_gara", GARA.id);
-                        this.bIntermedi.Clear();
+                        this.bRilevazioniIntermedi.Clear();
                     }
                     else if (this.TipoRilevazioni == 2)
                     {
                         await db_ralmetec.DeleteRecords("public.rilevazioni_controlli", "id_gara", GARA.id);
-                        this.bIntermedi.Clear();
+                        this.bRilevazioniControlli.Clear();
                     }
                     this.dgRilevazioni.DataSource = null;
                     this.UpdateList = true;
