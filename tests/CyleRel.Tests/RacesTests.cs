@@ -161,6 +161,16 @@ public class RacesTests
         Click(ond, "bCreaOndata");
         Ui.WaitFor(() => Count("SELECT count(*) FROM ondate WHERE id_gara=@g", ("g", id)) == 2);
         Assert.Equal(new[] { 1, 2 }, ((int[])App.Scalar("SELECT array_agg(num_ondata ORDER BY num_ondata) FROM ondate WHERE id_gara=@g", ("g", id))));
+        // wave 1 deleted from its row's menu: a new wave takes the number after the highest
+        var dgo = Ui.Find<SfDataGrid>(ond, "dgOndate");
+        Ui.WaitFor(() => Inner(dgo).RowCount == 2);
+        Select(dgo, RowOf(dgo, "num_ondata", "1"), "num_ondata");
+        Ui.Post(() => dgo.RecordContextMenu.Items[0].PerformClick());
+        Ui.Answer(DialogResult.Yes);
+        Ui.WaitFor(() => Count("SELECT count(*) FROM ondate WHERE id_gara=@g", ("g", id)) == 1);
+        Click(ond, "bCreaOndata");
+        Ui.WaitFor(() => Count("SELECT count(*) FROM ondate WHERE id_gara=@g", ("g", id)) == 2);
+        Assert.Equal(new[] { 2, 3 }, ((int[])App.Scalar("SELECT array_agg(num_ondata ORDER BY num_ondata) FROM ondate WHERE id_gara=@g", ("g", id))));
         Ui.Run(() => ond.Close());
         Ui.Run(() => rp2.Close());
     }

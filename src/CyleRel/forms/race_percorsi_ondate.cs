@@ -217,10 +217,10 @@ namespace CyleRel.forms {
                         new db_ralmetec.FilterCondition("id_gara", "=", gara.id),
                         new db_ralmetec.FilterCondition("id_percorso", "=", percorso.id)
                     };
-                // The next wave number is the count of this course's waves plus one, so with waves
-                // 1, 2 and 3 stored the new one gets 4. After deleting wave 2 the count is 2, so
-                // the new wave also gets 3 and the numbers can repeat.
-                int next_ondata = await db_ralmetec.GetRecordCountAsync("public.ondate", filterdev);
+                // The next wave number is the highest number among this course's waves plus one,
+                // so with waves 1 and 3 stored the new one gets 4.
+                var existing = await db_ralmetec.SelectRecordsAsyncMultiWhere<db_ralmetec.ondate>("public.ondate", filterdev);
+                int next_ondata = existing.Select(o => o.num_ondata).DefaultIfEmpty(0).Max();
                 data.num_ondata = next_ondata + 1;
                 int id_new = await db_ralmetec.InsertAsyncReturnId("public.ondate", data);
                 data.id = id_new;
