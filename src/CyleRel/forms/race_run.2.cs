@@ -705,16 +705,16 @@ namespace CyleRel.forms
 
                                                                 sortedDetections = bRilevazioni.ToList().FindAll(x => x.id_atleta == iscritto.id && x.id_gara == GARA.id).OrderByDescending(obj => obj.orario_rilevazione);
                                                                 // For a finished athlete, an intermediate is
-                                                                // rejected when it is later than the last item of
-                                                                // the newest-first list, that is, the earliest lap
-                                                                // read. Only reads up to the first lap are kept.
+                                                                // rejected when it is later than the first item of
+                                                                // the newest-first list, that is, the finish
+                                                                // read. Only reads up to the finish are kept.
                                                                 if (iscritto.stato_gara=="1")
                                                                 {
                                                                     if (sortedDetections!=null && sortedDetections.Count() > 0)
                                                                     {
-                                                                        // LastOrDefault on a list sorted newest first gives
-                                                                        // the oldest read, not the latest.
-                                                                        if (sortedDetections.LastOrDefault().orario_rilevazione < det.orario_rilevazione)
+                                                                        // FirstOrDefault on a list sorted newest first gives
+                                                                        // the latest read.
+                                                                        if (sortedDetections.FirstOrDefault().orario_rilevazione < det.orario_rilevazione)
                                                                         {
                                                                             //salto esce percheav una bandiera gialla per il teleporto e la rilvazioen era avveunta prima far passare tieme tot
                                                                             //staccare lap con timestamp>bandiera gialla
@@ -770,7 +770,7 @@ namespace CyleRel.forms
                                                                 {
                                                                     if (sortedDetections != null && sortedDetections.Count() > 0)
                                                                     {
-                                                                        if (sortedDetections.LastOrDefault().orario_rilevazione < det.orario_rilevazione)
+                                                                        if (sortedDetections.FirstOrDefault().orario_rilevazione < det.orario_rilevazione)
                                                                         {
                                                                             //salto esce perche av una bandiera gialla per il teleporto e la rilvazioen era avveunta prima far passare tieme tot
                                                                             //staccare lap con timestamp>bandiera gialla
