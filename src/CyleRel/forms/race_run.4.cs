@@ -67,11 +67,9 @@ namespace CyleRel.forms
                 var ordinata = new BindingList<ondate>(bOndate.OrderBy(o => o.num_ondata).ToList());
                 comboBoxColumn.DataSource = ordinata;
 
-                // previousValue holds the last course seen by this handler, not the row's own
-                // prior value. On the first edit it is null, so the wave is not reset. After that,
-                // any course that differs from the last one resets the wave, even when the edit is
-                // on another row.
-                if (previousValue != null && !(selectedValue.Equals(previousValue)))
+                // The row's own prior course comes from the edit arguments. A course that differs
+                // from it resets the wave.
+                if (!object.Equals(selectedValue, e.OldValue))
                 {
                     var myRecord = recordEntry as iscrizioni;
                     if (myRecord != null)
@@ -85,8 +83,7 @@ namespace CyleRel.forms
                     }                        
                 }                     
 
-                // Stored after the reset check, so the next course edit compares against this
-                // value.
+                // Stored after the reset check as the last course seen by this handler.
                 previousValue = selectedValue;
             }
 
@@ -719,11 +716,17 @@ namespace CyleRel.forms
                                 gunstart = p.gun_start;
                             }
 
-                            // bOndate holds the waves last loaded by a course edit, not
-                            // necessarily those of this entrant's course.
-                            if (bOndate.Count > 0)
+                            // Waves are loaded for this entrant's own course, so only its waves
+                            // are matched.
+                            List<FilterCondition> filterOndate = new List<FilterCondition>
                             {
-                                var ond = bOndate.FirstOrDefault(on => on.num_ondata == i.n_ondata);
+                                new FilterCondition("id_gara", "=", GARA.id),
+                                new FilterCondition("id_percorso", "=", i.id_percorso)
+                            };
+                            var ondatePercorso = await SelectRecordsAsyncMultiWhere<ondate>("public.ondate", filterOndate);
+                            if (ondatePercorso.Count > 0)
+                            {
+                                var ond = ondatePercorso.FirstOrDefault(on => on.num_ondata == i.n_ondata);
                                 if (ond != null)
                                 {
                                     gunstart = ond.start_time_ondate;
