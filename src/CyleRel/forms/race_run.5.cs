@@ -46,7 +46,7 @@ namespace CyleRel.forms
                     BindingList<rilevazioni> rilevazioni_no_note = (await SelectRecordsAsyncMultiWhere<rilevazioni>("public.rilevazioni", filterConditionsRilevaizoni));
                     BindingList<rilevazioni_intermedi> rilevazioni_intermedi_no_note = (await SelectRecordsAsyncMultiWhere<rilevazioni_intermedi>("public.rilevazioni_intermedi", filterConditionsRilevaizoni));
                     BindingList<rilevazioni_controlli> rilevazioni_controlli_no_note = (await SelectRecordsAsyncMultiWhere<rilevazioni_controlli>("public.rilevazioni_controlli", filterConditionsRilevaizoni));
-                    if (rilevazioni_no_note.Count() > 0 && rilevazioni_no_note != null)
+                    if (rilevazioni_no_note.Count() > 0 || rilevazioni_intermedi_no_note.Count() > 0 || rilevazioni_controlli_no_note.Count() > 0)
                     {
                         try
                         {
