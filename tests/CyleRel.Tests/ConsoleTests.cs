@@ -382,6 +382,21 @@ public class ConsoleTests
             Ui.WaitFor(() => Convert.ToInt32(Col("punti", race.Entrant["102"])) == 18);
             Assert.Equal(25, Convert.ToInt32(Col("punti", race.Entrant["101"])));
             Assert.Equal(new[] { 25, 18, 0, 0, 0 }, Results(console).Select(i => i.punti));
+
+            // more laps than the route's two (101 gets three more, one deleted in the list so the console reloads them): still finished
+            var extra = Detections(race, gun, ("101", 180), ("101", 240), ("101", 300));
+            Click(console, "bRilevazioniDettagli");
+            list = Ui.OpenForm<race_detections_list>();
+            SelectRow(Get<SfDataGrid>(list, "dgRilevazioni"), "id", extra[2]);
+            PostMenu(Get<SfDataGrid>(list, "dgRilevazioni"), "cancellaToolStripMenuItem");
+            Ui.Answer(DialogResult.Yes);
+            Ui.WaitFor(() => Count("SELECT count(*) FROM rilevazioni WHERE id=@i", ("i", extra[2])) == 0);
+            Ui.Run(() => list.Close());
+            Ui.WaitFor(() => Get<SfDataGrid>(console, "dgDetections").View.Records.Count == 7);
+            SelectRow(results, "pettorale", "101");
+            PostMenu(results, "ricalcolo_tot");
+            Ui.WaitFor(() => (int)Col("n_giri", race.Entrant["101"]) == 3);
+            Assert.Equal("1", Col("stato_gara", race.Entrant["101"]));
             done = true;
         }
         finally

@@ -113,12 +113,14 @@ public partial class race_run : Form
                             // chiudo la gara per questo percorso
                             dic_status_percorsi[p.id] = false;
                             // The in-memory bound list and the database are both set to stato_gara
-                            // "1" for every entry on the course, so the grid matches the stored
-                            // rows without a reload.
-                            bIscrizioni.Where(i => i.id_percorso == p.id).ToList().ForEach(i => i.stato_gara = "1");
-                            await UpdateRecordsMultiWhereAsync("public.iscrizioni",
-                                new Dictionary<string, object> { { "id_percorso", p.id } },
-                                new Dictionary<string, object> { { "stato_gara", "1" } });
+                            // "1" for every entry on the course not in state 2, 3 or 4, so the grid
+                            // matches the stored rows without a reload.
+                            foreach (iscrizioni isc in bIscrizioni.Where(x => x.id_percorso == p.id && x.stato_gara != "2" && x.stato_gara != "3" && x.stato_gara != "4").ToList())
+                            {
+                                isc.stato_gara = "1";
+                                await UpdateRecordsAsync("public.iscrizioni", isc.id, "id",
+                                    new Dictionary<string, object> { { "stato_gara", "1" } });
+                            }
                         }
                     }
                 }
@@ -552,16 +554,16 @@ public partial class race_run : Form
                         {
                             if (p.bandiera_scacchi)
                             {
-                                // The lap count must equal num_giri exactly; athletes with extra
-                                // laps are not marked finished by this test.
-                                if (detections.Count() == p.num_giri || max_giri == p.num_giri)
+                                // The lap count must be at least num_giri; athletes with extra
+                                // laps are also marked finished by this test.
+                                if (detections.Count() >= p.num_giri || max_giri >= p.num_giri)
                                 {
                                     stato_gara = "1";
                                 }
                             }
                             else
                             {
-                                if (detections.Count() == p.num_giri)
+                                if (detections.Count() >= p.num_giri)
                                 {
                                     stato_gara = "1";
                                 }
