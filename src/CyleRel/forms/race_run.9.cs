@@ -138,6 +138,10 @@ namespace CyleRel.forms
                                 }
 
                             }
+                            else
+                            {
+                                error_msg += Environment.NewLine + res.StatusCode.ToString();
+                            }
 
                             //crea i percorsi sul live se disponibili
                             if (bPercorsi.Count > 0)
@@ -196,6 +200,10 @@ namespace CyleRel.forms
                                                 globals.log.Error("percorso create json response UnprocessableEntity: " + ex.Message);
                                             }
 
+                                        }
+                                        else
+                                        {
+                                            error_msg += Environment.NewLine + res_percorso_create.StatusCode.ToString();
                                         }
 
 
@@ -263,17 +271,24 @@ namespace CyleRel.forms
                                         }
 
                                     }
+                                    else
+                                    {
+                                        error_msg += Environment.NewLine + res_intermedi.StatusCode.ToString();
+                                    }
 
                                 }
                             }
 
 
                         }
+                        else
+                        {
+                            error_msg += Environment.NewLine;
+                        }
                         this.Cursor = Cursors.Default;
 
-                        // Only Unauthorized, Forbidden and UnprocessableEntity responses add text
-                        // to error_msg. Other failing status codes and null responses still end in
-                        // the success message.
+                        // A null response, or a status other than OK for the race, a course or the
+                        // intermediates, adds text to error_msg, so the error message is shown.
                         if (error_msg != "")
                         {
                             Syncfusion.Windows.Forms.MessageBoxAdv.Show(resource.update_create_race_error_msg + error_msg, resource.crea_aggiorna_gare_int, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -483,8 +498,10 @@ namespace CyleRel.forms
 
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    await jsonFileExport(true, saveFileDialog.FileName);
-                    MessageBox.Show(resource.tes_anagrafica_msg_export, "Ok", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (await jsonFileExport(true, saveFileDialog.FileName))
+                        MessageBox.Show(resource.tes_anagrafica_msg_export, "Ok", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    else
+                        MessageBox.Show(resource.msg_errore_file, "Ko", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception ex)
@@ -635,8 +652,7 @@ namespace CyleRel.forms
                     // Scrivi il JSON in un file
                     File.WriteAllText(fileDir, json);
                     // Any exception while building or writing is logged in full and reported as
-                    // false. The caller at 433 ignores the result and always shows the success
-                    // message.
+                    // false. The caller shows the success message only when this returns true.
                     return true;
                 }
                 catch (Exception ex)
