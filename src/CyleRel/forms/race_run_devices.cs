@@ -201,9 +201,8 @@ namespace CyleRel.forms
                             cli.Ip = d.indirizzo_ip;
                             cli.Port = Settings.Default.tcp_client_rx.ToString();
 
-                            // The status map is indexed directly here, so it is expected to
-                            // contain every local box passed to GetListStatusLocal.
-                            if (dic_status_local[d.id_dispositivo].is_online)
+                            // A local box missing from the status map is painted as offline.
+                            if (dic_status_local.ContainsKey(d.id_dispositivo) && dic_status_local[d.id_dispositivo].is_online)
                             {
                                 DashDev.StatusBoxIcon = FontAwesome.Sharp.IconChar.CircleCheck;
                                 DashDev.StatusIconColor = globals.color_ok;
@@ -213,7 +212,7 @@ namespace CyleRel.forms
                                 DashDev.StatusBoxIcon = FontAwesome.Sharp.IconChar.CircleXmark;
                                 DashDev.StatusIconColor = globals.color_error;
                             }
-                            if (dic_status_local[d.id_dispositivo].reader_status)
+                            if (dic_status_local.ContainsKey(d.id_dispositivo) && dic_status_local[d.id_dispositivo].reader_status)
                             {
                                 DashDev.RfStatus = FontAwesome.Sharp.IconChar.Stop;
                                 DashDev.StatusRfIconColor = globals.color_error;
@@ -228,7 +227,7 @@ namespace CyleRel.forms
                             break;
                         case "impinj":
                             // Check online status
-                            bool isReaderOnline = await _impinjManager.CheckReaderStatus(d.indirizzo_ip);
+                            bool isReaderOnline = _impinjManager != null && await _impinjManager.CheckReaderStatus(d.indirizzo_ip);
                             if (isReaderOnline)
                             {
                                 DashDev.StatusBoxIcon = FontAwesome.Sharp.IconChar.CircleCheck;
@@ -381,7 +380,7 @@ namespace CyleRel.forms
                             break;
                             case "impinj":
                            
-                            bool isReaderOnline = await _impinjManager.CheckReaderStatus(dev.DeviceIp);
+                            bool isReaderOnline = _impinjManager != null && await _impinjManager.CheckReaderStatus(dev.DeviceIp);
                             if (isReaderOnline)
                             {
                                 dev.StatusBoxIcon = FontAwesome.Sharp.IconChar.CircleCheck;
@@ -632,7 +631,12 @@ namespace CyleRel.forms
                     // the manual marker and separator. Reordering globals.race_box_type therefore
                     // changes what the stored index means.
                     d.id_dispositivo = $"{globals.man_det_string}{globals.man_separator}{cmbTipoRilevazione.SelectedIndex.ToString()}";
-                    d.orario_rilevazione = Convert.ToDateTime(data_insert + " " + txtManInsertTime.Text);
+                    DateTime orario;
+                    if (!DateTime.TryParse(data_insert + " " + txtManInsertTime.Text, out orario))
+                    {
+                        return;
+                    }
+                    d.orario_rilevazione = orario;
                     d.rssi = "0";
 
                     DataQueue.Enqueue(d);
