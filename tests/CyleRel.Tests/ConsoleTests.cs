@@ -213,6 +213,7 @@ public class ConsoleTests
             Ui.WaitFor(() => GunStart(race.R2) != null);
             Assert.Equal(gun1, GunStart(race.R1));
             DateTime gun2 = GunStart(race.R2).Value;
+            Assert.NotEqual(gun1, gun2); // the box's time, not the first route's
 
             // manual entry (the devices panel): a bib nobody has is ignored, bib 101 makes its two laps
             Click(console, "bBox");

@@ -464,12 +464,11 @@ namespace CyleRel.forms
                 cmbOndate.SelectedIndex = 0;
              
 
-                // result[0] is the first row as returned, not the first of orderedList, so this
-                // time may belong to a different wave than the selected one.
-                if (result[0].start_time_ondate != null && result[0].start_time_ondate != DateTime.MinValue)
+                // orderedList[0] is the selected wave, so this time belongs to it.
+                if (orderedList[0].start_time_ondate != null && orderedList[0].start_time_ondate != DateTime.MinValue)
                 {
 
-                    dateTimeStartOndate.Value = (DateTime)result[0].start_time_ondate;
+                    dateTimeStartOndate.Value = (DateTime)orderedList[0].start_time_ondate;
                 }
                 else
                 {
@@ -614,6 +613,7 @@ namespace CyleRel.forms
 
                 if (perc.id == 0)
                 {
+                    DateTime start_box = start_t_picker;
                     foreach(var percorso in dic_status_percorsi.Keys.ToList())
                     {
                         dic_status_percorsi[percorso] = true;
@@ -623,6 +623,7 @@ namespace CyleRel.forms
                         // entries.
                         if (orario_start == DateTime.MinValue)
                         {
+                            start_t_picker = start_box;
                             await UpdateRecordAsync("public.percorsi", percorso, "gun_start", start_t_picker, "DateTime");
 
                             var column_fields_gun = new Dictionary<string, object>
@@ -644,8 +645,7 @@ namespace CyleRel.forms
                         else
                         {
                             // Carries the stored time forward, so the picker shows the last
-                            // course's time; a later course without a stored time then gets this
-                            // value rather than the box time.
+                            // course's time.
                             start_t_picker = orario_start;
                         }
 
