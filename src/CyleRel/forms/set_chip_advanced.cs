@@ -231,10 +231,10 @@ namespace CyleRel.forms
                         var line = sr.ReadLine();
                         // Fields are separated by ';', the same separator ExportToCsv writes, so
                         // an exported file can be imported again. Lines with fewer than two fields
-                        // are skipped, and fields after the second are ignored.
+                        // are skipped, as is the column header row, and fields after the second are ignored.
                         var columns = line.Split(';');
 
-                        if (columns.Length >= 2)
+                        if (columns.Length >= 2 && !(columns[0] == resource.set_chip_advanced_chip_real && columns[1] == resource.set_chip_advanced_chip_converted))
                         {
                             var obj = new ChipConversion(columns[0], columns[1]);
 
