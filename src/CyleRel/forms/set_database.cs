@@ -338,9 +338,9 @@ namespace CyleRel.forms
                             SELECT conname, conrelid::regclass::text AS table_from, a.attname AS column_from,
                                    confrelid::regclass::text AS table_to, af.attname AS column_to
                             FROM pg_constraint AS c
-                            JOIN pg_attribute AS a ON a.attnum = ANY(c.conkey)
-                            JOIN pg_attribute AS af ON af.attnum = ANY(c.confkey)
-                            WHERE confrelid = (quote_ident(@schema) || '.' || quote_ident(@table))::regclass;
+                            JOIN pg_attribute AS a ON a.attrelid = c.conrelid AND a.attnum = ANY(c.conkey)
+                            JOIN pg_attribute AS af ON af.attrelid = c.confrelid AND af.attnum = c.confkey[array_position(c.conkey, a.attnum)]
+                            WHERE c.contype = 'f' AND conrelid = (quote_ident(@schema) || '.' || quote_ident(@table))::regclass;
                         ";
                     var foreignKeysTable = new System.Data.DataTable();
                     using (var adapter = new NpgsqlDataAdapter(command))
