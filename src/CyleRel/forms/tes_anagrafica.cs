@@ -338,10 +338,13 @@ namespace CyleRel.forms
 
                                 foreach (PropertyInfo property in properties)
                                 {
-                                    // Null values are written as empty fields. Values are written
-                                    // as they are, so a value containing the separator adds an
-                                    // extra column.
+                                    // Null values are written as empty fields. Values containing
+                                    // the separator, quotes or line breaks are written quoted.
                                     string value = property.GetValue(rowData)?.ToString();
+                                    if (value != null && (value.Contains(Properties.Settings.Default.csv_separator.ToString()) || value.Contains("\"") || value.Contains("\n") || value.Contains("\r")))
+                                    {
+                                        value = "\"" + value.Replace("\"", "\"\"") + "\"";
+                                    }
                                     lineaRecord += value + Properties.Settings.Default.csv_separator;
                                 }
 
@@ -471,7 +474,7 @@ namespace CyleRel.forms
                     // ottiene il record dalla cella
                     var recordId = Convert.ToInt32(record.GetType().GetProperty("Id").GetValue(record));
                     // nome della colonna selezionata
-                    var columnName = DataGridTesseramenti.Columns[e.DataColumn.ColumnIndex - 1].HeaderText;
+                    var columnName = DataGridTesseramenti.CurrentCell.Column.HeaderText;
                     // The database field is found by matching the localized header text against
                     // the dictionary values. A header whose text has no entry gives a null field
                     // name.
