@@ -235,6 +235,15 @@ public class RegistryTests
             Ui.Answer(DialogResult.OK);
             Ui.WaitFor(() => Count("SELECT COUNT(*) FROM categorie WHERE id_gara=@g AND categoria=@c AND anno_max=39", ("g", id), ("c", cat)) == 1);
             Ui.WaitFor(() => RowOf(Ui.Find<SfDataGrid>(racecat, "DGCategorie"), "categoria", cat) >= 0);
+
+            // delete with nothing selected (asked first): this race's categories go, another race's stay
+            int other = NewRace(Unique("Reg other "));
+            App.Execute("INSERT INTO categorie (id_gara, categoria) VALUES (@g, @c)", ("g", other), ("c", cat));
+            Ui.Run(() => Ui.Find<SfDataGrid>(racecat, "DGCategorie").ClearSelection());
+            PostClick(racecat, "bDeleteData");
+            Ui.Answer(DialogResult.Yes);
+            Ui.WaitFor(() => Count("SELECT COUNT(*) FROM categorie WHERE id_gara=@g", ("g", id)) == 0);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM categorie WHERE id_gara=@g", ("g", other)));
         }
         finally { Close(settings); }
     }

@@ -391,8 +391,8 @@ namespace CyleRel.forms
 
             var selectedItems = DGCategorie.SelectedItems;
             string msg = Properties.resource.tes_anagrafica_msg_delete_selected;
-            // Having no selection changes what the button does: it asks to delete every row of the
-            // table and then resets the id sequence.
+            // Having no selection changes what the button does: it asks to delete every row shown
+            // (in general mode the whole table, then resetting the id sequence).
             if (selectedItems.Count == 0)
             {
                 msg = Properties.resource.tes_anagrafica_msg_delete_all;
@@ -422,8 +422,8 @@ namespace CyleRel.forms
                 }
                 else
                 {
-                    // In race mode this deletes from public.categorie with no race filter shown
-                    // here, and the reset of the serial value applies to the whole table.
+                    // In race mode only this race's loaded rows are deleted, one by one, and the
+                    // serial value of the shared table is left as it is.
                     if (id_gara == 0)
                     {
                         await db_ralmetec.DeleteRecords("public.categorie_generali");
@@ -431,8 +431,10 @@ namespace CyleRel.forms
                     }
                     else
                     {
-                        await db_ralmetec.DeleteRecords("public.categorie");
-                        await db_ralmetec.ResetSerialValueAsync("public.categorie", "id");
+                        foreach (var rowData in bCategorie.ToList())
+                        {
+                            await db_ralmetec.DeleteRecords("public.categorie", rowData.id);
+                        }
                     }
                 }
 
@@ -506,10 +508,15 @@ namespace CyleRel.forms
                     id_new = await db_ralmetec.InsertAsyncReturnId<db_ralmetec.categorie>("public.categorie", data);
                     data.id = id_new;
                 }
+                // InsertAsyncReturnId logs a failed insert and returns -1.
+                if (id_new < 0)
+                    throw new Exception(Properties.resource.errore);
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBoxAdv.MessageBoxStyle = MessageBoxAdv.Style.MetroDark;
+                MessageBoxAdv.Show(ex.Message, "Error insert", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
