@@ -203,9 +203,10 @@ namespace CyleRel.forms
         /// </summary>
         private async void bAddDevice_Click(object sender, EventArgs e)
         {
-            var selectedItems = DGCategorie.SelectedItems;
+            var selectedItems = new List<object>(DGCategorie.SelectedItems);
             if (selectedItems.Count !=0)
             {
+                bAddDevice.Enabled = false;
                 int count = 0;
                 // Each insert is awaited before the next one starts, so rows go in one at a time
                 // in selection order.
@@ -228,6 +229,7 @@ namespace CyleRel.forms
                     }
                 }
 
+                bAddDevice.Enabled = true;
                 Syncfusion.Windows.Forms.MessageBoxAdv.MessageBoxStyle = Syncfusion.Windows.Forms.MessageBoxAdv.Style.Metro;
                 Syncfusion.Windows.Forms.MessageBoxAdv.Show(resource.csv_excel_import_record_inseriti_msg + " " + count.ToString(), resource.csv_excel_import_record_inseriti_int, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // The dialog closes after the summary even when no insert succeeded.
