@@ -155,11 +155,18 @@ namespace CyleRel.forms
 
                 // insert async and return id
                 id_new = await InsertAsyncReturnId<Team>("public.team", data);
+                // InsertAsyncReturnId logs a failed insert and returns -1.
+                if (id_new < 0)
+                    throw new Exception(Properties.resource.errore);
                 // update local dataset with right id
                 data.id = id_new;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBoxAdv.MessageBoxStyle = MessageBoxAdv.Style.Office2016Colorful;
+                MessageBoxAdv.Show(ex.Message, "Error insert", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // reload from database so the unsaved row does not remain
+                FillDataset();
             }
         }
 
@@ -608,6 +615,8 @@ namespace CyleRel.forms
             this.DGTeam.TabIndex = 13;
             this.DGTeam.Text = "sfDataGrid1";
             this.DGTeam.CurrentCellEndEdit += new Syncfusion.WinForms.DataGrid.Events.CurrentCellEndEditEventHandler(this.DGTeam_CurrentCellEndEdit);
+            this.DGTeam.SelectionChanged += this.DataGridTesseramenti_SelectionChanged;
+            this.DGTeam.FilterChanged += this.DataGridTesseramenti_FilterChanged;
             // 
             // bDeselectAll
             // 
