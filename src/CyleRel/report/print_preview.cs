@@ -335,10 +335,9 @@ namespace CyleRel.report
             // Esegue LoadReportData in un task separato
             if (report_selezionato == 10)
             {
-                (paramList, risultatiTeamStaf) = await Task.Run(() => LoadReportDataStaffettaTeam());
-
                 try
                 {
+                    (paramList, risultatiTeamStaf) = await LoadReportDataStaffettaTeam();
                     // Aggiorna i dataSource del report
                     DataTable dt = ConvertToDataTableList(risultatiTeamStaf);
                     ReportDataSource DS = new ReportDataSource("DS_TeamStaffetta", dt);
@@ -354,11 +353,11 @@ namespace CyleRel.report
             else if (report_selezionato == 11)
             {
 
-                // Unlike the team relay branch, loading is inside the try here, so a data error is
+                // As in the team relay branch, loading is inside the try here, so a data error is
                 // logged instead of propagating out of the Load handler.
                 try
                 {
-                    (paramList, risultatiIndividualiStaf) = await Task.Run(() => LoadReportDataStaffettaIndividuale());
+                    (paramList, risultatiIndividualiStaf) = await LoadReportDataStaffettaIndividuale();
                     // Aggiorna i dataSource del report
                     DataTable dt = ConvertToDataTableList(risultatiIndividualiStaf);
                     ReportDataSource DS = new ReportDataSource("DS_StaffettaIndividuale", dt);
@@ -374,7 +373,7 @@ namespace CyleRel.report
             }
             else
             { 
-                (paramList, bindingList, sommaPuntiTeam) = await Task.Run(() => LoadReportData());
+                (paramList, bindingList, sommaPuntiTeam) = await LoadReportData();
 
                 
                     try
@@ -479,8 +478,8 @@ namespace CyleRel.report
 
             
 
-            // These methods run inside Task.Run yet touch reportViewer1 directly, so
-            // ProcessingMode, ReportPath and SetParameters are set from a worker thread.
+            // This method is awaited on the UI thread, so ProcessingMode, ReportPath and
+            // SetParameters on reportViewer1 are set from the UI thread.
             reportViewer1.ProcessingMode = ProcessingMode.Local;
             LocalReport localReport = reportViewer1.LocalReport;
             localReport.EnableExternalImages = true;
