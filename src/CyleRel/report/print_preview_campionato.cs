@@ -246,7 +246,7 @@ namespace CyleRel.report
             sommaPuntiTeam = new BindingList<PunteggiTeam>(globals.ConvertToTeamPoints(recordReport));
             int n_records = 0;
 
-            (List<ReportParameter>, List<iscrizioni_campionato>) datiReport = await Task.Run(() => LoadReportData());
+            (List<ReportParameter>, List<iscrizioni_campionato>) datiReport = await LoadReportData();
             paramList = datiReport.Item1;
             bindingList = datiReport.Item2;
 
