@@ -33,7 +33,12 @@ public class tcp_send_local
 			byte[] buffer = new byte[client.ReceiveBufferSize];
 			// This is a single read, so a reply split across packets or longer than the buffer
 			// comes back partial.
-			int bytesRead = await stream.ReadAsync(buffer, 0, client.ReceiveBufferSize);
+			var readTask = stream.ReadAsync(buffer, 0, client.ReceiveBufferSize);
+			if (await Task.WhenAny(readTask, Task.Delay(timeoutMilliseconds)) != readTask)
+			{
+				throw new TimeoutException("Timeout durante la lettura della risposta.");
+			}
+			int bytesRead = await readTask;
 
 			string response = System.Text.Encoding.ASCII.GetString(buffer, 0, bytesRead);
 
