@@ -288,10 +288,13 @@ public class GaraConfig
 
         string filePath = Path.Combine(percorso_races, nomeGara + ".json");
 
-        // This does not create the races folder. If the folder is missing, the save below fails
-        // silently, and ReadAllText then throws.
+        // The races folder is created here if it is missing, before the defaults are saved.
         if (!File.Exists(filePath))
         {
+            if (!Directory.Exists(percorso_races))
+            {
+                Directory.CreateDirectory(percorso_races);
+            }
             var g = ValoriDiDefault();
             g.SalvaConfigurazione(filePath);
         }
