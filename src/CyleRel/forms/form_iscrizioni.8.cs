@@ -230,7 +230,7 @@ namespace CyleRel.forms
                     ProgressBarManager(true, dgIscrizioni.SelectedItems.Count());
                     var found = 0;
                     // The foreach casts each selected item to iscrizioni; an item of another type
-                    // throws and lands in the catch below, leaving the progress bar shown.
+                    // throws and lands in the catch below.
                     foreach(db_ralmetec.iscrizioni iscrizione in dgIscrizioni.SelectedItems)
                     {
                         // Rows are handled one at a time, awaiting each lookup and update in turn,
@@ -265,9 +265,10 @@ namespace CyleRel.forms
             }
             catch (Exception ex)
             {
-                // Errors are only logged; the user gets no message and the progress bar is not
-                // reset by this path.
+                // Errors are only logged; the user gets no message. The progress bar is reset and
+                // the form enabled again.
                 globals.log.Error("cercaTeamDaCodiceToolStripMenuItem_Click: " + ex.Message);
+                ProgressBarManager(false, 0);
             }
         }
 
