@@ -388,7 +388,7 @@ namespace CyleRel.forms
                                 }
 
                                 // verifico lo stato online offline della box
-                                if (dic_status_local[(d.id_dispositivo)].is_online)
+                                if (dic_status_local.ContainsKey(d.id_dispositivo) && dic_status_local[(d.id_dispositivo)].is_online)
                                 {
                                     DashDev.StatusBoxIcon = FontAwesome.Sharp.IconChar.CircleCheck;
                                     DashDev.StatusIconColor = classes.globals.color_ok;
@@ -403,7 +403,7 @@ namespace CyleRel.forms
                                 }
 
                                 // imposto lo stato del tracking radio
-                                if (dic_status_local[(d.id_dispositivo)].reader_status)
+                                if (dic_status_local.ContainsKey(d.id_dispositivo) && dic_status_local[(d.id_dispositivo)].reader_status)
                                 {
                                     DashDev.RfStatus = FontAwesome.Sharp.IconChar.Stop;
                                     DashDev.StatusRfIconColor = classes.globals.color_error;
