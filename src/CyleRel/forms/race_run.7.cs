@@ -254,11 +254,10 @@ namespace CyleRel.forms
                     }
                     else
                     {
-                        // The indexer throws KeyNotFoundException when dic_status_local has no
-                        // entry for this id, or NullReferenceException if InitDevices has not yet
-                        // filled the dictionary; either ends the loop through the catch below,
-                        // leaving the remaining clients unchecked.
-                        if (dic_status_local[c.Id] != null)
+                        // A client with no entry in dic_status_local is skipped. If InitDevices has
+                        // not yet filled the dictionary, NullReferenceException ends the loop
+                        // through the catch below, leaving the remaining clients unchecked.
+                        if (dic_status_local.ContainsKey(c.Id))
                         {
                             // A client whose box was last reported offline is disconnected so that
                             // the connect pass below can open it again when the IP answers.
@@ -401,10 +400,8 @@ namespace CyleRel.forms
 
                             case "ralmetec_box":
                             case "ralmetec_box_old":
-                                // Unlike UpdateControls, this has no ContainsKey guard, so a box
-                                // missing from the local status reply throws and stops the build
-                                // of the remaining controls.
-                                if (!dic_status_local[d.id_dispositivo].is_online)
+                                // A box missing from the local status reply is painted as offline.
+                                if (!dic_status_local.ContainsKey(d.id_dispositivo) || !dic_status_local[d.id_dispositivo].is_online)
                                 {
                                     DashDev.StatusBoxIcon = IconChar.CircleXmark;
                                     DashDev.StatusIconColor = classes.globals.color_error;
@@ -415,7 +412,7 @@ namespace CyleRel.forms
                                     DashDev.StatusIconColor = classes.globals.color_ok;
                                 }
 
-                                if (dic_status_local[d.id_dispositivo].reader_status)
+                                if (dic_status_local.ContainsKey(d.id_dispositivo) && dic_status_local[d.id_dispositivo].reader_status)
                                 {
                                     DashDev.RfStatus = true;
                                 }
