@@ -287,10 +287,10 @@ namespace CyleRel.forms
                 {
                     int recordId = (int)record.GetType().GetProperty("id").GetValue(record, null);
 
-                    // The grid shows a row-header column at index 0, so data column indices are
-                    // shifted by one; this offset assumes that leading column is present.
-                    string columnName = this.dgRisultati.Columns[e.DataColumn.ColumnIndex - 1].HeaderText;
-                    string field_db = this.dgRisultati.Columns[e.DataColumn.ColumnIndex - 1].MappingName;
+                    // The column is taken from the current cell, so the row-header column and the
+                    // indent columns of a grouped grid do not shift it.
+                    string columnName = this.dgRisultati.CurrentCell.Column.HeaderText;
+                    string field_db = this.dgRisultati.CurrentCell.Column.MappingName;
                     CurrentCellManager curCell = this.dgRisultati.CurrentCell;
                     string type = curCell.Column.CellType;
 
