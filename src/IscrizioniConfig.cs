@@ -185,10 +185,13 @@ public class IscrizioniConfig
 
         string filePath = Path.Combine(percorso_subscr, nomeGara + ".json");
 
-        // The subscriptions folder is not created here. If it is missing, the default save fails
-        // silently, and the read below throws.
+        // The subscriptions folder is created here if it is missing, before the defaults are saved.
         if (!File.Exists(filePath))
         {
+            if (!Directory.Exists(percorso_subscr))
+            {
+                Directory.CreateDirectory(percorso_subscr);
+            }
             var g = ValoriDiDefaultIscrizioni();
             g.SalvaConfigurazioneIscrizioni(filePath);
         }
