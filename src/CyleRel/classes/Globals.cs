@@ -821,7 +821,7 @@ public class globals
         Console.WriteLine("directoryPath = " + directoryPath);
         Console.WriteLine("parentDirectoryPath = " + parentDirectoryPath);
 
-        if (parentDirectoryPath != null)
+        if (parentDirectoryPath != null && Directory.Exists(parentDirectoryPath))
         {
             // Ottieni tutte le directory all'interno della directory genitrice
             var versionDirectories = Directory.GetDirectories(parentDirectoryPath)
