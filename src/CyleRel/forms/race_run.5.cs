@@ -174,11 +174,11 @@ namespace CyleRel.forms
                                 string stato_gara = "0";
 
                                 // With the chequered flag, an entrant finishes on reaching the lap
-                                // count exactly, or when the leader of the course has; otherwise
-                                // any count at or above the target finishes.
+                                // count, or when the leader of the course has; otherwise any count
+                                // at or above the target finishes.
                                 if (p.bandiera_scacchi)
                                 {
-                                    if (giri == p.num_giri || max_giri == p.num_giri)
+                                    if (giri >= p.num_giri || max_giri >= p.num_giri)
                                     {
                                         stato_gara = "1";
                                     }
