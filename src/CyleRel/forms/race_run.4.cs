@@ -57,14 +57,15 @@ namespace CyleRel.forms
                         new FilterCondition("id_gara", "=", GARA.id),
                         new FilterCondition("id_percorso", "=", selectedValue)
                     };
-                bOndate = await SelectRecordsAsyncMultiWhere<ondate>("public.ondate", filterdev);
+                // The course's waves go to the combo only; bOndate keeps every wave of the race,
+                // which the detections and the wave start read.
+                var ondatePercorso = await SelectRecordsAsyncMultiWhere<ondate>("public.ondate", filterdev);
 
                 var comboBoxColumn = dgRisultati.Columns["n_ondata"] as Syncfusion.WinForms.DataGrid.GridComboBoxColumn;
                 
                 
-                // The combo shows waves sorted by wave number. The list is copied into a new
-                // BindingList so the sort does not reorder bOndate.
-                var ordinata = new BindingList<ondate>(bOndate.OrderBy(o => o.num_ondata).ToList());
+                // The combo shows waves sorted by wave number.
+                var ordinata = new BindingList<ondate>(ondatePercorso.OrderBy(o => o.num_ondata).ToList());
                 comboBoxColumn.DataSource = ordinata;
 
                 // The row's own prior course comes from the edit arguments. A course that differs
@@ -100,10 +101,8 @@ namespace CyleRel.forms
                         new FilterCondition("id_gara", "=", GARA.id),
                         new FilterCondition("id_percorso", "=", isc.id_percorso)
                     };
-                    bOndate = await SelectRecordsAsyncMultiWhere<ondate>("public.ondate", filterdev);
-
                     var comboBoxColumn = dgRisultati.Columns["n_ondata"] as Syncfusion.WinForms.DataGrid.GridComboBoxColumn;
-                    comboBoxColumn.DataSource = bOndate;
+                    comboBoxColumn.DataSource = await SelectRecordsAsyncMultiWhere<ondate>("public.ondate", filterdev);
                 }
             }
           
