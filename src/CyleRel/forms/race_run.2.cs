@@ -297,7 +297,7 @@ namespace CyleRel.forms
                                                                             // insert, so a failed insert still leaves it in
                                                                             // memory, and it is counted in laps until the list
                                                                             // is reloaded.
-                                                                            bRilevazioni.Add(det);
+                                                                            dgDetections.Invoke(new Action(() => bRilevazioni.Add(det)));
 
                                                                             await InsertRecordWithExclusions<db_ralmetec.rilevazioni>("public.rilevazioni", lst_det, where);
 
@@ -434,7 +434,7 @@ namespace CyleRel.forms
                                                                         lst_det.Add(det);
                                                                         // Type 0 path, with the same steps as the type 1 lap
                                                                         // path above but without the first-read start rule.
-                                                                        bRilevazioni.Add(det);
+                                                                        dgDetections.Invoke(new Action(() => bRilevazioni.Add(det)));
 
                                                                         await InsertRecordWithExclusions<db_ralmetec.rilevazioni>("public.rilevazioni", lst_det, where);
 
@@ -904,7 +904,7 @@ namespace CyleRel.forms
                                                     lst_rilevazioni.Add(det);
                                                     where = db_ralmetec.BuildWhereClause(where_insert_detections, "public.rilevazioni");
                                                     await InsertRecordWithExclusions<db_ralmetec.rilevazioni>("public.rilevazioni", lst_rilevazioni, where);
-                                                    bRilevazioni.Add(det);
+                                                    dgDetections.Invoke(new Action(() => bRilevazioni.Add(det)));
                                                     dgDetections.Invoke(
                                              new Action(() =>
 
@@ -1005,7 +1005,7 @@ namespace CyleRel.forms
                                                 lst_rilevazioni.Add(det);
                                                 where = db_ralmetec.BuildWhereClause(where_insert_detections, "public.rilevazioni");
                                                 await InsertRecordWithExclusions<db_ralmetec.rilevazioni>("public.rilevazioni", lst_rilevazioni, where);
-                                                bRilevazioni.Add(det);
+                                                dgDetections.Invoke(new Action(() => bRilevazioni.Add(det)));
                                                 dgDetections.Invoke(
                                          new Action(() =>
 
