@@ -225,11 +225,16 @@ namespace CyleRel.forms
                 foreach (string id_dev_cloud in dic.Keys.ToList())
                 {
                     // A websocket listener is dropped only when no cloud-typed device in the
-                    // freshly loaded list has its id; the handler is detached before removal so
-                    // the discarded listener no longer raises Ws_dataReceivedEvent on this form.
+                    // freshly loaded list has its id; the handler is detached and the socket closed
+                    // before removal so the discarded listener no longer runs.
                     if (lst_dev.Where(a => a.tipologia == "cloud").Where(a => a.id_dispositivo == id_dev_cloud).ToList().Count( ) == 0)
                     {
                         classes.globals.ws_enabled_dev_list[id_dev_cloud].dataReceivedEvent -= Ws_dataReceivedEvent;
+                        try
+                        {
+                            await classes.globals.ws_enabled_dev_list[id_dev_cloud].websocket.CloseAsync(System.Net.WebSockets.WebSocketCloseStatus.NormalClosure, "none", System.Threading.CancellationToken.None);
+                        }
+                        catch { }
                         classes.globals.ws_enabled_dev_list.Remove(id_dev_cloud);
                     }
                 }
