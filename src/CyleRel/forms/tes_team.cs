@@ -329,6 +329,11 @@ namespace CyleRel.forms
                                 {
                                     // get value from Team object
                                     var value = item.GetValue(data!)?.ToString();
+                                    // values containing the separator, quotes or line breaks are written quoted
+                                    if (value != null && (value.Contains(Properties.Settings.Default.csv_separator.ToString()) || value.Contains("\"") || value.Contains("\n") || value.Contains("\r")))
+                                    {
+                                        value = "\"" + value.Replace("\"", "\"\"") + "\"";
+                                    }
                                     // build delimited field
                                     fieldData = fieldData + value + Properties.Settings.Default.csv_separator;
                                 }
