@@ -378,7 +378,7 @@ namespace CyleRel.forms
                 // description while one exists. Past the end of bIntermedi, the header falls back
                 // to "T" plus a 1-based index. With two intermediates and four columns the headers
                 // are desc1, desc2, T3, T4.
-                CsvText += (i < bIntermedi.Count ? bIntermedi[i].descrizione : "T" + (i + 1)) + Settings.Default.csv_separator;
+                CsvText += (i < bIntermedi.Count ? Campo(bIntermedi[i].descrizione) : "T" + (i + 1)) + Settings.Default.csv_separator;
             }
             CsvText += "\r\n";
 
@@ -386,6 +386,9 @@ namespace CyleRel.forms
             // format. They are matched to entrants by athlete id below.
             BindingList<db_ralmetec.TriathlonRanking> bindingTriathlon = await globals.CalcolaFrazioniTriathlon([.. bIscrizioni], bRilevazioniIntermedi, bRilevazioni, config.formato_tempi, bIntermedi);
 
+
+            // Values containing the separator, quotes or line breaks are written quoted.
+            string Campo(string value) => value != null && (value.Contains(Settings.Default.csv_separator.ToString()) || value.Contains("\"") || value.Contains("\n") || value.Contains("\r")) ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
 
             // Costruzione righe CSV
             foreach (var record in bIscrizioni)
@@ -395,17 +398,17 @@ namespace CyleRel.forms
                            $"{record.id_percorso}{Settings.Default.csv_separator}" +
                            $"{record.pettorale}{Settings.Default.csv_separator}" +
                            $"{record.codice_chip}{Settings.Default.csv_separator}" +
-                           $"{record.nome}{Settings.Default.csv_separator}" +
-                           $"{record.cognome}{Settings.Default.csv_separator}" +
+                           $"{Campo(record.nome)}{Settings.Default.csv_separator}" +
+                           $"{Campo(record.cognome)}{Settings.Default.csv_separator}" +
                            $"{record.data_nascita}{Settings.Default.csv_separator}" +
-                           $"{record.codice_team}{Settings.Default.csv_separator}" +
-                           $"{record.nome_team}{Settings.Default.csv_separator}" +
+                           $"{Campo(record.codice_team)}{Settings.Default.csv_separator}" +
+                           $"{Campo(record.nome_team)}{Settings.Default.csv_separator}" +
                            $"{record.posizione_categoria}{Settings.Default.csv_separator}" +
-                           $"{record.categoria}{Settings.Default.csv_separator}" +
+                           $"{Campo(record.categoria)}{Settings.Default.csv_separator}" +
                            $"{record.posizione_sesso}{Settings.Default.csv_separator}" +
                            $"{record.sesso}{Settings.Default.csv_separator}" +
-                           $"{record.codice_tessera}{Settings.Default.csv_separator}" +
-                           $"{record.nazionalita}{Settings.Default.csv_separator}" +
+                           $"{Campo(record.codice_tessera)}{Settings.Default.csv_separator}" +
+                           $"{Campo(record.nazionalita)}{Settings.Default.csv_separator}" +
                            $"{record.gun_start}{Settings.Default.csv_separator}" +
                            $"{record.real_time_start}{Settings.Default.csv_separator}" +
                            $"{record.tempo_real_time}{Settings.Default.csv_separator}" +
