@@ -129,10 +129,13 @@ public class RegistryTests
             Ui.WaitFor(() => Count("SELECT COUNT(*) FROM tesseramenti WHERE cognome=@c AND n_tessera=@t", ("c", surname), ("t", card)) == 1);
             Close(add);
 
-            // search
+            // search, once the list has reloaded after the dialog: its result holds new records (with this athlete
+            // alone in the list, row and count match before it ends)
+            Ui.WaitFor(() => Ui.Run(() => Ui.Find<Label>(page, "lblCount").Text) == Count("SELECT COUNT(*) FROM tesseramenti").ToString());
+            object shown = Ui.Run(() => grid.View.Records.FirstOrDefault()?.Data);
             Ui.Run(() => Ui.Find<TextBox>(page, "txtSearchBox").Text = surname);
             Key(Ui.Find<TextBox>(page, "txtSearchBox"), Keys.Enter);
-            Ui.WaitFor(() => Ui.Find<Label>(page, "lblCount").Text == "1" && RowOf(grid, "Cognome", surname) == 0);
+            Ui.WaitFor(() => Ui.Find<Label>(page, "lblCount").Text == "1" && RowOf(grid, "Cognome", surname) == 0 && Ui.Run(() => grid.View.Records[0].Data) != shown);
 
             // edit a cell
             EditCell(grid, 0, "Nome", "Edited");
