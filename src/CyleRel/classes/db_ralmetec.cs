@@ -199,7 +199,7 @@ namespace CyleRel.classes
             return res;
         }
 
-#if LEGACY_GARE_COLUMNS // an older gare layout (nome, data, localita, ...); the InsertGara of db_ralmetec.8.cs is the one built
+#if LEGACY_GARE_COLUMNS // an older gare layout (nome, data, localita, ...); the InsertGara of db_ralmetec.ChecksAndInserts.cs is the one built
         /// <summary>
         /// On a single inserted row, returns the id looked up afterwards by race name, or 0 if none
         /// is found. Otherwise it returns the affected row count, or 0 after a logged error.

@@ -1,5 +1,5 @@
 // Stand-in for a timing box (the box the devices screen adds by IP; callers: src/CyleRel/forms/local_device_add.cs,
-// form_devices.cs, race_run.7.cs, race_run_devices.cs, classes/tcp_send_local.cs, simple_tcp_client_local.cs,
+// form_devices.cs, race_run.Devices.cs, race_run_devices.cs, classes/tcp_send_local.cs, simple_tcp_client_local.cs,
 // ralmetec_box_api.cs).
 // Usage: dotnet run -- [--ip 127.0.0.1] [--cmd-port 20001] [--rx-port 20000] [--urls http://127.0.0.1:80]
 //          [--box-id 100001] [--fw 1.9.0] [--protocol 0|1] [--antennas 4] [--rf on] [--file detections.txt]

@@ -1,4 +1,4 @@
-#if CHAMPIONSHIP_SPLIT_VIEW // Another version of the overall and category PDFs (temp file opened in the viewer): it reads form fields visibleRecords, gareList and dettagliGarePerRecord that no piece declares or fills (they are locals of the .5.cs reports bPrint_Click calls), and nothing calls it, so it stays out of the build.
+#if CHAMPIONSHIP_SPLIT_VIEW // Another version of the overall and category PDFs (temp file opened in the viewer): it reads form fields visibleRecords, gareList and dettagliGarePerRecord that no piece declares or fills (they are locals of the .PdfReports.cs reports bPrint_Click calls), and nothing calls it, so it stays out of the build.
 using System;
 using System.Drawing;
 using System.IO;
