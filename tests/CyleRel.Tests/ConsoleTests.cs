@@ -60,7 +60,13 @@ public class ConsoleTests
         for (int attempt = 0; console == null; attempt++)
         {
             int row = -1;
-            Ui.WaitFor(() => (row = grid.View.Records.ToList().FindIndex(r => ((gare)r.Data).id == raceId)) >= 0);
+            // the search filters the pager's page of 20: a race further down the list is on a later page (the pager's ">")
+            Ui.WaitFor(() =>
+            {
+                if ((row = grid.View.Records.ToList().FindIndex(r => ((gare)r.Data).id == raceId)) >= 0) return true;
+                if (Ui.Find<Label>(list, "lblCount").Text == "1") Ui.Run(() => Ui.All<Button>(Ui.Find<Control>(list, "dataPager")).First(b => b.Text == ">").PerformClick());
+                return false;
+            });
             Ui.Post(() =>
             {
                 var inner = Ui.All<DataGridView>(grid).First();

@@ -181,7 +181,7 @@ public class RacesTests
         string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
         string a = "T8 list A " + tag, b = "T8 list B " + tag;
         int idA = NewRace(a), idB = NewRace(b);
-        // A first in the list (latest date), B among the few past races: both on the list's first page of 20
+        // A 400 days ahead, B 30 days back: each on the first page of 20 of the upcoming and of the past races
         App.Execute("UPDATE gare SET data_gara=@d WHERE id=@g", ("d", DateTime.Today.AddDays(400)), ("g", idA));
         App.Execute("UPDATE gare SET data_gara=@d WHERE id=@g", ("d", DateTime.Today.AddDays(-30)), ("g", idB));
         App.Execute("INSERT INTO rilevazioni (id_gara, codice_chip, orario_rilevazione) VALUES (@g, 'C1', now())", ("g", idA));
@@ -196,6 +196,10 @@ public class RacesTests
         Ui.Run(() => filter.SelectedIndex = 2);
         Ui.WaitFor(() => RowOf(grid, "nome_gara", a) >= 0);
 
+        // the search filters the pager's first page of 20: A and B are moved after every other race's date to be on it
+        App.Execute("UPDATE gare SET data_gara=@d WHERE id IN (@a, @b)", ("d", new DateTime(9000, 1, 1)), ("a", idA), ("b", idB));
+        Ui.Run(() => filter.SelectedIndex = 0);
+        Ui.WaitFor(() => RowOf(grid, "nome_gara", a) >= 0 && RowOf(grid, "nome_gara", b) >= 0);
         Search(list, tag);
         Ui.WaitFor(() => Inner(grid).RowCount == 2);
         Assert.Equal("2", Ui.Run(() => Ui.Find<Label>(list, "lblCount").Text));
