@@ -422,8 +422,8 @@ namespace CyleRel.forms
                 }
                 else
                 {
-                    // In race mode only this race's loaded rows are deleted, one by one, and the
-                    // serial value of the shared table is left as it is.
+                    // In race mode only this race's rows are deleted, and the serial value of the
+                    // shared table is left as it is.
                     if (id_gara == 0)
                     {
                         await db_ralmetec.DeleteRecords("public.categorie_generali");
@@ -431,10 +431,7 @@ namespace CyleRel.forms
                     }
                     else
                     {
-                        foreach (var rowData in bCategorie.ToList())
-                        {
-                            await db_ralmetec.DeleteRecords("public.categorie", rowData.id);
-                        }
+                        await db_ralmetec.DeleteRecords("public.categorie", "id_gara", id_gara);
                     }
                 }
 
