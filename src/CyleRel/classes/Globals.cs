@@ -1164,6 +1164,16 @@ public class globals
     }
 
     /// <summary>
+    /// A CSV field: a value containing the separator, quotes or line breaks is written quoted, its
+    /// quotes doubled; any other value, null included, is returned as it is.
+    /// </summary>
+    public static string CampoCsv(string value, string separator)
+    {
+        if (value == null || (!value.Contains(separator) && value.IndexOfAny(new[] { '"', '\r', '\n' }) < 0)) return value;
+        return "\"" + value.Replace("\"", "\"\"") + "\"";
+    }
+
+    /// <summary>
     /// Rewrites a time given as H:mm:ss.fff into one of the formats in formato_tempi_items. The
     /// input must have a fractional part, because index [1] of the seconds split is required;
     /// without it the catch returns the input unchanged.

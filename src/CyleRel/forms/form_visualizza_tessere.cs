@@ -372,13 +372,6 @@ namespace CyleRel.forms
             }
         }
 
-        private static string CsvField(string value)
-        {
-            if (value == null) return "";
-            if (value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0) return value;
-            return "\"" + value.Replace("\"", "\"\"") + "\"";
-        }
-
         private void bExport_Click(object sender, EventArgs e)
         {
             // View.Records follows the grid's current filter and sort. The check and the export
@@ -406,7 +399,7 @@ namespace CyleRel.forms
                     var headers = dgTessere.Columns.Select(col => col.HeaderText).ToArray();
                     // Headers are the localized column titles, so their text changes with the UI
                     // language.
-                    writer.WriteLine(string.Join(",", headers.Select(h => CsvField(h))));
+                    writer.WriteLine(string.Join(",", headers.Select(h => globals.CampoCsv(h, ","))));
 
                     // Dati
                     foreach (var record in dgTessere.View.Records)
@@ -433,7 +426,7 @@ namespace CyleRel.forms
                                 tessera.data_emissione,
                                 tessera.data_verifica.ToString("dd/MM/yyyy HH:mm:ss"),
                             };
-                            writer.WriteLine(string.Join(",", row.Select(v => CsvField(v))));
+                            writer.WriteLine(string.Join(",", row.Select(v => globals.CampoCsv(v, ","))));
                         }
                     }
                 }

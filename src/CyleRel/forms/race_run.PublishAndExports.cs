@@ -388,7 +388,7 @@ namespace CyleRel.forms
 
 
             // Values containing the separator, quotes or line breaks are written quoted.
-            string Campo(string value) => value != null && (value.Contains(Settings.Default.csv_separator.ToString()) || value.Contains("\"") || value.Contains("\n") || value.Contains("\r")) ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
+            string Campo(string value) => globals.CampoCsv(value, Settings.Default.csv_separator);
 
             // Costruzione righe CSV
             foreach (var record in bIscrizioni)

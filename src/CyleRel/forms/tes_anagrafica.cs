@@ -340,11 +340,7 @@ namespace CyleRel.forms
                                 {
                                     // Null values are written as empty fields. Values containing
                                     // the separator, quotes or line breaks are written quoted.
-                                    string value = property.GetValue(rowData)?.ToString();
-                                    if (value != null && (value.Contains(Properties.Settings.Default.csv_separator.ToString()) || value.Contains("\"") || value.Contains("\n") || value.Contains("\r")))
-                                    {
-                                        value = "\"" + value.Replace("\"", "\"\"") + "\"";
-                                    }
+                                    string value = globals.CampoCsv(property.GetValue(rowData)?.ToString(), Properties.Settings.Default.csv_separator);
                                     lineaRecord += value + Properties.Settings.Default.csv_separator;
                                 }
 

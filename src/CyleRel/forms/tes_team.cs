@@ -328,12 +328,8 @@ namespace CyleRel.forms
                                 foreach (var item in properties.Where(p => dic_columns_team_db.ContainsKey(p.Name)))
                                 {
                                     // get value from Team object
-                                    var value = item.GetValue(data!)?.ToString();
                                     // values containing the separator, quotes or line breaks are written quoted
-                                    if (value != null && (value.Contains(Properties.Settings.Default.csv_separator.ToString()) || value.Contains("\"") || value.Contains("\n") || value.Contains("\r")))
-                                    {
-                                        value = "\"" + value.Replace("\"", "\"\"") + "\"";
-                                    }
+                                    var value = CampoCsv(item.GetValue(data!)?.ToString(), Properties.Settings.Default.csv_separator);
                                     // build delimited field
                                     fieldData = fieldData + value + Properties.Settings.Default.csv_separator;
                                 }
