@@ -715,17 +715,11 @@ namespace CyleRel.forms
                                 gunstart = p.gun_start;
                             }
 
-                            // Waves are loaded for this entrant's own course, so only its waves
-                            // are matched.
-                            List<FilterCondition> filterOndate = new List<FilterCondition>
+                            // bOndate holds every wave of the race, so the wave is matched on the
+                            // entrant's own course as well as on its number.
+                            if (bOndate.Count > 0)
                             {
-                                new FilterCondition("id_gara", "=", GARA.id),
-                                new FilterCondition("id_percorso", "=", i.id_percorso)
-                            };
-                            var ondatePercorso = await SelectRecordsAsyncMultiWhere<ondate>("public.ondate", filterOndate);
-                            if (ondatePercorso.Count > 0)
-                            {
-                                var ond = ondatePercorso.FirstOrDefault(on => on.num_ondata == i.n_ondata);
+                                var ond = bOndate.FirstOrDefault(on => on.id_percorso == i.id_percorso && on.num_ondata == i.n_ondata);
                                 if (ond != null)
                                 {
                                     gunstart = ond.start_time_ondate;
