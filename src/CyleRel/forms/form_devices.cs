@@ -1189,16 +1189,11 @@ namespace CyleRel.forms
                             if (det != null)
                             {
 
-                                // aggiungo dati alla lista
+                                // aggiungo dati alla lista e aggiorno la griglia nel thread corretto
                                 DataGridDetections.Invoke(new Action(() =>
                                 {
                                     classes.globals._detections = (BindingList<db_ralmetec.rilevazioni>)DataGridDetections.DataSource;
                                     classes.globals._detections.Add(det);
-                                }));
-
-                                // se c'è un evento aggiorno la griglia nel thread corretto
-                                DataGridDetections.Invoke(new Action(() =>
-                                {
                                     this.DataGridDetections.Refresh();
                                     // scrollo automaticamente all'elemento appena inserito
                                     if (DataGridDetections.View.Records.Count > 0)

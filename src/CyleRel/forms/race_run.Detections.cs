@@ -904,13 +904,11 @@ namespace CyleRel.forms
                                                     lst_rilevazioni.Add(det);
                                                     where = db_ralmetec.BuildWhereClause(where_insert_detections, "public.rilevazioni");
                                                     await InsertRecordWithExclusions<db_ralmetec.rilevazioni>("public.rilevazioni", lst_rilevazioni, where);
-                                                    dgDetections.Invoke(new Action(() => bRilevazioni.Add(det)));
-                                                    dgDetections.Invoke(
-                                             new Action(() =>
-
-                                          FillDatasetRilevazioni()
-
-                                          ));
+                                                    dgDetections.Invoke(new Action(() =>
+                                                    {
+                                                        bRilevazioni.Add(det);
+                                                        FillDatasetRilevazioni();
+                                                    }));
                                                 }
                                             }
                                         }
@@ -1005,13 +1003,11 @@ namespace CyleRel.forms
                                                 lst_rilevazioni.Add(det);
                                                 where = db_ralmetec.BuildWhereClause(where_insert_detections, "public.rilevazioni");
                                                 await InsertRecordWithExclusions<db_ralmetec.rilevazioni>("public.rilevazioni", lst_rilevazioni, where);
-                                                dgDetections.Invoke(new Action(() => bRilevazioni.Add(det)));
-                                                dgDetections.Invoke(
-                                         new Action(() =>
-
-                                      FillDatasetRilevazioni()
-
-                                      ));
+                                                dgDetections.Invoke(new Action(() =>
+                                                {
+                                                    bRilevazioni.Add(det);
+                                                    FillDatasetRilevazioni();
+                                                }));
                                             }
                                         }
                                     }
