@@ -853,10 +853,7 @@ public class globals
     /// </summary>
     public static Image ConvertByteArrayToImage(byte[] byteArray)
     {
-        MemoryStream ms = new MemoryStream(byteArray);
-        {
-            return Image.FromStream(ms);
-        }
+        return Image.FromStream(new MemoryStream(byteArray));
     }
 
     public static Image ResizeImage(Image imgToResize, int width, int height)
