@@ -123,7 +123,7 @@ namespace CyleRel.classes
             // team on 10 gives "-2". DENSE_RANK gives tied teams the same position. Pace divides
             // total seconds by kilometres, where kilometres come from giri_totali * 3000 / 1000 in
             // integer arithmetic. Example: 10 laps in 2h30m is 9000 s / 30 km = 300 s, shown as
-            // "05:00". A team with zero laps gets tempo_totale 00:00:00 through COALESCE.
+            // "05:00". A team with zero laps gets tempo_totale 00:00:00 through COALESCE and an empty pace.
             string query = @"
             WITH first_position AS (
     SELECT MAX(giri_totali) as max_giri
@@ -155,12 +155,12 @@ SELECT
         WHEN giri_totali = first_position.max_giri THEN '--'
         ELSE CONCAT('-', first_position.max_giri - giri_totali)
     END as gap,
-    TO_CHAR(
+    COALESCE(TO_CHAR(
         make_interval(secs => 
-            EXTRACT(EPOCH FROM tempo_totale) / (giri_totali * lunghezza_giro / 1000)
+            EXTRACT(EPOCH FROM tempo_totale) / NULLIF(giri_totali * lunghezza_giro / 1000, 0)
         ),
         'MI:SS'
-    ) as pace_min_km,
+    ), '') as pace_min_km,
     DENSE_RANK() OVER (ORDER BY giri_totali DESC, tempo_totale ASC) AS posizione
 FROM
 (
@@ -274,8 +274,9 @@ ORDER BY
         /// Ranks individual relay runners by their own leg. Only each chip's latest pass is used.
         /// Legs within a team are ordered by when that latest pass occurred. The first leg is timed
         /// from the entry's gun start; each later leg is timed from the previous leg's latest pass.
-        /// Rows are numbered with ROW_NUMBER, so ties still get distinct positions. Database errors
-        /// are not caught here and reach the caller.
+        /// Rows are numbered with ROW_NUMBER, so ties still get distinct positions. The sex filter
+        /// picks rows after the legs are timed, so a leg after a runner of the other sex still
+        /// starts at that runner's pass. Database errors are not caught here and reach the caller.
         /// </summary>
         public static async Task<List<TeamStaffettaIndividuale>> GetStaffettaClassificaConcorrentiAsync(
     int idGara,
@@ -309,7 +310,6 @@ ORDER BY
                 FROM rilevazioni r
                 JOIN iscrizioni i ON r.codice_chip = i.codice_chip AND r.id_gara = i.id_gara
                 WHERE r.id_gara = @idGara
-                AND (i.sesso = @filtroSesso OR @filtroSesso IS NULL)
             ),
             last_rilevazioni AS (
                 SELECT DISTINCT ON (codice_chip)
@@ -356,6 +356,7 @@ ORDER BY
                 tc.n_giri * @lunghezzaTracciato as distanza_percorsa,
                 TO_CHAR(tc.tempo_totale, @formatoTempo) as tempo_totale
             FROM tempi_calcolati tc
+            WHERE (tc.sesso = @filtroSesso OR @filtroSesso IS NULL)
             ORDER BY tc.n_giri DESC, tc.tempo_totale;";
 
             using (var conn = new Npgsql.NpgsqlConnection(globals.StringaConnessione))
