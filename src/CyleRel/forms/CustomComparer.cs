@@ -29,6 +29,12 @@ namespace CyleRel.forms
                 // match a property name known to the grid view.
                 object s = DataGrid.View.GetPropertyAccessProvider().GetValue(x, ColumnName);
                 object t = DataGrid.View.GetPropertyAccessProvider().GetValue(y, ColumnName);
+                // An empty value sorts before any value.
+                if (s == null || t == null)
+                {
+                    int nullOrder = s == null ? (t == null ? 0 : -1) : 1;
+                    return SortDirection == System.ComponentModel.ListSortDirection.Ascending ? nullOrder : -nullOrder;
+                }
                 // The text comparison applies only when both values are strings. A mixed pair
                 // falls through to the later branches.
                 if (s is String && t is string)
@@ -52,11 +58,10 @@ namespace CyleRel.forms
                 else
                 {
                     // Values that are neither both strings nor both dates are compared as numbers.
-                    // They must be non-null, and their text must be accepted by double.Parse under
-                    // the current culture.
-                    if (double.Parse(s.ToString()) < double.Parse(t.ToString()))
+                    // Their text must be accepted by double.Parse under the current culture.
+                    if (double.Parse(s.ToString()) > double.Parse(t.ToString()))
                         return SortDirection == System.ComponentModel.ListSortDirection.Ascending ? 1 : -1;
-                    else if (double.Parse(s.ToString()) > double.Parse(t.ToString()))
+                    else if (double.Parse(s.ToString()) < double.Parse(t.ToString()))
                         return SortDirection == System.ComponentModel.ListSortDirection.Ascending ? -1 : 1;
                     else
                         return 0;
@@ -68,9 +73,9 @@ namespace CyleRel.forms
                 int xItemCount = ((Syncfusion.Data.Group)x).ItemsCount;
                 int yItemCount = ((Syncfusion.Data.Group)y).ItemsCount;
 
-                if (xItemCount < yItemCount)
+                if (xItemCount > yItemCount)
                     return SortDirection == System.ComponentModel.ListSortDirection.Ascending ? 1 : -1;
-                else if (xItemCount > yItemCount)
+                else if (xItemCount < yItemCount)
                     return SortDirection == System.ComponentModel.ListSortDirection.Ascending ? -1 : 1;
                 else
                     return 0;
