@@ -58,7 +58,7 @@ namespace CyleRel.classes
                     record.Data[0] = GetValue<int>(recordEntry.Data, "posizione")*10;
                     record.Data[1] = "R";
                     record.Data[2] = "O";
-                    record.Data[3] = GetValue<string>(recordEntry.Data, "categoria");
+                    record.Data[3] = GARA.id.ToString();
                     record.Data[4] = (GetValue<string>(recordEntry.Data, "cognome") + " " + GetValue<string>(recordEntry.Data, "nome")).Trim();
                     record.Data[5] = GetValue<string>(recordEntry.Data, "categoria");
                     record.Data[6] = GetValue<string>(recordEntry.Data, "codice_tessera");
