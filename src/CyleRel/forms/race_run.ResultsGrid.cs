@@ -391,14 +391,14 @@ namespace CyleRel.forms
         {
             if (reload_db)
             {
-                // The query runs off the UI thread, but the new list also replaces the grid's
-                // DataSource from there.
+                // The query runs off the UI thread; the new list replaces the grid's DataSource back
+                // on the thread that called.
                 await Task.Run(async () =>
                 {
                     List<dbc.iscrizioni> bindIscrizioni = await dbc.SelectRecordsAsyncList<dbc.iscrizioni>("public.iscrizioni", "id_gara", GARA.id, false, "","ASC");
                     bIscrizioni = new SortableBindingList<dbc.iscrizioni>(bindIscrizioni);   
-                    this.dgRisultati.DataSource = bIscrizioni;
                 });
+                this.dgRisultati.DataSource = bIscrizioni;
             }
             // The counters are refreshed on every call, with or without a reload.
             await AggiornaContatoreIscritti(this.bIscrizioni.Count);
