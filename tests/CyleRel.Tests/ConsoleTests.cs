@@ -446,6 +446,7 @@ public class ConsoleTests
             Assert.Equal(new[] { ("Surname101 Name", "1", "01:55"), ("Surname201 Name", "2", "01:10"), ("Surname202 Name", "3", "01:20"), ("Surname102 Name", "4", "01:30") },
                 recs.Select(r => (r["TESTO"], r["PIAZ"], r["RIS_CAR"])));
             Assert.Equal("Loc", recs[0]["LUOGO"]);
+            Assert.Equal(race.Id.ToString(), recs[0]["GARA"]);
 
             string json = TempFile("json");
             Export(console, "jsonToolStripMenuItem", json);
@@ -561,6 +562,24 @@ public class ConsoleTests
             Assert.Equal(4, shown.Count);
             Assert.Contains(shown, r => r.Contains("Surname101") && r.Contains("00:01:55"));
             Ui.Run(() => preview.Close());
+
+            // the relay reports' rankings: a team with no passes yet has no pace; the men's legs keep the women's passes
+            // between them (by last pass: 201 at 70 s, 202, 102 at 90 s, 101 at 115 s)
+            App.Execute("INSERT INTO iscrizioni (id_gara, id_percorso, pettorale, codice_chip, nome, cognome, sesso, nome_team, stato_gara, n_ondata) VALUES (@g, @p, '301', @c, 'Name', 'Surname301', 'M', 'Late', '0', 0)",
+                ("g", race.Id), ("p", race.R1), ("c", Chip("301")));
+            var teams = db_ralmetec.GetTeamResultsAsync(race.Id, 1000).Result;
+            Assert.Equal(new[] { ("Team", 5), ("Late", 0) }, teams.Select(t => (t.NomeTeam, t.GiriTotali)));
+            Assert.Equal("", teams[1].Media);
+            var men = db_ralmetec.GetStaffettaClassificaConcorrentiAsync(race.Id, 1000, db_ralmetec.FiltroSesso.Maschi).Result;
+            Assert.Equal(new[] { ("Surname101", "00:00:25"), ("Surname201", "00:01:10") }, men.Select(m => (m.Cognome, m.TempoTotale)));
+
+            // sorting the results by a column: laps ascending puts the two-lap entrant last; a column without values sorts too
+            var resultsGrid = Get<SfDataGrid>(console, "dgRisultati");
+            Ui.Run(() => resultsGrid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "n_giri", SortDirection = System.ComponentModel.ListSortDirection.Ascending }));
+            Assert.Equal("101", Results(console).Last().pettorale);
+            Ui.Run(() => { resultsGrid.SortColumnDescriptions.Clear(); resultsGrid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "ente", SortDirection = System.ComponentModel.ListSortDirection.Ascending }); });
+            Assert.Equal(4, Results(console).Count);
+            Ui.Run(() => resultsGrid.SortColumnDescriptions.Clear());
             done = true;
         }
         finally { CloseConsole(console, done); }
