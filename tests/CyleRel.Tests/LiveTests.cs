@@ -229,6 +229,8 @@ public class LiveTests
         AddEntrant(id, "1", "Anna", "Rossi", "00:40:00.000");
         AddEntrant(id, "2", "Marco", "Bianchi", "00:42:10.000");
         AddEntrant(id, "3", "Luca", "Verdi");   // no time yet: not published
+        var (untimed, untimedLive, _) = NewLinkedRace(name + " untimed");
+        AddEntrant(untimed, "1", "Sara", "Neri");
         var (races, list) = OpenRaceList();
         race_run console = null;
         try
@@ -249,6 +251,19 @@ public class LiveTests
             Assert.Contains(resource.msg_operazione_successo, Ui.Answer(DialogResult.OK));
             Assert.Empty(Portal("race-results?id_race=" + live)["results"]);
             Assert.Equal("", (string)App.Scalar("SELECT live_link_risultati FROM gare WHERE id=@i", ("i", id)));
+            Ui.Run(() => publish.Close());
+
+            // a race where nobody has a time yet publishes one empty last page
+            Ui.Post(() => console.Close());
+            Ui.Answer(DialogResult.Yes);
+            Ui.WaitFor(() => console.IsDisposed);
+            console = OpenFromList<race_run>(list, untimed, "OpenRace");
+            Ui.WaitFor(() => console.Opacity >= 1, 60);
+            Ui.Run(() => Ui.Find<Button>(console, "bPubblica").PerformClick());
+            publish = Ui.OpenForm<race_live_publish_settings>();
+            Ui.Post(() => Ui.Find<Button>(publish, "bPubblica").PerformClick());
+            Assert.Contains(resource.msg_operazione_successo, Ui.Answer(DialogResult.OK));
+            Assert.True((bool)Portal("race-results?id_race=" + untimedLive)["last_page_received"]);
             Ui.Run(() => publish.Close());
         }
         finally

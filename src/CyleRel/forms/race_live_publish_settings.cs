@@ -275,12 +275,12 @@ namespace CyleRel.forms
 
 
                 MessageBoxAdv.MessageBoxStyle = Syncfusion.Windows.Forms.MessageBoxAdv.Style.Metro;
-                // If any page was not answered with OK, the first error is shown and the stored
-                // link is left unchanged.
-                if (errors.Count > 0)
+                // If any page was not answered with OK, or none was sent, the error is shown and the
+                // stored link is left unchanged.
+                if (errors.Count > 0 || responses.Count == 0)
                 {
                     waitForm.Close();
-                    MessageBoxAdv.Show(errors[0].Content, resource.errore, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBoxAdv.Show(errors.Count > 0 ? errors[0].Content : resource.msg_error_live_results, resource.errore, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
@@ -633,6 +633,8 @@ namespace CyleRel.forms
                 // Rows are sent in pages of 100; for example 250 rows become pages of 100, 100 and
                 // 50.
                 var paginatedResults = SplitList(datiDaEsportare, 100);
+                // With no rows one empty page is sent, so the service still gets its last page.
+                if (paginatedResults.Count == 0) paginatedResults.Add(datiDaEsportare);
 
                 // The official flag and the last_page flag are sent as the strings "True" and
                 // "False", not as JSON booleans.
@@ -655,8 +657,8 @@ namespace CyleRel.forms
                     paginatedJsons.Add(paginaJson);
                 }
 
-                // Only the final page is flagged as last. With no rows there are no pages, Last()
-                // throws, and the catch returns an empty list, so nothing is uploaded.
+                // Only the final page is flagged as last. On an error the catch returns an empty
+                // list, so nothing is uploaded.
                 paginatedJsons.Last()["last_page"] = "True";
             }
             catch (Exception ex)
