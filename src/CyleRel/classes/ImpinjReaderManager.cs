@@ -798,10 +798,13 @@ namespace CyleRel.classes
 
         #region Cleanup
 
-        public void DisconnectAll()
+        /// <summary>
+        /// With an IP only that reader is disconnected, with none every reader.
+        /// </summary>
+        public void DisconnectAll(string onlyIpAddress = null)
         {
             // Iterates a snapshot, because entries are removed inside the loop.
-            foreach (var kvp in readers.ToList())
+            foreach (var kvp in readers.Where(r => onlyIpAddress == null || r.Key == onlyIpAddress).ToList())
             {
                 string ipAddress = kvp.Key;
                 var reader = kvp.Value;
@@ -850,9 +853,9 @@ namespace CyleRel.classes
             }
 
             // Pulizia
-            readers.Clear();
+            if (onlyIpAddress == null) readers.Clear();
             // Empties both maps even for readers whose removal above threw.
-            readerInfoMap.Clear();
+            if (onlyIpAddress == null) readerInfoMap.Clear();
 
             // Forza garbage collection per liberare risorse
             GC.Collect();

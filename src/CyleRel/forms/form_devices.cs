@@ -1059,9 +1059,7 @@ namespace CyleRel.forms
                     }
                     else
                     {
-                        // Turning off one Impinj toggle disconnects every Impinj reader the
-                        // manager holds, not only this one.
-                        _impinjManager.DisconnectAll();
+                        _impinjManager.DisconnectAll(dev_dash.DeviceIp);
                         dev_dash.EnableDisableRfToggle = false;
                         dev_dash.StatusBoxIcon = FontAwesome.Sharp.IconChar.CircleXmark;
                         dev_dash.StatusIconColor = classes.globals.color_error;
