@@ -571,7 +571,7 @@ namespace CyleRel.classes
         {
             bool IsSaved = false;
             int res = 0;
-            string commandText = @"SELECT * FROM public.dispositivi 
+            string commandText = @"SELECT COUNT(*) FROM public.dispositivi 
 WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilevazione = @tipo_rilevazione";
 
             NpgsqlConnection conn = new NpgsqlConnection(globals.StringaConnessione);
@@ -582,7 +582,7 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
                 cmd.Parameters.AddWithValue("id_dispositivo", dev.id_dispositivo);
                 cmd.Parameters.AddWithValue("tipologia", dev.tipologia);
                 cmd.Parameters.AddWithValue("tipo_rilevazione", dev.tipo_rilevazione);
-                res = await cmd.ExecuteNonQueryAsync();
+                res = Convert.ToInt32(await cmd.ExecuteScalarAsync());
                 if (res > 0)
                     IsSaved = true;
             }
@@ -788,11 +788,10 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
         }
 
         /// <summary>
-        /// Counts rows in the race whose epc equals chip and whose id differs from at least one
+        /// Counts rows in the race whose epc equals chip and whose id differs from every
         /// competitor id linked to this bib in the _rew table. For example, if the subquery yields
-        /// {5}, row 5 is not counted. If it yields {5, 7}, every row differs from one of them and
-        /// is counted. If it yields nothing, &lt;&gt; ANY is false and the count is 0. Errors
-        /// return false.
+        /// {5, 7}, rows 5 and 7 are not counted. If it yields nothing, &lt;&gt; ALL is true and
+        /// every row with the chip is counted. Errors return false.
         /// </summary>
         public static async Task<bool> CheckIfPettoraleChipExists(string tableName, int id_gara, string chip, string pettorale)
         {
@@ -802,7 +801,7 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
                 using (NpgsqlConnection connection = new NpgsqlConnection(globals.StringaConnessione))
                 {
                     await connection.OpenAsync();
-                    string selectQuery = $"SELECT COUNT(*) FROM {tableName} WHERE epc = @valore_chip AND id_gara = @id_gara AND id <> ANY(SELECT concorrente_id FROM {tableName}_rew WHERE numero_pettorale = @pettorale AND id_gara = @id_gara)";
+                    string selectQuery = $"SELECT COUNT(*) FROM {tableName} WHERE epc = @valore_chip AND id_gara = @id_gara AND id <> ALL(SELECT concorrente_id FROM {tableName}_rew WHERE numero_pettorale = @pettorale AND id_gara = @id_gara)";
                     using (NpgsqlCommand selectCommand = new NpgsqlCommand(selectQuery, connection))
                     {
                         selectCommand.Parameters.AddWithValue("@valore_chip", chip);
@@ -928,13 +927,14 @@ WHERE id_dispositivo = @id_dispositivo AND tipologia = @tipologia AND tipo_rilev
                         // Aggiungi parametri
                         cmd.Parameters.AddRange(parameters.ToArray());
 
-                        await cmd.ExecuteNonQueryAsync();
+                        res = await cmd.ExecuteNonQueryAsync();
                     }
                     await conn.CloseAsync();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                globals.log.Error("insert masked chip list: " + ex.Message);
             }
             return res;
         }
