@@ -276,6 +276,14 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
             Ui.Run(() => Get<Button>(list, "bAddDevice").PerformClick());
             Wait("device saved", () => add.IsDisposed || !add.Visible);
             Assert.Equal("cloud", App.Scalar("SELECT tipologia FROM dispositivi WHERE id_dispositivo=@i", ("i", boxId)));
+            // the account's list, asked again, leaves out the device now saved
+            add = OpenAdd(f);
+            Ui.Run(() => Get<ComboBox>(add, "cmbDeviceType").SelectedIndex = 1);
+            Ui.Run(() => Get<IconButton>(add, "bOpenWeb").PerformClick());
+            list = Ui.OpenForm<dev_cloud_list>();
+            Assert.DoesNotContain(boxId, Ui.Run(() => Ui.All<DataGridView>(list).First().Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["BoxId"].Value)).ToList()));
+            Ui.Run(() => list.Close());
+            Ui.Run(() => add.Close());
 
             var tile = Tile(f, boxId);
             Wait("cloud device online", () => tile.StatusIconColor == globals.color_ok && tile.EnableDisabletoggleConnect && tile.EnableDisableRfToggle);
@@ -395,10 +403,14 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
         string dll = Directory.GetFiles(Path.Combine(root, "stubs/servers/impinj-reader-sim/bin"), "impinj-reader-sim.dll", SearchOption.AllDirectories)
             .OrderByDescending(File.GetLastWriteTimeUtc).First();
         var sim = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{dll}\" --ip {readerIp} --interval 100 {Dir}tags_{Tag}.txt") { UseShellExecute = false, RedirectStandardInput = true });
+        // a second reader, already saved, that the screen connects when it opens
+        string readerIp2 = $"127.3.{Pid / 250 % 250 + 1}.{Pid % 250 + 3}";
+        var sim2 = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{dll}\" --ip {readerIp2} --interval 100 {Dir}tags_{Tag}.txt") { UseShellExecute = false, RedirectStandardInput = true });
         form_devices f = null;
         try
         {
-            Wait("reader simulator", () => { try { using var c = new System.Net.Sockets.TcpClient(readerIp, 5084); return true; } catch { return false; } });
+            Wait("reader simulator", () => { try { using var c = new System.Net.Sockets.TcpClient(readerIp, 5084); using var c2 = new System.Net.Sockets.TcpClient(readerIp2, 5084); return true; } catch { return false; } });
+            App.Execute("INSERT INTO dispositivi (id_dispositivo, tipologia, indirizzo_ip, etichetta) VALUES (@d, 'impinj', @i, 'second')", ("d", "R2" + Tag), ("i", readerIp2));
             f = OpenDevices();
             var add = OpenAdd(f);
             Ui.Run(() => Get<ComboBox>(add, "cmbDeviceType").SelectedIndex = 2);
@@ -416,14 +428,21 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
             Ui.Run(() => Get<IconButton>(tile, "bStartStopRF").PerformClick());
             Wait("reading", () => tile.RfStatus == IconChar.Stop);
             Wait("tag in the grid", () => Reads(f).Any(r => r.codice_chip == epc && r.id_dispositivo == id));
+            // the second reader's toggle turned off disconnects that reader alone: the first goes on reading
+            var tile2 = Tile(f, "R2" + Tag);
+            Wait("second reader connected", () => tile2.toggleConnectDisconnect == ToggleButtonState.Active);
+            Ui.Run(() => tile2.toggleConnectDisconnect = ToggleButtonState.Inactive);
+            var readers = (ImpinjReaderManager)typeof(form_devices).GetField("_impinjManager", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+            Wait("second reader disconnected", () => !readers.GetRegisteredReaders().Contains(readerIp2));
+            Assert.True(readers.IsReading(readerIp));
             Ui.Run(() => Get<IconButton>(tile, "bStartStopRF").PerformClick());
             Wait("stopped", () => tile.RfStatus == IconChar.Play);
         }
         finally
         {
             if (f != null) Close(f);
-            try { sim.Kill(); sim.WaitForExit(5000); } catch { }
-            App.Execute("DELETE FROM dispositivi WHERE indirizzo_ip=@i", ("i", readerIp));   // other screens would try to connect to it
+            try { sim.Kill(); sim.WaitForExit(5000); sim2.Kill(); sim2.WaitForExit(5000); } catch { }
+            App.Execute("DELETE FROM dispositivi WHERE indirizzo_ip IN (@i, @i2)", ("i", readerIp), ("i2", readerIp2));   // other screens would try to connect to them
         }
     }
 
