@@ -527,8 +527,7 @@ namespace CyleRel.forms
 
                                     // The fixed columns add up to 380 points. An A4 page is about
                                     // 595 points wide, which leaves about 555 inside the 20-point
-                                    // margins, so there is room for four 40-point race columns
-                                    // next to them.
+                                    // margins; the race columns share the rest.
                                     table.ColumnsDefinition(columns =>
                                     {
                                         columns.ConstantColumn(30);  // Colonna posizione classifica
@@ -544,7 +543,7 @@ namespace CyleRel.forms
                                         // must stay aligned.
                                         foreach (var gare in gareList)
                                         {
-                                            columns.ConstantColumn(40);
+                                            columns.RelativeColumn();
                                         }
                                     });
 
@@ -854,12 +853,12 @@ namespace CyleRel.forms
                                         columns.ConstantColumn(30);  // Colonna passi
                                         columns.ConstantColumn(25);  // Colonna eliminate
 
-                                        // One 40-point column per race after the 380 points of
-                                        // fixed columns. This order must match the header loop and
-                                        // the row loop.
+                                        // One column per race, sharing what the 380 points of
+                                        // fixed columns leave. This order must match the header
+                                        // loop and the row loop.
                                         foreach (var gare in gareList)
                                         {
-                                            columns.ConstantColumn(40);
+                                            columns.RelativeColumn();
                                         }
                                     });
 
