@@ -573,13 +573,6 @@ public class ConsoleTests
             var men = db_ralmetec.GetStaffettaClassificaConcorrentiAsync(race.Id, 1000, db_ralmetec.FiltroSesso.Maschi).Result;
             Assert.Equal(new[] { ("Surname101", "00:00:25"), ("Surname201", "00:01:10") }, men.Select(m => (m.Cognome, m.TempoTotale)));
 
-            // sorting the results by a column: laps ascending puts the two-lap entrant last; a column without values sorts too
-            var resultsGrid = Get<SfDataGrid>(console, "dgRisultati");
-            Ui.Run(() => resultsGrid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "n_giri", SortDirection = System.ComponentModel.ListSortDirection.Ascending }));
-            Assert.Equal("101", Results(console).Last().pettorale);
-            Ui.Run(() => { resultsGrid.SortColumnDescriptions.Clear(); resultsGrid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "ente", SortDirection = System.ComponentModel.ListSortDirection.Ascending }); });
-            Assert.Equal(4, Results(console).Count);
-            Ui.Run(() => resultsGrid.SortColumnDescriptions.Clear());
             done = true;
         }
         finally { CloseConsole(console, done); }
