@@ -402,10 +402,11 @@ public class DevicesTests : IClassFixture<DevicesTests.Servers>
         while (!File.Exists(Path.Combine(root, "CyleRel.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
         string dll = Directory.GetFiles(Path.Combine(root, "stubs/servers/impinj-reader-sim/bin"), "impinj-reader-sim.dll", SearchOption.AllDirectories)
             .OrderByDescending(File.GetLastWriteTimeUtc).First();
-        var sim = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{dll}\" --ip {readerIp} --interval 100 {Dir}tags_{Tag}.txt") { UseShellExecute = false, RedirectStandardInput = true });
+        System.Diagnostics.Process Sim(string ip) => System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{dll}\" --ip {ip} --interval 100 {Dir}tags_{Tag}.txt") { UseShellExecute = false, RedirectStandardInput = true });
+        var sim = Sim(readerIp);
         // a second reader, already saved, that the screen connects when it opens
         string readerIp2 = $"127.3.{Pid / 250 % 250 + 1}.{Pid % 250 + 3}";
-        var sim2 = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{dll}\" --ip {readerIp2} --interval 100 {Dir}tags_{Tag}.txt") { UseShellExecute = false, RedirectStandardInput = true });
+        var sim2 = Sim(readerIp2);
         form_devices f = null;
         try
         {
